@@ -15,6 +15,7 @@ namespace GARVITIA
         CBT200LA_PGC = 3,
         CBT70J = 4,
         CBT70JE = 5,
-        CBT70J_70JE = 6
+        CBT70J_70JE = 6,
+        CBT50 = CBT50LA, CBT500 = CBT50LA, CBT50HJ = CBT50LA, Generic = CBT50LA
     }
 }

@@ -2,8 +2,6 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using JMConv5;
-using JMMenu5;
 using System.Drawing.Drawing2D;
 using Microsoft.Win32;
 

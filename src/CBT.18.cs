@@ -350,6 +350,7 @@ namespace GARVITIA
                 EqDlg1 = new DlgEq();
                 EqDlg1.Owner = this;
                 EqDlg1.Apply += new EventHandler(EqDlg_Apply);
+                EqDlg1.Cancel += new EventHandler(EqDlg_Cancel);
                 EqDlg1.nDlg = 1;
             }
             else
@@ -392,6 +393,7 @@ namespace GARVITIA
                 EqDlg2 = new DlgEq();
                 EqDlg2.Owner = this;
                 EqDlg2.Apply += new EventHandler(EqDlg_Apply);
+                EqDlg2.Cancel += new EventHandler(EqDlg_Cancel);
                 EqDlg2.nDlg = 2;
             }
             else
@@ -431,6 +433,7 @@ namespace GARVITIA
                 EqDlg3 = new DlgEq();
                 EqDlg3.Owner = this;
                 EqDlg3.Apply += new EventHandler(EqDlg_Apply);
+                EqDlg3.Cancel += new EventHandler(EqDlg_Cancel);
                 EqDlg3.nDlg = 3;
             }
             else

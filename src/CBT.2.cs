@@ -19,7 +19,9 @@ namespace GARVITIA
           // The print-preview toolbar is rebuilt: item 0 is its built-in print button, so the
           // other items are saved, the stock button is hidden and replaced by one that raises
           // printButton_Click, and only the saved items at indices 0, 1 and 8 are put back.
-          TS = (ToolStrip)prevDlg.Controls[1];
+          TS = prevDlg.Controls[1] as ToolStrip;
+          if (TS != null)
+          {
           // Holds every toolbar item except the first, so myItems[k] is TS.Items[k + 1]; index 8
           // requires the stock toolbar to have at least ten items.
           ToolStripItem[] myItems = new ToolStripItem[TS.Items.Count - 1];
@@ -40,6 +42,7 @@ namespace GARVITIA
           TS.Items.Add(myItems[1]);
           TS.Items.Add(myItems[8]);
           myPrintButton.Click += printButton_Click;
+          }
           // Any failure while allocating the data arrays and dialogs shows a message and leaves
           // the constructor early, skipping control setup, print setup and the colour tables
           // below.

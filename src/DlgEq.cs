@@ -1809,6 +1809,7 @@ namespace GARVITIA
 				}
 				SlArr[t].Value=val;
 			}
+			nAttFr[t]=(sbyte)val;
 
 			tb.BackColor = System.Drawing.SystemColors.ButtonFace;
 			// OK becomes the default button again only after the text parsed. On bad input, focus

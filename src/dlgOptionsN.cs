@@ -691,6 +691,7 @@ namespace GARVITIA
 				// Rounds in the same way, e.g. 21.6 becomes 22.
 				tbTemp.Text = ( (int) (Temp + 0.5) ).ToString();
 			}
+			tbHumid.Text = Humid.ToString();
 
 			// SPL Mapping
 			tbScaleMax.Text = SPLmax.ToString("F01");

@@ -1,0 +1,154 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace GARVITIA.Tests
+{
+    // Drives the real forms as a user does: raises the same control events that a click, a key,
+    // a scroll or leaving a box raise, and answers the message boxes the program shows.
+    static class Ui
+    {
+        static readonly System.Collections.Concurrent.BlockingCollection<Action> work = new System.Collections.Concurrent.BlockingCollection<Action>();
+
+        // Runs a test's UI work on the one STA thread that owns all forms.
+        public static void Run(Action action)
+        {
+            lock (work)
+            {
+                if (thread == null)
+                {
+                    thread = new System.Threading.Thread(() => { foreach (Action a in work.GetConsumingEnumerable()) a(); });
+                    thread.SetApartmentState(System.Threading.ApartmentState.STA);
+                    thread.IsBackground = true;
+                    thread.Start();
+                }
+            }
+            Exception error = null;
+            var done = new System.Threading.ManualResetEventSlim();
+            work.Add(() =>
+            {
+                try { action(); }
+                catch (Exception e) { error = e; }
+                finally
+                {
+                    foreach (Form f in new List<Form>(Application.OpenForms.Cast<Form>())) { f.Dispose(); }
+                    done.Set();
+                }
+            });
+            done.Wait();
+            if (error != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
+        }
+        static System.Threading.Thread thread;
+
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+        public static T Get<T>(object o, string name)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, Any);
+                if (f != null) return (T)f.GetValue(o);
+                PropertyInfo p = t.GetProperty(name, Any);
+                if (p != null) return (T)p.GetValue(o);
+            }
+            throw new MissingMemberException(o.GetType().Name, name);
+        }
+
+        public static void Set(object o, string name, object value)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, Any);
+                if (f != null) { f.SetValue(o, value); return; }
+            }
+            throw new MissingMemberException(o.GetType().Name, name);
+        }
+
+        // Calls a control's protected On<Event> method, as its window does on user input.
+        public static void Raise(Control c, string onEvent, EventArgs e)
+        {
+            for (Type t = c.GetType(); t != null; t = t.BaseType)
+            {
+                MethodInfo m = t.GetMethod(onEvent, Any, null, new[] { e.GetType() }, null);
+                if (m != null) { m.Invoke(c, new object[] { e }); Application.DoEvents(); return; }
+            }
+            throw new MissingMethodException(c.GetType().Name, onEvent);
+        }
+
+        // Types text into a box, then leaves it.
+        public static void Type(TextBox tb, string text)
+        {
+            Raise(tb, "OnEnter", EventArgs.Empty);
+            tb.Text = text;
+            Raise(tb, "OnLeave", EventArgs.Empty);
+        }
+
+        // Types text into a box and presses Enter.
+        public static void TypeEnter(TextBox tb, string text)
+        {
+            tb.Text = text;
+            Raise(tb, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+            Raise(tb, "OnKeyPress", new KeyPressEventArgs('\r'));
+        }
+
+        // Drags a slider to a value.
+        public static void Slide(TrackBar tb, int value)
+        {
+            tb.Value = value;
+            Raise(tb, "OnScroll", EventArgs.Empty);
+        }
+
+        // Clicks a scroll bar's arrow or moves its thumb.
+        public static void Scroll(ScrollBar sb, ScrollEventType type, int newValue)
+        {
+            int old = sb.Value;
+            sb.Value = Math.Max(sb.Minimum, Math.Min(sb.Maximum, newValue));
+            Raise(sb, "OnScroll", new ScrollEventArgs(type, old, newValue));
+        }
+
+        public static void Click(Control c)
+        {
+            if (c is Button b) b.PerformClick(); else Raise(c, "OnClick", EventArgs.Empty);
+            Application.DoEvents();
+        }
+
+        public static void Check(CheckBox cb, bool on) { cb.Checked = on; Application.DoEvents(); }
+
+        public static void Choose(ComboBox cb, int index) { cb.SelectedIndex = index; Application.DoEvents(); }
+
+        // Every message box shown while action runs is answered with answer; returns their texts.
+        public static List<string> Answering(DialogResult answer, Action action)
+        {
+            var texts = new List<string>();
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f.GetType().Name == "MessageBoxForm" && f.Visible)
+                    {
+                        FieldInfo fi = f.GetType().GetField("msgbox_text", Any);
+                        texts.Add(fi != null ? (string)fi.GetValue(f) : f.Text);
+                        f.DialogResult = answer;
+                        break;
+                    }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return texts;
+        }
+
+        public static void Wait(Func<bool> done, int ms = 60000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            while (!done())
+            {
+                if (DateTime.Now > end) throw new TimeoutException();
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+        }
+    }
+}
