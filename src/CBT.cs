@@ -588,61 +588,46 @@ namespace GARVITIA
     /// <summary>
     /// Each delegate type below must match its native export exactly in parameter count, order and
     /// types. A mismatch is not detected when a function pointer is turned into a delegate; it
-    /// corrupts the stack or data at call time. No UnmanagedFunctionPointer attribute is given, so
-    /// calls use the platform default convention, which is stdcall on 32-bit Windows.
+    /// corrupts the stack or data at call time. The exports are plain C functions, so every
+    /// delegate is declared with the cdecl convention.
     /// </summary>
-    delegate void pGetVersionDLL(out int nDllVersion);
+    [UnmanagedFunctionPointer(CallingConvention.Cdecl)] delegate int pGetVersionDLL();
     pGetVersionDLL GetVersionDLL;
-    delegate void pSetSpData(SpeakerData SpData);
+    [UnmanagedFunctionPointer(CallingConvention.Cdecl)] delegate void pSetSpData(int[] IPValue);
     pSetSpData SetSpData;
-    delegate float pGetDataValue(int nType, Data data);
+    [UnmanagedFunctionPointer(CallingConvention.Cdecl)] delegate int pGetDataValue();
     pGetDataValue GetDataValue;
-    delegate void pSetRoomParams(int Xdim, int Zdim, float DistX, float DistZ, float RH);
+    [UnmanagedFunctionPointer(CallingConvention.Cdecl)] delegate void pSetRoomParams(ref float Humid, ref float Temp);
     pSetRoomParams SetRoomParams;
-    /// <summary>
-    /// The byte parameters carry only 0..255. An int cast to byte in unchecked code keeps the low 8
-    /// bits, so 256 arrives as 0 and 300 as 44.
-    /// </summary>
-    delegate void pSetSpPosition(float Sp1X, float Sp1Y, float Sp1Y_1, int[] Box_model1,
-        float[] SA1_2, float[] SA1_3, BoxTypes[] box_type1, byte nAtt, byte nAtt1, byte nDel);
+    [UnmanagedFunctionPointer(CallingConvention.Cdecl)] delegate void pSetSpPosition(float[] fX1);
     pSetSpPosition SetSpPosition;
-    delegate void pSetSpPositions(float Sp1X, float Sp1Y, float Sp1Y_1,
-      float Sp2X, float Sp2Y, float Sp2Y_1, int[] Box_model1, int[] Box_model2,
-      float[] SA1_2, float[] SA1_3, float[] SA2_2, float[] SA2_3, BoxTypes[] box_type1, BoxTypes[] box_type2,
-      byte nAtt, byte nAtt1, byte nAtt2, byte nDel, byte nDel1, byte nDel2);
+    [UnmanagedFunctionPointer(CallingConvention.Cdecl)] delegate void pSetSpPositions(float[] fX1, float[] fX2);
     pSetSpPositions SetSpPositions;
-    delegate void pSetSpPositions3(float Sp1X, float Sp1Y, float Sp1Y_1,
-      float Sp2X, float Sp2Y, float Sp2Y_1, float Sp3X, float Sp3Y, float Sp3Y_1, int[] Box_model1, int[] Box_model2, int[] Box_model3,
-      float[] SA1_2, float[] SA1_3, float[] SA2_2, float[] SA2_3, float[] SA3_2, float[] SA3_3,
-      BoxTypes[] box_type1, BoxTypes[] box_type2, BoxTypes[] box_type3,
-      byte nAtt, byte nAtt1, byte nAtt2, byte nAtt3, byte nDel, byte nDel1, byte nDel2, byte nDel3);
+    [UnmanagedFunctionPointer(CallingConvention.Cdecl)] delegate void pSetSpPositions3(float[] fX1, float[] fX2, float[] fX3);
     /// <summary>
-    /// This delegate passes four attenuation and four delay bytes for three speakers. The argument
-    /// order at the call site has to follow this declaration exactly.
+    /// Each array is one enabled speaker's reference point {0, -dX, dY} in metres, relative to the
+    /// first enabled speaker, so fX1 is always zero.
     /// </summary>
     pSetSpPositions3 SetSpPositions3;
-    delegate void pSetSeatPosition(byte nSpNum, float X, float Y);
+    [UnmanagedFunctionPointer(CallingConvention.Cdecl)] delegate void pSetSeatPosition(float[] fXs);
     pSetSeatPosition SetSeatPosition;
     /// <summary>
-    /// A StringBuilder is marshalled as a writable buffer of its current Capacity. The native side
-    /// may write no more than that, so the capacity has to be large enough before the call.
+    /// Lev and Pha are pinned and written in place by the native side, 21 values each (one per
+    /// band), so both arrays must be at least that long.
     /// </summary>
-    delegate void pGetCompFR(StringBuilder BoxStr, int nMeshW, int nMeshH, float[,] XArr, float[,] Z1Arr, float[,] Z2Arr,
-      int nGrSt, int nGrEnd, int LinePoints, int Nsm);
+    [UnmanagedFunctionPointer(CallingConvention.Cdecl)] delegate void pGetCompFR(int nMode, float[] Lev, float[] Pha, out float P);
     pGetCompFR GetCompFR;
-    delegate void pSet4SeatPosition(float Sp4X, float Sp4Y, float Sp4Y_1, int[] Box_model1, float[] SA1_2, float[] SA1_3, BoxTypes[] box_type1);
+    [UnmanagedFunctionPointer(CallingConvention.Cdecl)] delegate void pSet4SeatPosition(float[] fXs1, float[] fXs2, float[] fXs3, float[] fXs4);
     pSet4SeatPosition Set4SeatPosition;
-    delegate void pGetCompFR1(StringBuilder BoxStr, int nMeshW, int nMeshH, float[,] XArr, float[,] ZArr,
-      int nGrSt, int nGrEnd, int LinePoints, int Nsm);
+    [UnmanagedFunctionPointer(CallingConvention.Cdecl)] delegate void pGetCompFR1(int nMode, int nFreqInd, out float Lev, out float Lev2, out float Lev3);
     pGetCompFR1 GetCompFR1;
-    delegate void pGetCompFR4(StringBuilder BoxStr, int nMeshW, int nMeshH, float[,] XArr, float[,] Z1Arr,
-      float[,] Z2Arr, float[,] Z3Arr, float[,] Z4Arr, int nGrSt, int nGrEnd, int LinePoints, int Nsm);
+    [UnmanagedFunctionPointer(CallingConvention.Cdecl)] delegate void pGetCompFR4(int nMode, int nFreqInd, float[] Lev4, float[] Pha, float[] ArrTime, int bInit);
     pGetCompFR4 GetCompFR4;
     /// <summary>
     /// The bool result is marshalled as a 4-byte Win32 BOOL, the default for bool return values in
     /// platform calls.
     /// </summary>
-    delegate bool pSetFreqs(float F1, float F2, float F3, float F4);
+    [UnmanagedFunctionPointer(CallingConvention.Cdecl)] delegate bool pSetFreqs(int nFreqInd);
     pSetFreqs SetFreqs;
     #endregion
 
