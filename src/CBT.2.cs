@@ -510,6 +510,8 @@ namespace GARVITIA
           chbMic5.ForeColor = clrFR[4];
           chbMic6.ForeColor = clrFR[5];
           GraphInit();
+          // The start-up project is calculated as New calculates it.
+          ColMapCalc(true);
         }
 
     #region Переменные класса
