@@ -140,6 +140,25 @@ namespace GARVITIA.Tests
             return texts;
         }
 
+        // Starts the program's main form as Program.Main does and waits for its first calculation.
+        // The test runner's own command line hands the form a file that is not a project: its
+        // message is answered, and the start-up project stays.
+        public static CBT StartMain()
+        {
+            CBT f = null;
+            Answering(DialogResult.OK, () => { f = new CBT(); f.Show(); Application.DoEvents(); });
+            Idle(f);
+            return f;
+        }
+
+        // Waits until none of the form's calculations runs.
+        public static void Idle(CBT f)
+        {
+            var workers = new[] { "bgWorker", "bgWorkerSPL", "bgWorkerIso" }.Select(n => Get<System.ComponentModel.BackgroundWorker>(f, n)).ToArray();
+            int quiet = 0;
+            Wait(() => { quiet = workers.Any(w => w.IsBusy) ? 0 : quiet + 1; return quiet > 20; });
+        }
+
         public static void Wait(Func<bool> done, int ms = 60000)
         {
             DateTime end = DateTime.Now.AddMilliseconds(ms);
