@@ -1423,6 +1423,7 @@ namespace GARVITIA
             {
                 return;
             }
+            nSm = e.NewValue;
 
             if (rbISO.Checked)
             {

@@ -553,8 +553,8 @@ namespace GARVITIA
                 if (bShowP & nType == 1 && !bBoxes1 && !bBoxes2 && !bBoxes3)
                 {
                     fXs[0] = 0;
-                    fXs[1] = (float)(-(fX - X0) / m2Ft);
-                    fXs[2] = (float)((fY - Y0) / m2Ft);
+                    fXs[1] = (float)(-(fX - X0) / (nUnits == 1 ? m2Ft : 1));
+                    fXs[2] = (float)((fY - Y0) / (nUnits == 1 ? m2Ft : 1));
                     SetSeatPosition(fXs);
                     fOut3 = 0;
                     fSPL = 0;
@@ -698,8 +698,8 @@ namespace GARVITIA
                                     else
                                     {
                                         bFR[n] = false;
-                                        chbMicArr[pl].Checked = false;
-                                        chbMicArr[pl].Enabled = false;
+                                        chbMicArr[n].Checked = false;
+                                        chbMicArr[n].Enabled = false;
                                     }
                                 }
                             }
@@ -751,8 +751,8 @@ namespace GARVITIA
                                     else
                                     {
                                         bFR[n] = false;
-                                        chbMicArr[pl].Checked = false;
-                                        chbMicArr[pl].Enabled = false;
+                                        chbMicArr[n].Checked = false;
+                                        chbMicArr[n].Enabled = false;
                                     }
                                 }
                             }

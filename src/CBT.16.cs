@@ -1016,12 +1016,13 @@ namespace GARVITIA
             if (e.Button == MouseButtons.Left)
             {
                 // Level at the clicked point, computed only when no boxes are shown. fXs[1] and
-                // fXs[2] are the offsets from X0 and Y0 divided by m2Ft, with X negated.
+                // fXs[2] are the offsets from X0 and Y0 in metres (feet divided by m2Ft), with X
+                // negated.
                 if (!bBoxes1 && !bBoxes2 && !bBoxes3)
                 {
                     fXs[0] = 0;
-                    fXs[1] = -(mX0 - X0) / m2Ft;    //Lx
-                    fXs[2] = (mY0 - Y0) / m2Ft;     //Ly
+                    fXs[1] = -(mX0 - X0) / (nUnits == 1 ? m2Ft : 1);    //Lx
+                    fXs[2] = (mY0 - Y0) / (nUnits == 1 ? m2Ft : 1);     //Ly
 
                     SetSeatPosition(fXs);
                     float L0, LonS, LoffS;

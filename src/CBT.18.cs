@@ -261,6 +261,7 @@ namespace GARVITIA
             if (DlgOptN.bAirAbs)
                 Bdat.nAirAbsorb = 1;
             else Bdat.nAirAbsorb = 0;
+            if (SpData.IPValue[3] != Bdat.nAirAbsorb) AcousticRestart();	// the engine reads the flag from the record DLLInit fills
             // Only the default unit is persisted between sessions. All other options here last
             // only for the current run.
             Properties.Settings.Default.nDefUnits = nDefUnits;
@@ -369,7 +370,7 @@ namespace GARVITIA
             // switch, so Cancel returns to the state before opening.
             if (EqDlg1.Visible == false)
             {
-                for (int i = 0; i < 2; i++)
+                for (int i = 0; i < 4; i++)
                     for (int t = 0; t < 21; t++)
                         nEqAttFr01[i, t] = nEqAttFr1[i, t];	// backup to be used at Cancel
                 EqDlg1.Show();
@@ -409,7 +410,7 @@ namespace GARVITIA
             // Same as box 1: the Cancel backup is taken only when the dialog is first shown.
             if (EqDlg2.Visible == false)
             {
-                for (int i = 0; i < 2; i++)
+                for (int i = 0; i < 4; i++)
                     for (int t = 0; t < 21; t++)
                         nEqAttFr02[i, t] = nEqAttFr2[i, t];	// backup to be used at Cancel
                 EqDlg2.Show();
@@ -449,7 +450,7 @@ namespace GARVITIA
             // Same as box 1: the Cancel backup is taken only when the dialog is first shown.
             if (EqDlg3.Visible == false)
             {
-                for (int i = 0; i < 2; i++)
+                for (int i = 0; i < 4; i++)
                     for (int t = 0; t < 21; t++)
                         nEqAttFr03[i, t] = nEqAttFr3[i, t];	// backup to be used at Cancel
                 EqDlg3.Show();
@@ -463,7 +464,7 @@ namespace GARVITIA
         {
             // nDlg selects the box. Any value other than 1 or 2 is treated as box 3.
             int n, m = ((DlgEq)sender).nDlg;
-            for (int k = 0; k < 2; k++)
+            for (int k = 0; k < 4; k++)
             {
                 for (int t = 0; t < 21; t++)
                 {

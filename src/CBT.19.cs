@@ -80,7 +80,6 @@ public partial class CBT : Form {
 			chbBN3_2.Enabled=false;
 			chbMS3_2.Enabled=false;
 		} else {
-			chbBN3_2.Enabled=true;
 			chbMS3_2.Enabled=true;
 		}
 		// The height is stored internally in one unit. When nUnits is 2, the text value is
@@ -135,7 +134,6 @@ public partial class CBT : Form {
 			chbBN3_3.Enabled=false;
 			chbMS3_3.Enabled=false;
 		} else {
-			chbBN3_3.Enabled=true;
 			chbMS3_3.Enabled=true;
 		}
 		Sp3Y=float.Parse(tbSp3Y_3.Text);
@@ -184,7 +182,6 @@ public partial class CBT : Form {
 			chbBN3_4.Enabled=false;
 			chbMS3_4.Enabled=false;
 		} else {
-			chbBN3_4.Enabled=true;
 			chbMS3_4.Enabled=true;
 		}
 		Sp3Y=float.Parse(tbSp3Y_4.Text);

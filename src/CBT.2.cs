@@ -131,17 +131,20 @@ namespace GARVITIA
             SPLpl = new float[100, 4, 21];
             EqDlg1 = new DlgEq();
             EqDlg1.Owner = this;
-            // All three equaliser dialogs share EqDlg_Apply; nDlg tells the handler which group
-            // raised the event.
+            // All three equaliser dialogs share EqDlg_Apply and EqDlg_Cancel; nDlg tells the
+            // handler which group raised the event.
             EqDlg1.Apply += new EventHandler(EqDlg_Apply);
+            EqDlg1.Cancel += new EventHandler(EqDlg_Cancel);
             EqDlg1.nDlg = 1;
             EqDlg2 = new DlgEq();
             EqDlg2.Owner = this;
             EqDlg2.Apply += new EventHandler(EqDlg_Apply);
+            EqDlg2.Cancel += new EventHandler(EqDlg_Cancel);
             EqDlg2.nDlg = 2;
             EqDlg3 = new DlgEq();
             EqDlg3.Owner = this;
             EqDlg3.Apply += new EventHandler(EqDlg_Apply);
+            EqDlg3.Cancel += new EventHandler(EqDlg_Cancel);
             EqDlg3.nDlg = 3;
           }
           catch (Exception e)

@@ -424,12 +424,14 @@ namespace GARVITIA
 					SpYA[c][i] = ya[c,i];
 				}
 				// The rbSp*_1 handlers do nothing while bRecalc is off, so the selection's work, as
-				// those handlers do it, is done here for every column.
+				// those handlers do it, is done here for every column; the B/N tick is enabled as the
+				// box handlers leave it for the model.
 				rbSpA[c][sel[c]].Checked = true;
 				for(int i=0; i<4; i++)
 				{
 					cbBoxA[c][i].Enabled = cbTapA[c][i].Enabled = tbSAA[c][i].Enabled = vsbSAA[c][i].Enabled = tbSpYA[c][i].Enabled = i==sel[c];
-					chbMSA[c][i].Enabled = chbBNA[c][i].Enabled = i==sel[c] && BoxTypeA[c][i]!=BoxTypes.CBT70JE;
+					chbMSA[c][i].Enabled = i==sel[c] && BoxTypeA[c][i]!=BoxTypes.CBT70JE;
+					chbBNA[c][i].Enabled = chbMSA[c][i].Enabled && BoxTypeA[c][i]!=BoxTypes.CBT50LA && BoxTypeA[c][i]!=BoxTypes.CBT200LA_PGC;
 				}
 				ModelChange(c, BoxTypeA[c][sel[c]], ms[c,sel[c]], bn[c,sel[c]]);
 			}

@@ -445,8 +445,8 @@ namespace GARVITIA
 			tbSA1_1.Enabled = true;
 			vsbSA1d1_1.Enabled = true;
 			tbSp1Y_1.Enabled = true;
-			// The BN toggle does not apply to CBT50. The block below then decides both toggles by
-			// whether the type is CBT70JE.
+			// The BN toggle does not apply to CBT50. The block below also turns both toggles off for
+			// CBT70JE.
 			if (Box_type1[0] == BoxTypes.CBT50) chbBN1_1.Enabled = false;
 			else chbBN1_1.Enabled = true;
 			if (Box_type1[0] == BoxTypes.CBT70JE) // no MS with 70JE
@@ -456,7 +456,6 @@ namespace GARVITIA
             }
             else
             {
-                chbBN1_1.Enabled = true;
                 chbMS1_1.Enabled = true;
             }
 
@@ -529,7 +528,6 @@ namespace GARVITIA
 			}
 			else
 			{
-				chbBN1_2.Enabled = true;
 				chbMS1_2.Enabled = true;
 			}
 			Sp1Y = float.Parse(tbSp1Y_2.Text);
@@ -592,7 +590,6 @@ namespace GARVITIA
 			}
 			else
 			{
-				chbBN1_3.Enabled = true;
 				chbMS1_3.Enabled = true;
 			}
 			Sp1Y = float.Parse(tbSp1Y_3.Text);
@@ -654,7 +651,6 @@ namespace GARVITIA
 			}
 			else
 			{
-				chbBN1_4.Enabled = true;
 				chbMS1_4.Enabled = true;
 			}
 			Sp1Y = float.Parse(tbSp1Y_4.Text);
@@ -718,7 +714,6 @@ namespace GARVITIA
 			}
 			else
 			{
-				chbBN2_1.Enabled = true;
 				chbMS2_1.Enabled = true;
 			}
 			Sp2Y = float.Parse(tbSp2Y_1.Text);
@@ -775,7 +770,6 @@ namespace GARVITIA
 			}
 			else
 			{
-				chbBN2_2.Enabled = true;
 				chbMS2_2.Enabled = true;
 			}
 			Sp2Y = float.Parse(tbSp2Y_2.Text);
@@ -832,7 +826,6 @@ namespace GARVITIA
 			}
 			else
 			{
-				chbBN2_3.Enabled = true;
 				chbMS2_3.Enabled = true;
 			}
 			Sp2Y = float.Parse(tbSp2Y_3.Text);
@@ -889,7 +882,6 @@ namespace GARVITIA
 			}
 			else
 			{
-				chbBN2_4.Enabled = true;
 				chbMS2_4.Enabled = true;
 			}
 			Sp2Y = float.Parse(tbSp2Y_4.Text);
@@ -951,7 +943,6 @@ namespace GARVITIA
 			}
 			else
 			{
-				chbBN3_1.Enabled = true;
 				chbMS3_1.Enabled = true;
 			}
 			Sp3Y = float.Parse(tbSp3Y_1.Text);

@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -6,23 +8,76 @@ namespace GARVITIA.Tests
 {
     public class StartTests
     {
+        // The level the program reads out while the left button is held on the map at room point
+        // (x, y), given in the units shown.
+        internal static float Level(CBT f, float x, float y)
+        {
+            var gl = Ui.Get<GL>(f, "GLwin");
+            float rw = Ui.Get<float>(f, "RW"), rh = Ui.Get<float>(f, "RH");
+            var at = new MouseEventArgs(MouseButtons.Left, 1, (int)Math.Round((x - Ui.Get<float>(f, "XGrmin")) * gl.Width / rw),
+                (int)Math.Round((1 - (y - Ui.Get<float>(f, "YGrmin")) / rh) * gl.Height), 0);
+            Ui.Raise(gl, "OnMouseDown", at);
+            string s = Ui.Get<Label>(f, "lblPosSPL").Text;
+            Ui.Raise(gl, "OnMouseUp", at);
+            Assert.EndsWith(" dB", s);
+            return float.Parse(s.Substring(s.IndexOf(':') + 1).Replace("dB", ""), CultureInfo.InvariantCulture);
+        }
+
+        // The highest level of the colour map the engine computed, at the band shown.
+        internal static float MapMax(CBT f)
+        {
+            var spl = Ui.Get<float[,,]>(f, "SPL");
+            int band = Ui.Get<int>(f, "iFr0");
+            float max = 0;
+            for (int i = 0; i < spl.GetLength(0); i++)
+                for (int n = 0; n < spl.GetLength(1); n++) max = Math.Max(max, spl[i, n, band]);
+            return max;
+        }
+
         [Fact]
         public void FormStartsLoadsTheEngineAndMapsLevelsFallingWithDistance()
         {
             Ui.Run(() =>
             {
                 var f = Ui.StartMain();
+                Assert.True(f.Visible);
                 Assert.NotEqual(IntPtr.Zero, Ui.Get<IntPtr>(f, "hDll"));
-                var gl = Ui.Get<GL>(f, "GLwin");
-                Assert.True(gl.Visible);
-                var lbl = Ui.Get<Label>(f, "lblPosSPL");
-                var levels = new System.Collections.Generic.List<float>();
-                foreach (int x in new[] { 60, 200, 400 })
-                {
-                    Ui.Raise(gl, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, x, 100, 0));
-                    Ui.Raise(gl, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, x, 100, 0));
-                    Console.WriteLine(lbl.Text);
-                }
+                Assert.True(Ui.Get<GL>(f, "GLwin").Visible);
+                Assert.Equal("DRADETIA CBT Calculator", f.Text);
+                // Array 1 stands at 1 ft, 15 ft and faces into the room along y = 15 ft.
+                float[] levels = { Level(f, 5, 15), Level(f, 17, 15), Level(f, 35, 15) };
+                Assert.True(levels[0] > levels[1] && levels[1] > levels[2] && levels[2] > 60, string.Join(" ", levels));
+                // The colour map holds the engine's levels: its highest level lies near the array.
+                Assert.True(MapMax(f) > levels[0], MapMax(f) + " " + levels[0]);
+            });
+        }
+
+        [Fact]
+        public void UnitsConvertEveryShownLengthAndKeepTheLevels()
+        {
+            Ui.Run(() =>
+            {
+                var f = Ui.StartMain();
+                var boxes = new[] { "tbSp1X", "tbSp1Y_1", "tbSp2X", "tbSp2Y_1", "tbSp3Y_1", "tbDistFrPl1", "tbDistRrPl1", "tbHeightFrPl1", "tbHeightRrPl1" }
+                    .Select(n => Ui.Get<TextBox>(f, n)).ToArray();
+                string[] ft = boxes.Select(b => b.Text).ToArray();
+                float[] lev = { Level(f, 5, 15), Level(f, 30, 8) };
+
+                Ui.Click(Ui.Get<RadioButton>(f, "rbMKgM"));
+                Ui.Idle(f);
+                Assert.Equal(2, Ui.Get<int>(f, "nUnits"));
+                Assert.Equal("(m)", Ui.Get<Label>(f, "lblSp").Text);
+                Assert.Equal("(m)", Ui.Get<Label>(f, "lblPl1").Text);
+                for (int i = 0; i < boxes.Length; i++)
+                    Assert.Equal(float.Parse(ft[i]) / 3.281f, float.Parse(boxes[i].Text), 0.05);
+                Assert.Equal(lev[0], Level(f, 5 / 3.281f, 15 / 3.281f), 0.15);
+                Assert.Equal(lev[1], Level(f, 30 / 3.281f, 8 / 3.281f), 0.15);
+                Assert.True(Ui.Get<bool>(f, "bFileChange"));
+
+                Ui.Click(Ui.Get<RadioButton>(f, "rbFtLbM"));
+                Ui.Idle(f);
+                Assert.Equal(ft, boxes.Select(b => b.Text).ToArray());
+                Assert.Equal(lev, new[] { Level(f, 5, 15), Level(f, 30, 8) });
             });
         }
     }

@@ -34,6 +34,7 @@ namespace GARVITIA.Tests
                 finally
                 {
                     foreach (Form f in new List<Form>(Application.OpenForms.Cast<Form>())) { f.Dispose(); }
+                    GARVITIA.Properties.Settings.Default.Reset();   // each test starts with the default units
                     done.Set();
                 }
             });
