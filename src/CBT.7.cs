@@ -537,9 +537,9 @@ namespace GARVITIA
 				{
 					t1 = PlaneCoords[nPl, 2] + fStep * x;
 					fXs1[2] = (t1 - Y0) / m2Ft;
-					fXs2[2] = fXs1[2] + fStep;
-					fXs3[2] = fXs2[2] + fStep;
-					fXs4[2] = fXs3[2] + fStep;
+					fXs2[2] = fXs1[2] + fStep / m2Ft;
+					fXs3[2] = fXs2[2] + fStep / m2Ft;
+					fXs4[2] = fXs3[2] + fStep / m2Ft;
 				}
 				else
 				{
@@ -631,9 +631,9 @@ namespace GARVITIA
 				{
 					t1 = PlaneCoords[nPl, 2] + fStep * x;
 					fXs1[2] = (t1 - Y0) / m2Ft;
-					fXs2[2] = fXs1[2] + fStep;
-					fXs3[2] = fXs2[2] + fStep;
-					fXs4[2] = fXs3[2] + fStep;
+					fXs2[2] = fXs1[2] + fStep / m2Ft;
+					fXs3[2] = fXs2[2] + fStep / m2Ft;
+					fXs4[2] = fXs3[2] + fStep / m2Ft;
 				}
 				else
 				{

@@ -71,20 +71,12 @@ namespace GARVITIA.Tests
         static T C<T>(CBT f, string name) => Ui.Get<T>(f, name);
 
         // The points in these tests are in feet, whatever default units an earlier start saved.
-        static CBT Start()
-        {
-            var f = Ui.StartMain();
-            C<RadioButton>(f, "rbFtLbM").Checked = true;
-            Ui.Idle(f);
-            return f;
-        }
-
         [Fact]
         public void LocksRefuseDraggingArraysAndPlanes()
         {
             Ui.Run(() =>
             {
-                var f = Start();
+                var f = Ui.StartMain();
                 var gl = C<GL>(f, "GLwin");
                 var pc = C<float[,]>(f, "PlaneCoords");
                 float[] before = Along(f, 0);
@@ -116,7 +108,7 @@ namespace GARVITIA.Tests
         {
             Ui.Run(() =>
             {
-                var f = Start();
+                var f = Ui.StartMain();
                 var pc = C<float[,]>(f, "PlaneCoords");
                 float[] before = Along(f, 0);
                 string[] cols = { "tbDistFrPl", "tbDistRrPl", "tbHeightFrPl", "tbHeightRrPl" };
@@ -168,7 +160,7 @@ namespace GARVITIA.Tests
         {
             Ui.Run(() =>
             {
-                var f = Start();
+                var f = Ui.StartMain();
                 var gl = C<GL>(f, "GLwin");
                 var pc = C<float[,]>(f, "PlaneCoords");
 
@@ -209,7 +201,7 @@ namespace GARVITIA.Tests
         {
             Ui.Run(() =>
             {
-                var f = Start();
+                var f = Ui.StartMain();
                 var room = C<Panel>(f, "panelRoom");
                 var pc = C<float[,]>(f, "PlaneCoords");
                 bool[] fr = C<bool[]>(f, "bFR");
@@ -258,7 +250,7 @@ namespace GARVITIA.Tests
         {
             Ui.Run(() =>
             {
-                var f = Start();
+                var f = Ui.StartMain();
                 var gl = C<GL>(f, "GLwin");
                 var pc = C<float[,]>(f, "PlaneCoords");
                 bool[] fr = C<bool[]>(f, "bFR");
