@@ -10,11 +10,6 @@ namespace GARVITIA.Tests
     // Levels are read from the measurement point the user adds on the listener plane (LevFR row 0, 21 bands).
     public class ArrayTests
     {
-        // Plan coordinates (display units) to plot pixels, as XYCoords maps them back.
-        static Point Px(CBT f, float x, float y) => new Point(
-            (int)Math.Round((x - Ui.Get<float>(f, "XGrmin")) * Ui.Get<int>(f, "nPlaneWidth") / Ui.Get<float>(f, "RW")),
-            (int)Math.Round((1 - (y - Ui.Get<float>(f, "YGrmin")) / Ui.Get<float>(f, "RH")) * Ui.Get<int>(f, "nPlaneHeight")));
-
         // The colour map as drawn, captured the way print preview captures it.
         static Bitmap Plot(CBT f)
         {
@@ -27,7 +22,7 @@ namespace GARVITIA.Tests
         // True where a speaker box (drawn black) covers plan point (x, y).
         static bool Box(CBT f, Bitmap plot, float x, float y)
         {
-            Point p = Px(f, x, y);
+            Point p = Ui.Px(f, x, y);
             Color c = plot.GetPixel(p.X, p.Y);
             return c.R + c.G + c.B < 30;
         }
@@ -43,7 +38,7 @@ namespace GARVITIA.Tests
         static void AddMic(CBT f, float x, float y)
         {
             var gl = Ui.Get<GL>(f, "GLwin");
-            Point p = Px(f, x, y);
+            Point p = Ui.Px(f, x, y);
             Ui.Raise(gl, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, p.X, p.Y, 0));
             var menu = Ui.Get<ContextMenuStrip>(f, "contMenuFR1");
             menu.Items[0].PerformClick();

@@ -10,14 +10,6 @@ namespace GARVITIA.Tests
     // project (feet): array 1 at (1, 15), plane 1 from (5, 2) to (20, 2), room width 50.
     public class PlaneTests
     {
-        // Pixel of a plot point (plot units) on panelRoom / GLwin.
-        static Point P(CBT f, float x, float y)
-        {
-            float rw = Ui.Get<float>(f, "RW"), rh = Ui.Get<float>(f, "RH");
-            int w = Ui.Get<int>(f, "nPlaneWidth"), h = Ui.Get<int>(f, "nPlaneHeight");
-            return new Point((int)Math.Round((x - Ui.Get<float>(f, "XGrmin")) * w / rw), (int)Math.Round((1 - (y - Ui.Get<float>(f, "YGrmin")) / rh) * h));
-        }
-
         static void Mouse(Control c, string ev, MouseButtons b, Point p) =>
             Ui.Raise(c, "OnMouse" + ev, new MouseEventArgs(b, b == MouseButtons.None ? 0 : 1, p.X, p.Y, 0));
 
@@ -83,9 +75,9 @@ namespace GARVITIA.Tests
                 Ui.Check(C<CheckBox>(f, "cbLockSp"), true);
                 Ui.Check(C<CheckBox>(f, "cbLockPlanes"), true);
 
-                Drag(gl, P(f, 1, 15), P(f, 10, 12));
-                Drag(gl, P(f, 20, 2), P(f, 30, 6));
-                Drag(gl, P(f, 12.5f, 2), P(f, 12.5f, 8));
+                Drag(gl, Ui.Px(f, 1, 15), Ui.Px(f, 10, 12));
+                Drag(gl, Ui.Px(f, 20, 2), Ui.Px(f, 30, 6));
+                Drag(gl, Ui.Px(f, 12.5f, 2), Ui.Px(f, 12.5f, 8));
                 Ui.Idle(f);
                 Assert.Equal(new[] { 1f, 15f }, new[] { C<float>(f, "Sp1X"), C<float>(f, "Sp1Y") });
                 Assert.Equal("1", C<TextBox>(f, "tbSp1X").Text);
@@ -96,9 +88,9 @@ namespace GARVITIA.Tests
                 // Unlocked, pointing at the array and the plane end arms them again.
                 Ui.Check(C<CheckBox>(f, "cbLockSp"), false);
                 Ui.Check(C<CheckBox>(f, "cbLockPlanes"), false);
-                Mouse(gl, "Move", MouseButtons.None, P(f, 1, 15));
+                Mouse(gl, "Move", MouseButtons.None, Ui.Px(f, 1, 15));
                 Assert.True(C<bool>(f, "bBoxes1"));
-                Mouse(gl, "Move", MouseButtons.None, P(f, 20, 2));
+                Mouse(gl, "Move", MouseButtons.None, Ui.Px(f, 20, 2));
                 Assert.True(C<bool[]>(f, "bRrPl")[0]);
             });
         }
@@ -164,21 +156,21 @@ namespace GARVITIA.Tests
                 var gl = C<GL>(f, "GLwin");
                 var pc = C<float[,]>(f, "PlaneCoords");
 
-                Mouse(gl, "Move", MouseButtons.None, P(f, 9, 2));
+                Mouse(gl, "Move", MouseButtons.None, Ui.Px(f, 9, 2));
                 Assert.True(C<bool[]>(f, "bSel")[0]);
                 Ui.Raise(gl, "OnMouseLeave", EventArgs.Empty);
                 Assert.False(C<bool[]>(f, "bSel")[0]);
 
                 // A point dragged off the plane lands on the plane below the pointer, with the
                 // level the plane has there.
-                Menu(gl, P(f, 10, 2), "showFRToolStripMenuItem", f);
-                Drag(gl, P(f, 10, 2), P(f, 8, 5));
+                Menu(gl, Ui.Px(f, 10, 2), "showFRToolStripMenuItem", f);
+                Drag(gl, Ui.Px(f, 10, 2), Ui.Px(f, 8, 5));
                 Ui.Idle(f);
                 Assert.Equal(3f, C<float[]>(f, "mXw")[0], 1);
                 Assert.InRange(Levels(f, 0)[C<int>(f, "iFr0")] - OnPlane(f, 0, 8), -0.2f, 0.2f);
 
                 float[] before = Along(f, 0);
-                Drag(gl, P(f, 1, 15), P(f, 10, 12));
+                Drag(gl, Ui.Px(f, 1, 15), Ui.Px(f, 10, 12));
                 Ui.Idle(f);
                 Assert.Equal(10f, C<float>(f, "Sp1X"), 1);
                 Assert.Equal(12f, C<float>(f, "Sp1Y"), 1);
@@ -186,7 +178,7 @@ namespace GARVITIA.Tests
                 float[] after = Along(f, 0);
                 Assert.NotEqual(before[50], after[50]);
 
-                Drag(gl, P(f, 20, 2), P(f, 30, 2));
+                Drag(gl, Ui.Px(f, 20, 2), Ui.Px(f, 30, 2));
                 Ui.Idle(f);
                 Assert.Equal(30f, pc[0, 1], 1);
                 Assert.Equal(pc[0, 1].ToString("F01"), C<TextBox>(f, "tbDistRrPl1").Text);
@@ -210,17 +202,17 @@ namespace GARVITIA.Tests
                 Ui.Idle(f);
                 Assert.True(room.Visible);
 
-                Menu(room, P(f, 10, 2), "showFRToolStripMenuItem", f);
-                Menu(room, P(f, 18, 2), "showFRToolStripMenuItem", f);
+                Menu(room, Ui.Px(f, 10, 2), "showFRToolStripMenuItem", f);
+                Menu(room, Ui.Px(f, 18, 2), "showFRToolStripMenuItem", f);
                 float[] lev = Levels(f, 0);
-                Drag(room, P(f, 10, 2), P(f, 15, 6));
+                Drag(room, Ui.Px(f, 10, 2), Ui.Px(f, 15, 6));
                 Ui.Idle(f);
                 Assert.Equal(10f, mx[0], 1);
                 Assert.Equal(0f, my[0]);
                 Assert.NotEqual(lev, Levels(f, 0));
 
                 float[] before = Lines(f, 0);
-                Drag(room, P(f, 1, 15), P(f, 10, 12));
+                Drag(room, Ui.Px(f, 1, 15), Ui.Px(f, 10, 12));
                 Ui.Idle(f);
                 Assert.Equal(10f, C<float>(f, "Sp1X"), 1);
                 Assert.Equal(C<float>(f, "Sp1Y").ToString("F01"), C<TextBox>(f, "tbSp1Y_1").Text);
@@ -228,7 +220,7 @@ namespace GARVITIA.Tests
 
                 // Pulling the rear end in to (16, 5): point 1 (10 ft along) turns with the plane,
                 // point 2 (13 ft along) now lies beyond its end and is dropped.
-                Drag(room, P(f, 20, 2), P(f, 16, 5));
+                Drag(room, Ui.Px(f, 20, 2), Ui.Px(f, 16, 5));
                 Ui.Idle(f);
                 Assert.Equal(5f, pc[0, 3], 1);
                 Assert.Equal(pc[0, 3].ToString("F01"), C<TextBox>(f, "tbHeightRrPl1").Text);
@@ -238,7 +230,7 @@ namespace GARVITIA.Tests
                 Assert.True(C<CheckBox>(f, "chbMic1").Enabled);
                 Assert.False(C<CheckBox>(f, "chbMic2").Enabled);
 
-                Mouse(room, "Move", MouseButtons.None, P(f, 16, 5));
+                Mouse(room, "Move", MouseButtons.None, Ui.Px(f, 16, 5));
                 Assert.True(C<bool[]>(f, "bRrPl")[0]);
                 Ui.Raise(room, "OnMouseLeave", EventArgs.Empty);
                 Assert.False(C<bool[]>(f, "bRrPl")[0]);
@@ -256,11 +248,11 @@ namespace GARVITIA.Tests
                 bool[] fr = C<bool[]>(f, "bFR");
                 var mic = Enumerable.Range(1, 6).Select(i => C<CheckBox>(f, "chbMic" + i)).ToArray();
 
-                Menu(gl, P(f, 10, 2), "showFRToolStripMenuItem", f);
+                Menu(gl, Ui.Px(f, 10, 2), "showFRToolStripMenuItem", f);
                 // Off any point, "remove point" is disabled; the only plane cannot be deleted.
                 Assert.False(C<ToolStripMenuItem>(f, "hideFRToolStripMenuItem").Enabled);
                 Assert.False(C<ToolStripMenuItem>(f, "deletePlaneToolStripMenuItem").Enabled);
-                Menu(gl, P(f, 15, 2), "showFRToolStripMenuItem", f);
+                Menu(gl, Ui.Px(f, 15, 2), "showFRToolStripMenuItem", f);
                 Assert.Equal(new[] { true, true, false }, fr.Take(3));
                 Assert.Equal(5f, C<float[]>(f, "mXw")[0], 1);
                 Assert.True(mic[0].Enabled && mic[1].Enabled);
@@ -268,23 +260,23 @@ namespace GARVITIA.Tests
                 Assert.InRange(Levels(f, 0)[b] - OnPlane(f, 0, 10), -0.2f, 0.2f);
                 Assert.InRange(Levels(f, 1)[b] - OnPlane(f, 0, 15), -0.2f, 0.2f);
 
-                Menu(gl, P(f, 10, 2), "hideFRToolStripMenuItem", f);
+                Menu(gl, Ui.Px(f, 10, 2), "hideFRToolStripMenuItem", f);
                 Assert.Equal(new[] { false, true }, fr.Take(2));
                 Assert.False(mic[0].Enabled);
-                Menu(gl, P(f, 8, 2), "hideAllFRToolStripMenuItem", f);
+                Menu(gl, Ui.Px(f, 8, 2), "hideAllFRToolStripMenuItem", f);
                 Assert.DoesNotContain(true, fr);
 
                 // A copy of plane 1, shifted RW/64 down; a point on the copy.
-                Menu(gl, P(f, 10, 2), "addPlaneToolStripMenuItem1", f);
+                Menu(gl, Ui.Px(f, 10, 2), "addPlaneToolStripMenuItem1", f);
                 float y1 = 2 - 50f / 64;
                 Assert.Equal(new[] { 5f, 20f, y1, y1 }, new[] { pc[1, 0], pc[1, 1], pc[1, 2], pc[1, 3] });
                 Assert.Equal(y1.ToString("F01"), C<TextBox>(f, "tbHeightFrPl2").Text);
                 Assert.True(C<bool[]>(f, "bDrawPL")[1]);
-                Menu(gl, P(f, 12, y1), "showFRToolStripMenuItem", f);
+                Menu(gl, Ui.Px(f, 12, y1), "showFRToolStripMenuItem", f);
                 Assert.Equal(1, C<int[]>(f, "nNumPlane")[0]);
 
                 // Deleting plane 1 moves the copy down to plane 1; its point follows.
-                Menu(gl, P(f, 16, 2), "deletePlaneToolStripMenuItem", f);
+                Menu(gl, Ui.Px(f, 16, 2), "deletePlaneToolStripMenuItem", f);
                 Assert.Equal(new[] { 5f, 20f, y1, y1 }, new[] { pc[0, 0], pc[0, 1], pc[0, 2], pc[0, 3] });
                 Assert.Equal(y1.ToString("F01"), C<TextBox>(f, "tbHeightFrPl1").Text);
                 Assert.Equal("0", C<TextBox>(f, "tbHeightFrPl2").Text);
@@ -293,7 +285,7 @@ namespace GARVITIA.Tests
                 Assert.Equal(0, C<int[]>(f, "nNumPlane")[0]);
 
                 // Right-click on empty plot: a plane through the click, parallel to the nearest.
-                Menu(gl, P(f, 12, 12), "addPlaneToolStripMenuItem", f);
+                Menu(gl, Ui.Px(f, 12, 12), "addPlaneToolStripMenuItem", f);
                 Assert.Equal(new[] { 5f, 20f }, new[] { pc[1, 0], pc[1, 1] });
                 Assert.Equal(12f, pc[1, 2], 1);
                 Assert.Equal(pc[1, 2], pc[1, 3]);

@@ -152,6 +152,11 @@ namespace GARVITIA.Tests
             return f;
         }
 
+        // The plot pixel (on panelRoom or GLwin) of a plan point in display units, as XYCoords maps it back.
+        public static System.Drawing.Point Px(CBT f, float x, float y) => new System.Drawing.Point(
+            (int)Math.Round((x - Get<float>(f, "XGrmin")) * Get<int>(f, "nPlaneWidth") / Get<float>(f, "RW")),
+            (int)Math.Round((1 - (y - Get<float>(f, "YGrmin")) / Get<float>(f, "RH")) * Get<int>(f, "nPlaneHeight")));
+
         // Waits until none of the form's calculations runs.
         public static void Idle(CBT f)
         {

@@ -39,11 +39,7 @@ namespace GARVITIA.Tests
             return (float[])a[1];
         }
 
-        // Map pixel of plan point (x, y), and plan point of a pixel.
-        static Point Px(CBT f, float x, float y) => new Point(
-            (int)Math.Round((x - C<float>(f, "XGrmin")) * C<int>(f, "nPlaneWidth") / C<float>(f, "RW")),
-            (int)Math.Round((1 - (y - C<float>(f, "YGrmin")) / C<float>(f, "RH")) * C<int>(f, "nPlaneHeight")));
-
+        // Plan point of a map pixel.
         static PointF Plan(CBT f, Point p) => new PointF(p.X * C<float>(f, "RW") / C<int>(f, "nPlaneWidth") + C<float>(f, "XGrmin"),
             (1 - (float)p.Y / C<int>(f, "nPlaneHeight")) * C<float>(f, "RH") + C<float>(f, "YGrmin"));
 
@@ -116,7 +112,7 @@ namespace GARVITIA.Tests
         // point"; returns the seat on the plane.
         static PointF AddPoint(CBT f, float x, float y)
         {
-            Point p = Px(f, x, y);
+            Point p = Ui.Px(f, x, y);
             Mouse(C<GL>(f, "GLwin"), "OnMouseDown", MouseButtons.Right, p);
             C<ToolStripMenuItem>(f, "showFRToolStripMenuItem").PerformClick();
             Application.DoEvents();
@@ -303,7 +299,7 @@ namespace GARVITIA.Tests
                     Assert.True(l > 50);
                     Assert.Equal(q.X.ToString("F1") + ", " + q.Y.ToString("F1") + ": " + l.ToString("F1") + " dB", lbl.Text);
                 };
-                Point a = Px(f, 30, 10), b = Px(f, 42, 5);
+                Point a = Ui.Px(f, 30, 10), b = Ui.Px(f, 42, 5);
                 Mouse(gl, "OnMouseDown", MouseButtons.Left, a);
                 shows(a);
                 Mouse(gl, "OnMouseMove", MouseButtons.Left, b);
