@@ -233,13 +233,13 @@ namespace GARVITIA
 			// The -3 dB boundary is the plane line moved 3·y drawing units along the normal, split
 			// into X and Y shifts through the plane angle.
 			t = 3*y;
-			u1 = t/Math.Sin((double)PlAng[nPl]);
+			u1 = t*Math.Sin((double)PlAng[nPl]);
 
 			Pnt2 = PntPl[nPl];
 			Pnt3 = PntPlSp[nPl];
 			Pnt2.X = Pnt2.X - (float)u1; Pnt3.X = Pnt3.X - (float)u1;
 
-            u1 = t / Math.Cos((double)PlAng[nPl]);
+            u1 = t * Math.Cos((double)PlAng[nPl]);
 			Pnt2.Y = Pnt2.Y+(float)u1; Pnt3.Y = Pnt3.Y+(float)u1;
 
 			a = BoxAngles[nAngS[nPl]]*DegRad;
@@ -269,13 +269,13 @@ namespace GARVITIA
 
 			// 6dB
 			t = 6*y;
-			u1 = t/Math.Sin((double)PlAng[nPl]);
+			u1 = t*Math.Sin((double)PlAng[nPl]);
 
 			Pnt2 = PntPl[nPl];
 			Pnt3 = PntPlSp[nPl];
 			Pnt2.X = Pnt2.X - (float)u1; Pnt3.X = Pnt3.X - (float)u1;
 
-			u1 = t/Math.Cos((double)PlAng[nPl]);
+			u1 = t*Math.Cos((double)PlAng[nPl]);
 			Pnt2.Y = Pnt2.Y+(float)u1; Pnt3.Y = Pnt3.Y+(float)u1;
 
 			// The same two rays are reused for -6 and -9 dB; only the offset line changes.
@@ -289,13 +289,13 @@ namespace GARVITIA
 
 			// 9dB
 			t = 9*y;
-			u1 = t/Math.Sin((double)PlAng[nPl]);
+			u1 = t*Math.Sin((double)PlAng[nPl]);
 
 			Pnt2 = PntPl[nPl];
 			Pnt3 = PntPlSp[nPl];
 			Pnt2.X = Pnt2.X - (float)u1; Pnt3.X = Pnt3.X - (float)u1;
 
-			u1 = t/Math.Cos((double)PlAng[nPl]);
+			u1 = t*Math.Cos((double)PlAng[nPl]);
 			Pnt2.Y = Pnt2.Y+(float)u1; Pnt3.Y = Pnt3.Y+(float)u1;
 
 			LineSLineS(Pnt2,Pnt3,PntNew,p0,out u2);

@@ -238,7 +238,7 @@ namespace GARVITIA
 			if (e.ProgressPercentage == -1)
 			{
 				// Negative progress values are signals to draw the isolines, not percentages;
-				// positive values are ignored by this handler.
+				// the others go to the progress bar.
 				bIsoDraw = true;
 				GLwin.Refresh();
 			}
@@ -264,6 +264,7 @@ namespace GARVITIA
 					GLwin.Refresh();
 				}
 			}
+			else pbProgress.Value = e.ProgressPercentage;
 		}
 		// BackgroundWorker RunWorkerCompleted event
 		private void bgWorker_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)

@@ -1126,7 +1126,7 @@ namespace GARVITIA
             {
                 for (i = nXb1dr; i < nXb2dr; i++)
                 {
-                    GL.glBegin((uint)GL.DrawGLConst.GL_TRIANGLE_STRIP);
+                    GL.glBegin((uint)GL.DrawGLConst.GL_QUADS);
                     A = i;
                     for (j = nZb1dr; j < nZb2dr; j++)
                     {
@@ -1170,7 +1170,7 @@ namespace GARVITIA
                 XS = StepA / 2.0F;
                 for (i = A1; i < B1; i++)
                 {
-                    GL.glBegin((uint)GL.DrawGLConst.GL_TRIANGLE_STRIP);
+                    GL.glBegin((uint)GL.DrawGLConst.GL_QUADS);
                     A = i;
                     for (j = C1; j < n1; j++)
                     {

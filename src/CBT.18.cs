@@ -664,6 +664,7 @@ namespace GARVITIA
         }
         private void bgWorkerIso_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
+            pbProgress.Value = e.ProgressPercentage;
         }
         //-------------------------------------------------------------
         #endregion
@@ -678,6 +679,7 @@ namespace GARVITIA
         }
         private void bgWorkerSPL_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
+            pbProgress.Value = e.ProgressPercentage;
         }
         private void bgWorkerSPL_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {

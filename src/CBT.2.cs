@@ -513,8 +513,9 @@ namespace GARVITIA
           chbMic5.ForeColor = clrFR[4];
           chbMic6.ForeColor = clrFR[5];
           GraphInit();
-          // The start-up project is calculated as New calculates it.
-          ColMapCalc(true);
+          // The start-up project is calculated as New calculates it, unless the unit switch
+          // has already started that calculation.
+          if (!bgWorker.IsBusy) ColMapCalc(true);
         }
 
     #region Переменные класса

@@ -10,7 +10,7 @@ namespace GARVITIA
     /// </summary>
     public class GL : OpenTK.GLControl
     {
-        public enum DrawGLConst : uint { GL_LINES = 1, GL_TRIANGLE_STRIP = 5, GL_POLYGON = 9, GL_LINE_STIPPLE = 0x0B24 }
+        public enum DrawGLConst : uint { GL_LINES = 1, GL_TRIANGLE_STRIP = 5, GL_QUADS = 7, GL_POLYGON = 9, GL_LINE_STIPPLE = 0x0B24 }
         [Flags]
         public enum AttribMask : uint { GL_DEPTH_BUFFER_BIT = 0x0100, GL_ACCUM_BUFFER_BIT = 0x0200, GL_COLOR_BUFFER_BIT = 0x4000 }
         public enum DrawBufferMode : uint { GL_FRONT_AND_BACK = 0x0408 }

@@ -154,14 +154,29 @@ namespace GARVITIA.Tests
                 Assert.Equal(new[] { ask }, Ui.Answering(DialogResult.No, () => Menu(f, "exitToolStripMenuItem")));
                 Assert.True(f.IsDisposed);
 
-                // The next start reads the settings file again.
+                // The next start reads the settings file again. As on a real start, the first
+                // calculation, started by the unit switch, ends while the form's Load still runs:
+                // the test's own handlers hold each side until the other is there.
                 Properties.Settings.Default.Reload();
-                f = Ui.StartMain();
+                var atLoad = new System.Threading.ManualResetEventSlim();
+                var worked = new System.Threading.ManualResetEventSlim();
+                f = Ui.StartMain(g =>
+                {
+                    Ui.Get<System.ComponentModel.BackgroundWorker>(g, "bgWorker").DoWork += (s, e) => { atLoad.Wait(5000); worked.Set(); };
+                    Ui.Get<CheckBox>(g, "chbMic1").ForeColorChanged += (s, e) => { atLoad.Set(); worked.Wait(5000); };
+                });
                 Assert.True(Ui.Get<RadioButton>(f, "rbMKgM").Checked);
                 Assert.Equal("(m)", Ui.Get<Label>(f, "lblSp").Text);
                 Assert.Equal("4.6", Ui.Get<TextBox>(f, "tbSp1Y_1").Text);
                 Assert.Equal("", Ui.Get<TextBox>(f, "tbProject").Text);
                 Assert.False(Ui.Get<bool>(f, "bFileChange"));
+                // It draws the same map as New in metres.
+                var gl = Ui.Get<GL>(f, "GLwin");
+                var start = ViewTests.OnScreen(gl);
+                Menu(f, "newToolStripMenuItem");
+                Ui.Idle(f);
+                var now = ViewTests.OnScreen(gl);
+                Assert.Equal(0, Enumerable.Range(0, gl.Width * gl.Height).Count(i => start.GetPixel(i % gl.Width, i / gl.Width) != now.GetPixel(i % gl.Width, i / gl.Width)));
                 Assert.Empty(Ui.Answering(DialogResult.Cancel, () => f.Close()));
                 Assert.True(f.IsDisposed);
             });

@@ -143,11 +143,11 @@ namespace GARVITIA.Tests
 
         // Starts the program's main form as Program.Main does and waits for its first calculation.
         // The test runner's own command line hands the form a file that is not a project: its
-        // message is answered, and the start-up project stays.
-        public static CBT StartMain()
+        // message is answered, and the start-up project stays. beforeShow gets the new form.
+        public static CBT StartMain(Action<CBT> beforeShow = null)
         {
             CBT f = null;
-            Answering(DialogResult.OK, () => { f = new CBT(); f.Show(); Application.DoEvents(); });
+            Answering(DialogResult.OK, () => { f = new CBT(); beforeShow?.Invoke(f); f.Show(); Application.DoEvents(); });
             Idle(f);
             return f;
         }

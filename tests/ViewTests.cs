@@ -66,7 +66,7 @@ namespace GARVITIA.Tests
             return b;
         }
 
-        static Bitmap OnScreen(Control c)
+        internal static Bitmap OnScreen(Control c)
         {
             c.Refresh();
             Application.DoEvents();
@@ -127,6 +127,11 @@ namespace GARVITIA.Tests
                 var f = Ui.StartMain();
                 var gl = C<GL>(f, "GLwin");
                 var room = C<Control>(f, "panelRoom");
+                // Each worker's percentage is on the progress bar as it reports it.
+                var pb = C<ProgressBar>(f, "pbProgress");
+                var seen = new System.Collections.Generic.List<string>();
+                foreach (string w in new[] { "bgWorker", "bgWorkerSPL", "bgWorkerIso" })
+                    C<BackgroundWorker>(f, w).ProgressChanged += (s, e) => seen.Add(w + " " + e.ProgressPercentage + " " + pb.Value);
                 Assert.True(gl.Visible);
                 Assert.False(room.Visible);
                 AssertMap(f, C<ComboBox>(f, "cbFreq1").SelectedIndex);
@@ -144,6 +149,18 @@ namespace GARVITIA.Tests
                 Assert.True(C<bool>(f, "bDataSPL"));
                 AssertSplLine(f, C<ComboBox>(f, "cbFreq1").SelectedIndex);
                 Assert.True(Count(Shot(room), C<Panel>(f, "panelFrq1").BackColor) > 100);
+                // The -3, -6 and -9 dB lines run along plane 1, 3, 6 and 9 zoom units from it, in green.
+                var pc = C<float[,]>(f, "PlaneCoords");
+                float zu = C<float>(f, "Zoom") * C<float[]>(f, "ZoomN")[0], dx = pc[0, 1] - pc[0, 0], dy = pc[0, 3] - pc[0, 2];
+                var shot = Shot(room);
+                foreach (int db in new[] { 3, 6, 9 })
+                {
+                    PointF a = C<PointF[]>(f, "Pnt" + db + "a")[0], b = C<PointF[]>(f, "Pnt" + db + "b")[0];
+                    foreach (PointF p in new[] { a, b })
+                        Assert.Equal(db * zu, Math.Abs((p.X - pc[0, 0]) * dy - (p.Y - pc[0, 2]) * dx) / Math.Sqrt(dx * dx + dy * dy), 3);
+                    Point mid = Ui.Px(f, (a.X + b.X) / 2, (a.Y + b.Y) / 2);
+                    Assert.True(Count(shot, c => c.G - c.R > 70 && c.G - c.B > 70, new Rectangle(mid.X - 1, mid.Y - 1, 3, 3)) > 0, db + " dB");
+                }
 
                 // Coverage is offered with one array left on (array 2 takes over from array 1).
                 Ui.Check(C<CheckBox>(f, "chbSp1"), false);
@@ -165,6 +182,19 @@ namespace GARVITIA.Tests
                     Assert.InRange(l - z, -0.05f, 0.3f);
                 }
                 Assert.True(Count(Shot(room), C<Panel>(f, "panelFrq1").BackColor) > 100);
+
+                // Every pixel of the colour map is filled, at room width 40 ft and in metres.
+                C<RadioButton>(f, "rbColMap").PerformClick();
+                Ui.Type(C<TextBox>(f, "tbXmax"), "40");
+                Ui.Idle(f);
+                Assert.Equal(0, Count(OnScreen(gl), Color.White));
+                Ui.Click(C<RadioButton>(f, "rbMKgM"));
+                Ui.Idle(f);
+                Assert.Equal(0, Count(OnScreen(gl), Color.White));
+                Assert.Contains("bgWorker 100 100", seen);
+                Assert.Contains("bgWorkerSPL 100 100", seen);
+                Assert.Contains(seen, l => l.StartsWith("bgWorkerIso 5"));
+                Assert.All(seen, l => Assert.Equal(l.Split(' ')[1], l.Split(' ')[2]));
             });
         }
 
