@@ -711,8 +711,11 @@ namespace GARVITIA
         // PrintOut in File dropdown
         private void printToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // This repaints the form first, so pending drawing is finished before printing.
+            // The File drop-down is closed and the form with all its children repainted first, so the
+            // copy of the window holds no menu.
+            fileToolStripMenuItem.HideDropDown();
             Refresh();
+            Application.DoEvents();
             PrintOut();
         }
         private void printButton_Click(object sender, EventArgs e)

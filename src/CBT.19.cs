@@ -420,7 +420,9 @@ public partial class CBT : Form {
 	}
 
 	private void printPreviewToolStripMenuItem_Click(object sender, EventArgs e) {
+		fileToolStripMenuItem.HideDropDown();
 		this.Refresh();
+		Application.DoEvents();
 		PrintPrev();
 	}
 
@@ -454,6 +456,9 @@ public partial class CBT : Form {
 				Graphics gMap=Graphics.FromImage(MyImage);
 				gMap.DrawImage(bmpPr, new Point(x0, y0));
 			}
+			// Mono's print dialog and preview each leave their own print controller on prnDoc, so a
+			// plain one is set before each preview and print dialog.
+			prnDoc.PrintController=new StandardPrintController();
 			prevDlg.Document=prnDoc;
 			if (FileName.Length==0)
 				prevDlg.Document.DocumentName="DRADETIA CBT Calculator";
@@ -483,6 +488,10 @@ public partial class CBT : Form {
 			w=img.Width*margins.Height/img.Height;
 		}
 		Rectangle dest=new Rectangle(margins.X, margins.Y, w, h);
+		// dest is in the page's 1/100 inch, but Mono draws the printer page's default unit as
+		// points; drawn in points scaled by 72/100 it lands in the margins on .NET and Mono alike.
+		g.PageUnit=GraphicsUnit.Point;
+		g.ScaleTransform(0.72f, 0.72f);
 		g.DrawImage(img, dest, 0, 0, img.Width, img.Height, GraphicsUnit.Pixel);
 	}
 
@@ -495,11 +504,13 @@ public partial class CBT : Form {
 		BitBlt(hdcImage, 0, 0, this.ClientRectangle.Width, this.ClientRectangle.Height, hdcForm, 0, 0, 0x00CC0020);
 		gForm.ReleaseHdc(hdcForm);
 		gImage.ReleaseHdc(hdcImage);
+		prnDoc.PrintController=new StandardPrintController();
 		prnDlg.Document=prnDoc;
 		if (prnDlg.ShowDialog()==DialogResult.OK) prnDoc.Print();
 	}
 
 	private void PrintFromPrevOut() {
+		prnDoc.PrintController=new StandardPrintController();
 		prnDlg.Document=prnDoc;
 		if (prnDlg.ShowDialog()==DialogResult.OK) prnDoc.Print();
 	}

@@ -43,6 +43,9 @@ namespace GARVITIA
           TS.Items.Add(myItems[8]);
           myPrintButton.Click += printButton_Click;
           }
+          // Mono's preview dialog holds a ToolBar instead, whose first button is its print button.
+          ToolBar TB = prevDlg.Controls[0] as ToolBar;
+          if (TB != null) TB.ButtonClick += (s, e) => { if (e.Button == TB.Buttons[0]) printButton_Click(s, e); };
           // Any failure while allocating the data arrays and dialogs shows a message and leaves
           // the constructor early, skipping control setup, print setup and the colour tables
           // below.

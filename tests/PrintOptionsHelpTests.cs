@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -32,27 +33,70 @@ namespace GARVITIA.Tests
 
         static bool Grey(Color c) => c.R == c.G && c.G == c.B;
 
+        static readonly string pdfDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+        static string[] Pdfs() => Directory.Exists(pdfDir) ? Directory.GetFiles(pdfDir, "*.pdf") : new string[0];
+
+        // Runs open, accepts the Print dialog it shows, and returns the PDF the printer then writes.
+        static string Printed(Action open)
+        {
+            var before = Pdfs();
+            Modal(d => d.Text == "Print", d => d.AcceptButton.PerformClick(), open);
+            string pdf = null;
+            Ui.Wait(() => (pdf = Pdfs().Except(before).FirstOrDefault()) != null
+                && File.ReadAllText(pdf, System.Text.Encoding.GetEncoding(28591)).TrimEnd().EndsWith("%%EOF"), 30000);
+            return pdf;
+        }
+
+        // The PDF's page as ghostscript (which the printer runs) draws it, one pixel a point.
+        static Bitmap Render(string pdf)
+        {
+            var gs = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("gs", $"-q -dSAFER -sDEVICE=png16m -r72 -o - \"{pdf}\"") { UseShellExecute = false, RedirectStandardOutput = true });
+            var png = new MemoryStream();
+            gs.StandardOutput.BaseStream.CopyTo(png);
+            return new Bitmap(png);
+        }
+
+        // Tells in how many pixels two pictures of one size differ.
+        static int Differ(Bitmap a, Bitmap b)
+        {
+            int n = 0;
+            for (int i = 0; i < a.Width; i++)
+                for (int j = 0; j < a.Height; j++)
+                    if (a.GetPixel(i, j) != b.GetPixel(i, j)) n++;
+            return n;
+        }
+
         [Fact]
         public void PrintSendsThePictureOfTheWindowToThePrinter()
         {
             Ui.Run(() =>
             {
                 var f = Ui.StartMain();
-                string dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
-                Func<string[]> pdfs = () => Directory.Exists(dir) ? Directory.GetFiles(dir, "*.pdf") : new string[0];
+                var pages = new List<Bitmap>();
                 foreach (ToolStripItem item in new ToolStripItem[] { Ui.Get<ToolStripMenuItem>(f, "printToolStripMenuItem"), Ui.Get<ToolStripButton>(f, "printToolStripButton") })
                 {
-                    var before = pdfs();
-                    Modal(d => d.Text == "Print", d => d.AcceptButton.PerformClick(), item.PerformClick);
-                    string pdf = null, text = null;
-                    Ui.Wait(() => (pdf = pdfs().Except(before).FirstOrDefault()) != null
-                        && (text = File.ReadAllText(pdf, System.Text.Encoding.GetEncoding(28591))).TrimEnd().EndsWith("%%EOF"), 30000);
+                    Ui.Idle(f);   // the window repaints where the last dialog was
+                    if (item.IsOnDropDown) { Ui.Get<ToolStripMenuItem>(f, "fileToolStripMenuItem").ShowDropDown(); Application.DoEvents(); }   // the user opens File
+                    string pdf = Printed(item.PerformClick);
+                    string text = File.ReadAllText(pdf, System.Text.Encoding.GetEncoding(28591));
                     // The page holds the captured client area as one picture; a blank picture compresses to a few KB.
                     Assert.Contains("/Subtype/Image", text);
                     Assert.Contains("/Width " + f.ClientSize.Width, text);
                     Assert.Contains("/Height " + f.ClientSize.Height, text);
                     Assert.True(new FileInfo(pdf).Length > 50000, pdf);
+                    // The whole picture lies inside the page's 1 inch margins, as wide as they are.
+                    var page = Render(pdf);
+                    int l = page.Width, t = page.Height, r = 0, b = 0;
+                    for (int i = 0; i < page.Width; i++)
+                        for (int j = 0; j < page.Height; j++)
+                            if (page.GetPixel(i, j).ToArgb() != Color.White.ToArgb()) { l = Math.Min(l, i); t = Math.Min(t, j); r = Math.Max(r, i + 1); b = Math.Max(b, j + 1); }
+                    var inked = Rectangle.FromLTRB(l, t, r, b);
+                    var margins = Rectangle.FromLTRB(72, 72, page.Width - 71, page.Height - 71);   // A4 is 841.9 x 595.3 points
+                    Assert.True(margins.Contains(inked) && inked.Width >= margins.Width - 2, inked + " in " + margins);
+                    pages.Add(page);
                 }
+                // The File menu open before its Print is not on the page: the pages differ at most by the Project box's blinking caret.
+                Assert.InRange(Differ(pages[0], pages[1]), 0, 100);
             });
         }
 
@@ -63,18 +107,28 @@ namespace GARVITIA.Tests
             {
                 var f = Ui.StartMain();
                 var prev = Ui.Get<PrintPreviewDialog>(f, "prevDlg");
+                var print = Ui.Get<ToolStripButton>(f, "printToolStripButton");
+                var before = Pdfs();
+                Printed(print.PerformClick);   // the previews come after a Print
+                var imgs = new List<Bitmap>();
                 foreach (ToolStripItem item in new ToolStripItem[] { Ui.Get<ToolStripMenuItem>(f, "printPreviewToolStripMenuItem"), Ui.Get<ToolStripButton>(f, "printPreviewToolStripButton") })
                 {
+                    Ui.Idle(f);   // the window repaints where the last dialog was
+                    if (item.IsOnDropDown) { Ui.Get<ToolStripMenuItem>(f, "fileToolStripMenuItem").ShowDropDown(); Application.DoEvents(); }   // the user opens File
                     Bitmap page = null;
                     Modal(d => d == prev, d =>
                     {
                         var pc = prev.PrintPreviewControl;
                         Ui.Wait(() => Ui.Get<System.Drawing.Printing.PreviewPageInfo[]>(pc, "page_infos")?.Length > 0);
                         page = new Bitmap(Ui.Get<System.Drawing.Printing.PreviewPageInfo[]>(pc, "page_infos")[0].Image);   // the preview disposes its pages on closing
+                        // The print button of the preview window's toolbar prints; in the first preview only, so that the last Print below comes straight after a Preview.
+                        var bar = d.Controls.OfType<ToolBar>().Single();
+                        if (item.IsOnDropDown) Printed(() => Ui.Raise(bar, "OnButtonClick", new ToolBarButtonClickEventArgs(bar.Buttons[0])));
                         d.Close();
                     }, item.PerformClick);
 
                     var img = Ui.Get<Bitmap>(f, "MyImage");
+                    imgs.Add(new Bitmap(img));
                     var gl = Ui.Get<GL>(f, "GLwin");
                     var map = Ui.Get<Bitmap>(f, "bmpPr");
                     Assert.Equal(f.ClientSize, img.Size);
@@ -96,6 +150,11 @@ namespace GARVITIA.Tests
                             if (!Grey(page.GetPixel(i, j))) onPage++;
                     Assert.True(onPage > 1000, "coloured pixels on the preview page: " + onPage);
                 }
+                // The File menu open before its Print Preview is not in the picture (but for the blinking caret, as in print).
+                Assert.InRange(Differ(imgs[0], imgs[1]), 0, 100);
+                // A Print after a Preview sends its job; the previews sent none: three jobs in all.
+                Printed(print.PerformClick);
+                Assert.Equal(3, Pdfs().Except(before).Count());
             });
         }
 
