@@ -185,7 +185,7 @@ namespace GARVITIA
             DlgOpt.panRoomGridR = panRoomGridR; DlgOpt.panRoomGridG = panRoomGridG; DlgOpt.panRoomGridB = panRoomGridB;
             DlgOpt.ListPlaneR = ListPlaneR; DlgOpt.ListPlaneG = ListPlaneG; DlgOpt.ListPlaneB = ListPlaneB;
             DlgOpt.bSnapGrid = bSnapGrid; DlgOpt.SnapSize = SnapSize; DlgOpt.nIsoMode = nIsoMode;
-            DlgOpt.nDefUnits = nDefUnits;
+            DlgOpt.nDefUnits = nDefUnits; DlgOpt.nUnits = nUnits;
             DlgOpt.bRaysSh = bRaysSh;
             DlgOpt.OverAtt = Bdat.OverAtt;
             DlgOpt.Show();

@@ -886,7 +886,7 @@ namespace GARVITIA
         }
         private void helpToolStripButton_Click(object sender, EventArgs e)
         {
-
+            contentsToolStripMenuItem_Click(sender, e);
         }
 
         private void panelTopFrPrintout_Paint(object sender, PaintEventArgs e)

@@ -28,7 +28,7 @@ namespace GARVITIA
 		private System.Windows.Forms.GroupBox groupBox4;
 		private System.Windows.Forms.RadioButton rbMKg;
 		private System.Windows.Forms.RadioButton rbFtLb;
-		private System.Windows.Forms.GroupBox grbAir;
+		protected System.Windows.Forms.GroupBox grbAir;
 		private System.Windows.Forms.Label lblTemp;
 		private System.Windows.Forms.TextBox tbTemp;
 		private System.Windows.Forms.VScrollBar vsbTemp;
@@ -38,7 +38,7 @@ namespace GARVITIA
 		private System.Windows.Forms.Label label92;
 		private System.Windows.Forms.Label label93;
 		private System.Windows.Forms.CheckBox chbAutoSc;
-		private System.Windows.Forms.GroupBox groupBox2;
+		protected System.Windows.Forms.GroupBox groupBox2;
 		private System.Windows.Forms.TextBox tbScaleMax;
 		private System.Windows.Forms.VScrollBar vsbScaleMax;
 		private System.Windows.Forms.Label label1;
@@ -47,7 +47,7 @@ namespace GARVITIA
 		private System.Windows.Forms.Label label4;
 		private System.Windows.Forms.TextBox tbScaleMin;
 		private System.Windows.Forms.VScrollBar vsbScaleMin;
-		private System.Windows.Forms.CheckBox chbAirAbs;
+		protected System.Windows.Forms.CheckBox chbAirAbs;
 		private System.Windows.Forms.Label lblGrid;
 
 		EventHandler applyHandler;											// Declare an event
@@ -724,6 +724,8 @@ namespace GARVITIA
 		{
 			// Runs the same parsing and event as Apply.
 			btnApply_Click(sender, e);
+			// Shown modeless (OptionsStart), the button's DialogResult does not close the dialog.
+			if(!Modal) Close();
 		}
 
 		private void vsbTemp_Scroll(object sender, System.Windows.Forms.ScrollEventArgs e)

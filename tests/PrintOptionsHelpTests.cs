@@ -198,6 +198,34 @@ namespace GARVITIA.Tests
                 Assert.True(Ui.Get<bool>(f, "bSnapGrid"));
                 Assert.True(Ui.Get<bool>(f, "bRaysSh"));
                 Assert.Equal(2, Ui.Get<int>(f, "nIsoMode"));
+
+                // The service values: the project's units, the stops and over-attenuation shown; air and autoscale hidden.
+                Assert.Equal("(ft)", Ui.Get<Label>(d, "lblGrid").Text);
+                Assert.Equal("72|0", Ui.Get<TextBox>(d, "tbLev1").Text + "|" + Ui.Get<TextBox>(d, "tbOverAtt").Text);
+                Assert.False(Ui.Get<GroupBox>(d, "grbAir").Visible || Ui.Get<GroupBox>(d, "groupBox2").Visible || Ui.Get<CheckBox>(d, "chbAirAbs").Visible);
+                Func<float[]> colours = () => new[] { "Rp", "Gp", "Bp" }.SelectMany(n => Ui.Get<float[,]>(f, n).Cast<float>()).ToArray();
+                float[] before = colours();
+                // The top stop's colour is picked in the colour dialog: a swatch, then OK.
+                Color picked = Color.Empty;
+                Modal(x => x.Text == "Color", x =>
+                {
+                    var swatch = x.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).First(c => c.GetType().Name == "SmallColorControl");
+                    picked = Ui.Get<Color>(swatch, "InternalColor");
+                    Ui.Click(swatch);
+                    Ui.Click(x.Controls.OfType<Button>().First(b => b.Text == "OK"));
+                }, () => Ui.Click(Ui.Get<Button>(d, "btnCol0")));
+                Assert.Equal(picked.ToArgb(), Ui.Get<Button>(d, "btnCol0").BackColor.ToArgb());
+                Ui.Type(Ui.Get<TextBox>(d, "tbLev3"), "45");
+                Assert.Single(Ui.Answering(DialogResult.OK, () => Ui.Type(Ui.Get<TextBox>(d, "tbOverAtt"), "6 dB")));
+                Ui.Type(Ui.Get<TextBox>(d, "tbOverAtt"), "6");
+                Ui.Click(Ui.Get<Button>(d, "btnOK"));
+                Assert.False(d.Visible);
+                Ui.Idle(f);
+                Assert.Equal(45, Ui.Get<int[]>(f, "nLev")[3]);
+                Assert.Equal(picked.ToArgb(), Color.FromArgb(Ui.Get<int[]>(f, "nR")[0], Ui.Get<int[]>(f, "nG")[0], Ui.Get<int[]>(f, "nB")[0]).ToArgb());
+                Assert.Equal(6f, Ui.Get<DataBoxes>(f, "Bdat").OverAtt);
+                Assert.Equal(60, Ui.Get<SpeakerData>(f, "SpData").IPValue[5]);
+                Assert.NotEqual(before, colours());
             });
         }
 
@@ -207,20 +235,21 @@ namespace GARVITIA.Tests
             Ui.Run(() =>
             {
                 var f = Ui.StartMain();
-                string title = null;
+                string title = null, shown = null;
                 Form about = null;
-                Modal(d => d is AboutBox, d => { about = d; title = d.Text; d.AcceptButton.PerformClick(); },
+                Modal(d => d is AboutBox, d => { about = d; title = d.Text; shown = Ui.Get<Label>(d, "lblProduct").Text; d.AcceptButton.PerformClick(); },
                     Ui.Get<ToolStripMenuItem>(f, "aboutToolStripMenuItem").PerformClick);
-                Assert.StartsWith("About ", title);
+                // The main window's name and revision.
+                Assert.Equal("About " + f.Text, title);
+                Assert.Equal(f.Text + "\nVersion 1.1.0.0", shown);
                 Assert.False(about.Visible);
 
                 // The manual is not part of the sources; opening it fails and the program says so.
                 var msgs = Ui.Answering(DialogResult.OK, Ui.Get<ToolStripMenuItem>(f, "contentsToolStripMenuItem").PerformClick);
                 Assert.Equal(new[] { "To view a Help please install Adobe Reader" }, msgs);
                 Assert.Equal(Cursors.Default, f.Cursor);
-                // The toolbar Help button has no action of its own.
-                msgs = Ui.Answering(DialogResult.OK, Ui.Get<ToolStripButton>(f, "helpToolStripButton").PerformClick);
-                Assert.Empty(msgs);
+                // The toolbar Help button does the same.
+                Assert.Equal(msgs, Ui.Answering(DialogResult.OK, Ui.Get<ToolStripButton>(f, "helpToolStripButton").PerformClick));
                 Assert.Equal(new[] { f }, Application.OpenForms.Cast<Form>().Where(x => x.Visible).ToArray());
             });
         }
