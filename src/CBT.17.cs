@@ -82,7 +82,7 @@ namespace GARVITIA
                             tbSp1X.Text = Sp1X.ToString();
                         else
                             tbSp1X.Text = Sp1X.ToString(Form01);
-                        int n = 0;
+                        int n = nBoxSel1 - 1;
                         Sp1YA[n] = Sp1Y;
                         if ((int)Sp1Y == Sp1Y)
                             tbSpY_Arr1[n].Text = Sp1Y.ToString();
@@ -102,9 +102,9 @@ namespace GARVITIA
                         else
                             tbSp1X.Text = tmp.ToString(Form01);
                         tmp = Sp1Y / m2Ft;
-                        int n = 0;
-                        // Only element 0 of the Y array follows the drag. Other elements keep
-                        // their values.
+                        int n = nBoxSel1 - 1;
+                        // Only the selected row's element of the Y array follows the drag. Other
+                        // elements keep their values.
                         Sp1YA[n] = Sp1Y;
                         if ((int)tmp == tmp)
                             tbSpY_Arr1[n].Text = tmp.ToString();
@@ -122,7 +122,7 @@ namespace GARVITIA
                             tbSp2X.Text = Sp2X.ToString();
                         else
                             tbSp2X.Text = Sp2X.ToString(Form01);
-                        int n = 0;
+                        int n = nBoxSel2 - 1;
                         Sp2YA[n] = Sp2Y;
                         if ((int)Sp2Y == Sp2Y)
                             tbSpY_Arr2[n].Text = Sp2Y.ToString();
@@ -139,7 +139,7 @@ namespace GARVITIA
                         else
                             tbSp2X.Text = tmp.ToString(Form01);
                         tmp = Sp2Y / m2Ft;
-                        int n = 0;
+                        int n = nBoxSel2 - 1;
                         Sp2YA[n] = Sp2Y;
                         if ((int)tmp == tmp)
                             tbSpY_Arr2[n].Text = tmp.ToString();
@@ -157,7 +157,7 @@ namespace GARVITIA
                             tbSp3X.Text = Sp3X.ToString();
                         else
                             tbSp3X.Text = Sp3X.ToString(Form01);
-                        int n = 0;
+                        int n = nBoxSel3 - 1;
                         Sp3YA[n] = Sp3Y;
                         if ((int)Sp3Y == Sp3Y)
                             tbSpY_Arr3[n].Text = Sp3Y.ToString();
@@ -174,7 +174,7 @@ namespace GARVITIA
                         else
                             tbSp3X.Text = tmp.ToString(Form01);
                         tmp = Sp3Y / m2Ft;
-                        int n = 0;
+                        int n = nBoxSel3 - 1;
                         Sp3YA[n] = Sp3Y;
                         if ((int)tmp == tmp)
                             tbSpY_Arr3[n].Text = tmp.ToString();

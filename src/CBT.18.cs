@@ -357,7 +357,7 @@ namespace GARVITIA
             else
             {
                 for (int t = 0; t < 21; t++)
-                    nEqAttFr1[nDlgEq, t] = EqDlg1.nAttFr[t];
+                    nEqAttFr1[EqDlg1.nB, t] = EqDlg1.nAttFr[t];
             }
 
             // nDlgEq records which group the open dialog shows. It is shared by all three EQ
@@ -400,7 +400,7 @@ namespace GARVITIA
             else
             {
                 for (int t = 0; t < 21; t++)
-                    nEqAttFr2[nDlgEq, t] = EqDlg2.nAttFr[t];
+                    nEqAttFr2[EqDlg2.nB, t] = EqDlg2.nAttFr[t];
             }
 
             nDlgEq = Ngr;
@@ -440,7 +440,7 @@ namespace GARVITIA
             else
             {
                 for (int t = 0; t < 21; t++)
-                    nEqAttFr3[nDlgEq, t] = EqDlg3.nAttFr[t];
+                    nEqAttFr3[EqDlg3.nB, t] = EqDlg3.nAttFr[t];
             }
 
             nDlgEq = Ngr;

@@ -697,13 +697,12 @@ public partial class CBT : Form {
 			Nmark=0;
 			return;
 		}
-		for (int i=0; i<27; i++) {
+		for (int i=0; i<Frequency.Length; i++) {
 			pos=(float)(CoefX*Math.Log10((double)(Frequency[i]/20f)));
-			// Snaps to whichever neighbouring table frequency is closer on the log axis. This
-			// branch runs only after the first point lies left of Xmark, so i-1 is never negative
-			// here.
+			// Snaps to whichever neighbouring table frequency is closer on the log axis; left of
+			// the first one it snaps to that one.
 			if (pos>Xmark) {
-				if (pos-Xmark<Xmark-prevPos) {
+				if (i==0 || pos-Xmark<Xmark-prevPos) {
 					Fmark=Frequency[i];
 					Nmark=i;
 				} else {

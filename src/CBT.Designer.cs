@@ -3251,9 +3251,9 @@ namespace GARVITIA
 			this.grbSPL.Controls.Add(this.tbFlatbMic6);
 			this.grbSPL.Controls.Add(this.tbSPLnMic6);
 			this.grbSPL.Controls.Add(this.tbFlatnMic6);
-			this.grbSPL.Location = new System.Drawing.Point(1030, 396);
+			this.grbSPL.Location = new System.Drawing.Point(1026, 396);
 			this.grbSPL.Name = "grbSPL";
-			this.grbSPL.Size = new System.Drawing.Size(240, 214);
+			this.grbSPL.Size = new System.Drawing.Size(244, 214);
 			this.grbSPL.TabIndex = 15;
 			this.grbSPL.TabStop = false;
 			this.grbSPL.Text = "Measurement points";
@@ -3421,7 +3421,7 @@ namespace GARVITIA
 			// lblSPL1
 			// 
 			this.lblSPL1.AutoSize = true;
-			this.lblSPL1.Location = new System.Drawing.Point(60, 68);
+			this.lblSPL1.Location = new System.Drawing.Point(58, 68);
 			this.lblSPL1.Name = "lblSPL1";
 			this.lblSPL1.TabIndex = 8;
 			this.lblSPL1.Text = "SPL 1";
@@ -3429,7 +3429,7 @@ namespace GARVITIA
 			// lblFlatn1
 			// 
 			this.lblFlatn1.AutoSize = true;
-			this.lblFlatn1.Location = new System.Drawing.Point(104, 68);
+			this.lblFlatn1.Location = new System.Drawing.Point(93, 68);
 			this.lblFlatn1.Name = "lblFlatn1";
 			this.lblFlatn1.TabIndex = 9;
 			this.lblFlatn1.Text = "Flat. 1";
@@ -3437,7 +3437,7 @@ namespace GARVITIA
 			// lblSPL2
 			// 
 			this.lblSPL2.AutoSize = true;
-			this.lblSPL2.Location = new System.Drawing.Point(148, 68);
+			this.lblSPL2.Location = new System.Drawing.Point(149, 68);
 			this.lblSPL2.Name = "lblSPL2";
 			this.lblSPL2.TabIndex = 10;
 			this.lblSPL2.Text = "SPL 2";
@@ -3445,7 +3445,7 @@ namespace GARVITIA
 			// lblFlatn2
 			// 
 			this.lblFlatn2.AutoSize = true;
-			this.lblFlatn2.Location = new System.Drawing.Point(192, 68);
+			this.lblFlatn2.Location = new System.Drawing.Point(184, 68);
 			this.lblFlatn2.Name = "lblFlatn2";
 			this.lblFlatn2.TabIndex = 11;
 			this.lblFlatn2.Text = "Flat. 2";
@@ -3454,7 +3454,7 @@ namespace GARVITIA
 			// 
 			this.chbMic1.Location = new System.Drawing.Point(6, 86);
 			this.chbMic1.Name = "chbMic1";
-			this.chbMic1.Size = new System.Drawing.Size(54, 20);
+			this.chbMic1.Size = new System.Drawing.Size(52, 20);
 			this.chbMic1.TabIndex = 12;
 			this.chbMic1.Text = "Mic 1";
 			this.chbMic1.UseVisualStyleBackColor = true;
@@ -3462,33 +3462,33 @@ namespace GARVITIA
 			// 
 			// tbSPLbMic1
 			// 
-			this.tbSPLbMic1.Location = new System.Drawing.Point(60, 86);
+			this.tbSPLbMic1.Location = new System.Drawing.Point(58, 86);
 			this.tbSPLbMic1.Name = "tbSPLbMic1";
-			this.tbSPLbMic1.Size = new System.Drawing.Size(42, 20);
+			this.tbSPLbMic1.Size = new System.Drawing.Size(35, 20);
 			this.tbSPLbMic1.TabIndex = 13;
 			this.tbSPLbMic1.ReadOnly = true;
 			// 
 			// tbFlatbMic1
 			// 
-			this.tbFlatbMic1.Location = new System.Drawing.Point(104, 86);
+			this.tbFlatbMic1.Location = new System.Drawing.Point(93, 86);
 			this.tbFlatbMic1.Name = "tbFlatbMic1";
-			this.tbFlatbMic1.Size = new System.Drawing.Size(42, 20);
+			this.tbFlatbMic1.Size = new System.Drawing.Size(56, 20);
 			this.tbFlatbMic1.TabIndex = 14;
 			this.tbFlatbMic1.ReadOnly = true;
 			// 
 			// tbSPLnMic1
 			// 
-			this.tbSPLnMic1.Location = new System.Drawing.Point(148, 86);
+			this.tbSPLnMic1.Location = new System.Drawing.Point(149, 86);
 			this.tbSPLnMic1.Name = "tbSPLnMic1";
-			this.tbSPLnMic1.Size = new System.Drawing.Size(42, 20);
+			this.tbSPLnMic1.Size = new System.Drawing.Size(35, 20);
 			this.tbSPLnMic1.TabIndex = 15;
 			this.tbSPLnMic1.ReadOnly = true;
 			// 
 			// tbFlatnMic1
 			// 
-			this.tbFlatnMic1.Location = new System.Drawing.Point(192, 86);
+			this.tbFlatnMic1.Location = new System.Drawing.Point(184, 86);
 			this.tbFlatnMic1.Name = "tbFlatnMic1";
-			this.tbFlatnMic1.Size = new System.Drawing.Size(42, 20);
+			this.tbFlatnMic1.Size = new System.Drawing.Size(56, 20);
 			this.tbFlatnMic1.TabIndex = 16;
 			this.tbFlatnMic1.ReadOnly = true;
 			// 
@@ -3496,7 +3496,7 @@ namespace GARVITIA
 			// 
 			this.chbMic2.Location = new System.Drawing.Point(6, 107);
 			this.chbMic2.Name = "chbMic2";
-			this.chbMic2.Size = new System.Drawing.Size(54, 20);
+			this.chbMic2.Size = new System.Drawing.Size(52, 20);
 			this.chbMic2.TabIndex = 17;
 			this.chbMic2.Text = "Mic 2";
 			this.chbMic2.UseVisualStyleBackColor = true;
@@ -3504,33 +3504,33 @@ namespace GARVITIA
 			// 
 			// tbSPLbMic2
 			// 
-			this.tbSPLbMic2.Location = new System.Drawing.Point(60, 107);
+			this.tbSPLbMic2.Location = new System.Drawing.Point(58, 107);
 			this.tbSPLbMic2.Name = "tbSPLbMic2";
-			this.tbSPLbMic2.Size = new System.Drawing.Size(42, 20);
+			this.tbSPLbMic2.Size = new System.Drawing.Size(35, 20);
 			this.tbSPLbMic2.TabIndex = 18;
 			this.tbSPLbMic2.ReadOnly = true;
 			// 
 			// tbFlatbMic2
 			// 
-			this.tbFlatbMic2.Location = new System.Drawing.Point(104, 107);
+			this.tbFlatbMic2.Location = new System.Drawing.Point(93, 107);
 			this.tbFlatbMic2.Name = "tbFlatbMic2";
-			this.tbFlatbMic2.Size = new System.Drawing.Size(42, 20);
+			this.tbFlatbMic2.Size = new System.Drawing.Size(56, 20);
 			this.tbFlatbMic2.TabIndex = 19;
 			this.tbFlatbMic2.ReadOnly = true;
 			// 
 			// tbSPLnMic2
 			// 
-			this.tbSPLnMic2.Location = new System.Drawing.Point(148, 107);
+			this.tbSPLnMic2.Location = new System.Drawing.Point(149, 107);
 			this.tbSPLnMic2.Name = "tbSPLnMic2";
-			this.tbSPLnMic2.Size = new System.Drawing.Size(42, 20);
+			this.tbSPLnMic2.Size = new System.Drawing.Size(35, 20);
 			this.tbSPLnMic2.TabIndex = 20;
 			this.tbSPLnMic2.ReadOnly = true;
 			// 
 			// tbFlatnMic2
 			// 
-			this.tbFlatnMic2.Location = new System.Drawing.Point(192, 107);
+			this.tbFlatnMic2.Location = new System.Drawing.Point(184, 107);
 			this.tbFlatnMic2.Name = "tbFlatnMic2";
-			this.tbFlatnMic2.Size = new System.Drawing.Size(42, 20);
+			this.tbFlatnMic2.Size = new System.Drawing.Size(56, 20);
 			this.tbFlatnMic2.TabIndex = 21;
 			this.tbFlatnMic2.ReadOnly = true;
 			// 
@@ -3538,7 +3538,7 @@ namespace GARVITIA
 			// 
 			this.chbMic3.Location = new System.Drawing.Point(6, 128);
 			this.chbMic3.Name = "chbMic3";
-			this.chbMic3.Size = new System.Drawing.Size(54, 20);
+			this.chbMic3.Size = new System.Drawing.Size(52, 20);
 			this.chbMic3.TabIndex = 22;
 			this.chbMic3.Text = "Mic 3";
 			this.chbMic3.UseVisualStyleBackColor = true;
@@ -3546,33 +3546,33 @@ namespace GARVITIA
 			// 
 			// tbSPLbMic3
 			// 
-			this.tbSPLbMic3.Location = new System.Drawing.Point(60, 128);
+			this.tbSPLbMic3.Location = new System.Drawing.Point(58, 128);
 			this.tbSPLbMic3.Name = "tbSPLbMic3";
-			this.tbSPLbMic3.Size = new System.Drawing.Size(42, 20);
+			this.tbSPLbMic3.Size = new System.Drawing.Size(35, 20);
 			this.tbSPLbMic3.TabIndex = 23;
 			this.tbSPLbMic3.ReadOnly = true;
 			// 
 			// tbFlatbMic3
 			// 
-			this.tbFlatbMic3.Location = new System.Drawing.Point(104, 128);
+			this.tbFlatbMic3.Location = new System.Drawing.Point(93, 128);
 			this.tbFlatbMic3.Name = "tbFlatbMic3";
-			this.tbFlatbMic3.Size = new System.Drawing.Size(42, 20);
+			this.tbFlatbMic3.Size = new System.Drawing.Size(56, 20);
 			this.tbFlatbMic3.TabIndex = 24;
 			this.tbFlatbMic3.ReadOnly = true;
 			// 
 			// tbSPLnMic3
 			// 
-			this.tbSPLnMic3.Location = new System.Drawing.Point(148, 128);
+			this.tbSPLnMic3.Location = new System.Drawing.Point(149, 128);
 			this.tbSPLnMic3.Name = "tbSPLnMic3";
-			this.tbSPLnMic3.Size = new System.Drawing.Size(42, 20);
+			this.tbSPLnMic3.Size = new System.Drawing.Size(35, 20);
 			this.tbSPLnMic3.TabIndex = 25;
 			this.tbSPLnMic3.ReadOnly = true;
 			// 
 			// tbFlatnMic3
 			// 
-			this.tbFlatnMic3.Location = new System.Drawing.Point(192, 128);
+			this.tbFlatnMic3.Location = new System.Drawing.Point(184, 128);
 			this.tbFlatnMic3.Name = "tbFlatnMic3";
-			this.tbFlatnMic3.Size = new System.Drawing.Size(42, 20);
+			this.tbFlatnMic3.Size = new System.Drawing.Size(56, 20);
 			this.tbFlatnMic3.TabIndex = 26;
 			this.tbFlatnMic3.ReadOnly = true;
 			// 
@@ -3580,7 +3580,7 @@ namespace GARVITIA
 			// 
 			this.chbMic4.Location = new System.Drawing.Point(6, 149);
 			this.chbMic4.Name = "chbMic4";
-			this.chbMic4.Size = new System.Drawing.Size(54, 20);
+			this.chbMic4.Size = new System.Drawing.Size(52, 20);
 			this.chbMic4.TabIndex = 27;
 			this.chbMic4.Text = "Mic 4";
 			this.chbMic4.UseVisualStyleBackColor = true;
@@ -3588,33 +3588,33 @@ namespace GARVITIA
 			// 
 			// tbSPLbMic4
 			// 
-			this.tbSPLbMic4.Location = new System.Drawing.Point(60, 149);
+			this.tbSPLbMic4.Location = new System.Drawing.Point(58, 149);
 			this.tbSPLbMic4.Name = "tbSPLbMic4";
-			this.tbSPLbMic4.Size = new System.Drawing.Size(42, 20);
+			this.tbSPLbMic4.Size = new System.Drawing.Size(35, 20);
 			this.tbSPLbMic4.TabIndex = 28;
 			this.tbSPLbMic4.ReadOnly = true;
 			// 
 			// tbFlatbMic4
 			// 
-			this.tbFlatbMic4.Location = new System.Drawing.Point(104, 149);
+			this.tbFlatbMic4.Location = new System.Drawing.Point(93, 149);
 			this.tbFlatbMic4.Name = "tbFlatbMic4";
-			this.tbFlatbMic4.Size = new System.Drawing.Size(42, 20);
+			this.tbFlatbMic4.Size = new System.Drawing.Size(56, 20);
 			this.tbFlatbMic4.TabIndex = 29;
 			this.tbFlatbMic4.ReadOnly = true;
 			// 
 			// tbSPLnMic4
 			// 
-			this.tbSPLnMic4.Location = new System.Drawing.Point(148, 149);
+			this.tbSPLnMic4.Location = new System.Drawing.Point(149, 149);
 			this.tbSPLnMic4.Name = "tbSPLnMic4";
-			this.tbSPLnMic4.Size = new System.Drawing.Size(42, 20);
+			this.tbSPLnMic4.Size = new System.Drawing.Size(35, 20);
 			this.tbSPLnMic4.TabIndex = 30;
 			this.tbSPLnMic4.ReadOnly = true;
 			// 
 			// tbFlatnMic4
 			// 
-			this.tbFlatnMic4.Location = new System.Drawing.Point(192, 149);
+			this.tbFlatnMic4.Location = new System.Drawing.Point(184, 149);
 			this.tbFlatnMic4.Name = "tbFlatnMic4";
-			this.tbFlatnMic4.Size = new System.Drawing.Size(42, 20);
+			this.tbFlatnMic4.Size = new System.Drawing.Size(56, 20);
 			this.tbFlatnMic4.TabIndex = 31;
 			this.tbFlatnMic4.ReadOnly = true;
 			// 
@@ -3622,7 +3622,7 @@ namespace GARVITIA
 			// 
 			this.chbMic5.Location = new System.Drawing.Point(6, 170);
 			this.chbMic5.Name = "chbMic5";
-			this.chbMic5.Size = new System.Drawing.Size(54, 20);
+			this.chbMic5.Size = new System.Drawing.Size(52, 20);
 			this.chbMic5.TabIndex = 32;
 			this.chbMic5.Text = "Mic 5";
 			this.chbMic5.UseVisualStyleBackColor = true;
@@ -3630,33 +3630,33 @@ namespace GARVITIA
 			// 
 			// tbSPLbMic5
 			// 
-			this.tbSPLbMic5.Location = new System.Drawing.Point(60, 170);
+			this.tbSPLbMic5.Location = new System.Drawing.Point(58, 170);
 			this.tbSPLbMic5.Name = "tbSPLbMic5";
-			this.tbSPLbMic5.Size = new System.Drawing.Size(42, 20);
+			this.tbSPLbMic5.Size = new System.Drawing.Size(35, 20);
 			this.tbSPLbMic5.TabIndex = 33;
 			this.tbSPLbMic5.ReadOnly = true;
 			// 
 			// tbFlatbMic5
 			// 
-			this.tbFlatbMic5.Location = new System.Drawing.Point(104, 170);
+			this.tbFlatbMic5.Location = new System.Drawing.Point(93, 170);
 			this.tbFlatbMic5.Name = "tbFlatbMic5";
-			this.tbFlatbMic5.Size = new System.Drawing.Size(42, 20);
+			this.tbFlatbMic5.Size = new System.Drawing.Size(56, 20);
 			this.tbFlatbMic5.TabIndex = 34;
 			this.tbFlatbMic5.ReadOnly = true;
 			// 
 			// tbSPLnMic5
 			// 
-			this.tbSPLnMic5.Location = new System.Drawing.Point(148, 170);
+			this.tbSPLnMic5.Location = new System.Drawing.Point(149, 170);
 			this.tbSPLnMic5.Name = "tbSPLnMic5";
-			this.tbSPLnMic5.Size = new System.Drawing.Size(42, 20);
+			this.tbSPLnMic5.Size = new System.Drawing.Size(35, 20);
 			this.tbSPLnMic5.TabIndex = 35;
 			this.tbSPLnMic5.ReadOnly = true;
 			// 
 			// tbFlatnMic5
 			// 
-			this.tbFlatnMic5.Location = new System.Drawing.Point(192, 170);
+			this.tbFlatnMic5.Location = new System.Drawing.Point(184, 170);
 			this.tbFlatnMic5.Name = "tbFlatnMic5";
-			this.tbFlatnMic5.Size = new System.Drawing.Size(42, 20);
+			this.tbFlatnMic5.Size = new System.Drawing.Size(56, 20);
 			this.tbFlatnMic5.TabIndex = 36;
 			this.tbFlatnMic5.ReadOnly = true;
 			// 
@@ -3664,7 +3664,7 @@ namespace GARVITIA
 			// 
 			this.chbMic6.Location = new System.Drawing.Point(6, 191);
 			this.chbMic6.Name = "chbMic6";
-			this.chbMic6.Size = new System.Drawing.Size(54, 20);
+			this.chbMic6.Size = new System.Drawing.Size(52, 20);
 			this.chbMic6.TabIndex = 37;
 			this.chbMic6.Text = "Mic 6";
 			this.chbMic6.UseVisualStyleBackColor = true;
@@ -3672,33 +3672,33 @@ namespace GARVITIA
 			// 
 			// tbSPLbMic6
 			// 
-			this.tbSPLbMic6.Location = new System.Drawing.Point(60, 191);
+			this.tbSPLbMic6.Location = new System.Drawing.Point(58, 191);
 			this.tbSPLbMic6.Name = "tbSPLbMic6";
-			this.tbSPLbMic6.Size = new System.Drawing.Size(42, 20);
+			this.tbSPLbMic6.Size = new System.Drawing.Size(35, 20);
 			this.tbSPLbMic6.TabIndex = 38;
 			this.tbSPLbMic6.ReadOnly = true;
 			// 
 			// tbFlatbMic6
 			// 
-			this.tbFlatbMic6.Location = new System.Drawing.Point(104, 191);
+			this.tbFlatbMic6.Location = new System.Drawing.Point(93, 191);
 			this.tbFlatbMic6.Name = "tbFlatbMic6";
-			this.tbFlatbMic6.Size = new System.Drawing.Size(42, 20);
+			this.tbFlatbMic6.Size = new System.Drawing.Size(56, 20);
 			this.tbFlatbMic6.TabIndex = 39;
 			this.tbFlatbMic6.ReadOnly = true;
 			// 
 			// tbSPLnMic6
 			// 
-			this.tbSPLnMic6.Location = new System.Drawing.Point(148, 191);
+			this.tbSPLnMic6.Location = new System.Drawing.Point(149, 191);
 			this.tbSPLnMic6.Name = "tbSPLnMic6";
-			this.tbSPLnMic6.Size = new System.Drawing.Size(42, 20);
+			this.tbSPLnMic6.Size = new System.Drawing.Size(35, 20);
 			this.tbSPLnMic6.TabIndex = 40;
 			this.tbSPLnMic6.ReadOnly = true;
 			// 
 			// tbFlatnMic6
 			// 
-			this.tbFlatnMic6.Location = new System.Drawing.Point(192, 191);
+			this.tbFlatnMic6.Location = new System.Drawing.Point(184, 191);
 			this.tbFlatnMic6.Name = "tbFlatnMic6";
-			this.tbFlatnMic6.Size = new System.Drawing.Size(42, 20);
+			this.tbFlatnMic6.Size = new System.Drawing.Size(56, 20);
 			this.tbFlatnMic6.TabIndex = 41;
 			this.tbFlatnMic6.ReadOnly = true;
 			// 

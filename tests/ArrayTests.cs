@@ -339,6 +339,19 @@ namespace GARVITIA.Tests
                     Assert.False(d.Visible);
                     Assert.Equal(l0, Levels(f));
                 }
+
+                // Two dialogs open: array 1's EQ pressed again keeps its cut in its own row 1, and
+                // its row 3, the row array 3's dialog shows, gets none.
+                Ui.Check(C<CheckBox>(f, "chbSp1"), true);
+                Ui.Click(C<RadioButton>(f, "rbSp1_1"));
+                Ui.Click(C<Button>(f, "btnBoxEQ1"));
+                Ui.Slide(Ui.Get<Fader>(Ui.Get<DlgEq>(f, "EqDlg1"), "trbFreq11"), -6);
+                Ui.Click(C<RadioButton>(f, "rbSp3_3"));
+                Ui.Click(C<Button>(f, "btnBoxEQ3"));
+                Ui.Click(C<Button>(f, "btnBoxEQ1"));
+                var eq = C<sbyte[,]>(f, "nEqAttFr1");
+                Assert.Equal(-6, eq[0, 10]);
+                Assert.Equal(new sbyte[21], Enumerable.Range(0, 21).Select(b => eq[2, b]).ToArray());
             });
         }
     }

@@ -169,11 +169,17 @@ namespace GARVITIA.Tests
                 Assert.Equal(3f, C<float[]>(f, "mXw")[0], 1);
                 Assert.InRange(Levels(f, 0)[C<int>(f, "iFr0")] - OnPlane(f, 0, 8), -0.2f, 0.2f);
 
+                // The array dragged with its row 2 selected: row 2 takes the height, row 1 keeps its own.
+                Ui.Click(C<RadioButton>(f, "rbSp1_2"));
+                Ui.Idle(f);
                 float[] before = Along(f, 0);
                 Drag(gl, Ui.Px(f, 1, 15), Ui.Px(f, 10, 12));
                 Ui.Idle(f);
                 Assert.Equal(10f, C<float>(f, "Sp1X"), 1);
                 Assert.Equal(12f, C<float>(f, "Sp1Y"), 1);
+                Assert.Equal(C<float>(f, "Sp1Y"), C<float[]>(f, "Sp1YA")[1]);
+                Assert.Equal(C<float>(f, "Sp1Y"), float.Parse(C<TextBox>(f, "tbSp1Y_2").Text), 1);
+                Assert.Equal("15", C<TextBox>(f, "tbSp1Y_1").Text);
                 Assert.Equal(C<float>(f, "Sp1X").ToString("F01"), C<TextBox>(f, "tbSp1X").Text);
                 float[] after = Along(f, 0);
                 Assert.NotEqual(before[50], after[50]);

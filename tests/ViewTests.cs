@@ -149,18 +149,6 @@ namespace GARVITIA.Tests
                 Assert.True(C<bool>(f, "bDataSPL"));
                 AssertSplLine(f, C<ComboBox>(f, "cbFreq1").SelectedIndex);
                 Assert.True(Count(Shot(room), C<Panel>(f, "panelFrq1").BackColor) > 100);
-                // The -3, -6 and -9 dB lines run along plane 1, 3, 6 and 9 zoom units from it, in green.
-                var pc = C<float[,]>(f, "PlaneCoords");
-                float zu = C<float>(f, "Zoom") * C<float[]>(f, "ZoomN")[0], dx = pc[0, 1] - pc[0, 0], dy = pc[0, 3] - pc[0, 2];
-                var shot = Shot(room);
-                foreach (int db in new[] { 3, 6, 9 })
-                {
-                    PointF a = C<PointF[]>(f, "Pnt" + db + "a")[0], b = C<PointF[]>(f, "Pnt" + db + "b")[0];
-                    foreach (PointF p in new[] { a, b })
-                        Assert.Equal(db * zu, Math.Abs((p.X - pc[0, 0]) * dy - (p.Y - pc[0, 2]) * dx) / Math.Sqrt(dx * dx + dy * dy), 3);
-                    Point mid = Ui.Px(f, (a.X + b.X) / 2, (a.Y + b.Y) / 2);
-                    Assert.True(Count(shot, c => c.G - c.R > 70 && c.G - c.B > 70, new Rectangle(mid.X - 1, mid.Y - 1, 3, 3)) > 0, db + " dB");
-                }
 
                 // Coverage is offered with one array left on (array 2 takes over from array 1).
                 Ui.Check(C<CheckBox>(f, "chbSp1"), false);
@@ -247,6 +235,18 @@ namespace GARVITIA.Tests
                 var f = Ui.StartMain();
                 Ui.Click(C<RadioButton>(f, "rbSPL1"));
                 Ui.Idle(f);
+                // The -3, -6 and -9 dB lines run along plane 1, 3, 6 and 9 zoom units from it, in green.
+                var pc = C<float[,]>(f, "PlaneCoords");
+                float zu = C<float>(f, "Zoom") * C<float[]>(f, "ZoomN")[0], dx = pc[0, 1] - pc[0, 0], dy = pc[0, 3] - pc[0, 2];
+                var shot = Shot(C<Control>(f, "panelRoom"));
+                foreach (int db in new[] { 3, 6, 9 })
+                {
+                    PointF a = C<PointF[]>(f, "Pnt" + db + "a")[0], b = C<PointF[]>(f, "Pnt" + db + "b")[0];
+                    foreach (PointF p in new[] { a, b })
+                        Assert.Equal(db * zu, Math.Abs((p.X - pc[0, 0]) * dy - (p.Y - pc[0, 2]) * dx) / Math.Sqrt(dx * dx + dy * dy), 3);
+                    Point centre = Ui.Px(f, (a.X + b.X) / 2, (a.Y + b.Y) / 2);
+                    Assert.True(Count(shot, c => c.G - c.R > 70 && c.G - c.B > 70, new Rectangle(centre.X - 1, centre.Y - 1, 3, 3)) > 0, db + " dB");
+                }
                 var sb = C<HScrollBar>(f, "hsbSmooth");
                 int k = C<ComboBox>(f, "cbFreq1").SelectedIndex;
                 Func<PointF[]> curve = () => (PointF[])C<PointF[][]>(f, "PntsPl1")[0].Clone();
@@ -368,6 +368,11 @@ namespace GARVITIA.Tests
                 };
                 band("tbSPLbMic1", "tbFlatbMic1", 0, 20);
                 band("tbSPLnMic1", "tbFlatnMic1", 10, 16);
+                // The flatness boxes hold such a text, under their columns' headers.
+                var flat = C<TextBox>(f, "tbFlatnMic1");
+                Assert.True(TextRenderer.MeasureText(flat.Text, flat.Font, Size.Empty, TextFormatFlags.NoPadding).Width < flat.ClientSize.Width, flat.Text);
+                Assert.Equal(C<TextBox>(f, "tbFlatbMic1").Left, C<Label>(f, "lblFlatn1").Left);
+                Assert.Equal(flat.Left, C<Label>(f, "lblFlatn2").Left);
                 Ui.Choose(C<ComboBox>(f, "cbFrB1"), 5);
                 band("tbSPLbMic1", "tbFlatbMic1", 5, 20);
                 Assert.Equal("", C<TextBox>(f, "tbSPLbMic2").Text);
@@ -418,12 +423,15 @@ namespace GARVITIA.Tests
                 Press(fr, Keys.Left);
                 Press(fr, Keys.Left);
                 at(1600, 12, 0);
+                // Left of the first band (100 Hz) the marker snaps to it.
+                Mouse(fr, "OnMouseDown", MouseButtons.Left, new Point(xOf(30), yOf(lev[0, 0])));
+                at(100, 0, 0);
 
                 // The level scale moves up 5 dB per click on the upper arrow, and down again.
                 var vsb = C<VScrollBar>(f, "vsbPmax");
                 Ui.Scroll(vsb, ScrollEventType.SmallDecrement, vsb.Value - 1);
                 Assert.Equal(115f, C<float>(f, "PmaxFR"));
-                at(1600, 12, 0);
+                at(100, 0, 0);
                 Ui.Scroll(vsb, ScrollEventType.SmallIncrement, vsb.Value + 1);
                 Ui.Scroll(vsb, ScrollEventType.SmallIncrement, vsb.Value + 1);
                 Assert.Equal(105f, C<float>(f, "PmaxFR"));
