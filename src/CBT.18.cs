@@ -360,9 +360,6 @@ namespace GARVITIA
                     nEqAttFr1[EqDlg1.nB, t] = EqDlg1.nAttFr[t];
             }
 
-            // nDlgEq records which group the open dialog shows. It is shared by all three EQ
-            // buttons.
-            nDlgEq = Ngr;
             for (int t = 0; t < 21; t++)
                 EqDlg1.nAttFr[t] = nEqAttFr1[Ngr, t];
             EqDlg1.nB = Ngr;
@@ -403,7 +400,6 @@ namespace GARVITIA
                     nEqAttFr2[EqDlg2.nB, t] = EqDlg2.nAttFr[t];
             }
 
-            nDlgEq = Ngr;
             for (int t = 0; t < 21; t++)
                 EqDlg2.nAttFr[t] = nEqAttFr2[Ngr, t];
             EqDlg2.nB = Ngr;
@@ -443,7 +439,6 @@ namespace GARVITIA
                     nEqAttFr3[EqDlg3.nB, t] = EqDlg3.nAttFr[t];
             }
 
-            nDlgEq = Ngr;
             for (int t = 0; t < 21; t++)
                 EqDlg3.nAttFr[t] = nEqAttFr3[Ngr, t];
             EqDlg3.nB = Ngr;

@@ -533,7 +533,6 @@ namespace GARVITIA
     int nBoxSel1 = 1, nBoxSel2 = 1, nBoxSel3 = 1;
     int nDefUnits = 1;
     int nFRsize = 8;
-    int nDlgEq = -1;
     /// <summary>
     /// Default room width; the conversion factor m2Ft is 3.281, so for example 50 m is about 164
     /// ft.

@@ -176,7 +176,7 @@ namespace GARVITIA.Tests
                 Menu(f, "newToolStripMenuItem");
                 Ui.Idle(f);
                 var now = ViewTests.OnScreen(gl);
-                Assert.Equal(0, Enumerable.Range(0, gl.Width * gl.Height).Count(i => start.GetPixel(i % gl.Width, i / gl.Width) != now.GetPixel(i % gl.Width, i / gl.Width)));
+                Assert.Equal(0, PrintOptionsHelpTests.Differ(start, now));
                 Assert.Empty(Ui.Answering(DialogResult.Cancel, () => f.Close()));
                 Assert.True(f.IsDisposed);
             });

@@ -57,7 +57,7 @@ namespace GARVITIA.Tests
         }
 
         // Tells in how many pixels two pictures of one size differ.
-        static int Differ(Bitmap a, Bitmap b)
+        internal static int Differ(Bitmap a, Bitmap b)
         {
             int n = 0;
             for (int i = 0; i < a.Width; i++)
