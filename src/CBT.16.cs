@@ -73,6 +73,8 @@ namespace GARVITIA
                 }
                 catch (Exception exception1)
                 {
+                    bClipboardFR = false;
+                    e.Graphics.ReleaseHdc(hdc);
                     System.Windows.Forms.MessageBox.Show(exception1.Message);
                     return;
                 }
@@ -280,14 +282,16 @@ namespace GARVITIA
                                     // ua is the fraction along the segment, from the last point
                                     // below PminFR to the first one above, where it crosses the
                                     // bottom edge. pts[0] becomes that crossing instead of the
-                                    // lower point.
+                                    // lower point, and the upper point follows it.
                                     LineSLineS(
                                         new PointF(x1, y1), new PointF(x2, y2),
                                         ptStart, ptEnd,
                                         out double ua, out double ub);
                                     pts[0].X = (float)(x1 + ua * (x2 - x1));
                                     pts[0].Y = (float)(y1 + ua * (y2 - y1));
-                                    N = 1;
+                                    pts[1].X = x2;
+                                    pts[1].Y = y2;
+                                    N = 2;
                                 }
                                 else
                                 {

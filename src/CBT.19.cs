@@ -429,6 +429,7 @@ public partial class CBT : Form {
 	private void PrintPrev() {
 		try {
 			Graphics gForm=this.CreateGraphics();
+			MyImage?.Dispose();
 			MyImage=new Bitmap(this.ClientRectangle.Width, this.ClientRectangle.Height, gForm);
 			Graphics gImage=Graphics.FromImage(MyImage);
 			IntPtr hdcForm=gForm.GetHdc();
@@ -439,6 +440,8 @@ public partial class CBT : Form {
 			BitBlt(hdcImage, 0, 0, this.ClientRectangle.Width, this.ClientRectangle.Height, hdcForm, 0, 0, 0x00CC0020);
 			gForm.ReleaseHdc(hdcForm);
 			gImage.ReleaseHdc(hdcImage);
+			gForm.Dispose();
+			gImage.Dispose();
 			if (rbColMap.Checked) {
 				int x0=panelText.Location.X+GLwin.Location.X;
 				int y0=panelText.Location.Y+GLwin.Location.Y;
@@ -455,6 +458,7 @@ public partial class CBT : Form {
 				GLwin.Refresh();
 				Graphics gMap=Graphics.FromImage(MyImage);
 				gMap.DrawImage(bmpPr, new Point(x0, y0));
+				gMap.Dispose();
 			}
 			// Mono's print dialog and preview each leave their own print controller on prnDoc, so a
 			// plain one is set before each preview and print dialog.
@@ -497,6 +501,7 @@ public partial class CBT : Form {
 
 	private void PrintOut() {
 		Graphics gForm=this.CreateGraphics();
+		MyImage?.Dispose();
 		MyImage=new Bitmap(this.ClientRectangle.Width, this.ClientRectangle.Height, gForm);
 		Graphics gImage=Graphics.FromImage(MyImage);
 		IntPtr hdcForm=gForm.GetHdc();
@@ -504,6 +509,8 @@ public partial class CBT : Form {
 		BitBlt(hdcImage, 0, 0, this.ClientRectangle.Width, this.ClientRectangle.Height, hdcForm, 0, 0, 0x00CC0020);
 		gForm.ReleaseHdc(hdcForm);
 		gImage.ReleaseHdc(hdcImage);
+		gForm.Dispose();
+		gImage.Dispose();
 		prnDoc.PrintController=new StandardPrintController();
 		prnDlg.Document=prnDoc;
 		if (prnDlg.ShowDialog()==DialogResult.OK) prnDoc.Print();

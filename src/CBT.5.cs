@@ -548,6 +548,7 @@ namespace GARVITIA
 					// "100".
 					tbXmax.Text = (RW+XGrmin).ToString();
 				} // using
+				yformat.Dispose();
 			}
 			catch (Exception)
 			{
@@ -569,12 +570,6 @@ namespace GARVITIA
 				nYst = 1;
 			}
 
-			// Pixels per unit use the RW from before this call, so the scale lags one paint behind
-			// a unit or size change.
-			Xint = panelRoom.Width/RW;
-			// Equal x and y scale keeps distances undistorted.
-			Yint = Xint;
-
 			// RWuser is stored in unit nRWunit; convert only when the display unit differs, using
 			// m2Ft as the metre-to-feet factor.
 			if (nUnits == nRWunit) 
@@ -591,6 +586,10 @@ namespace GARVITIA
 			}
 			// Room height is kept at 15/32 of the width, e.g. RW 64 gives RH 30.
 			RH = 15.0f*RW/32.0f;
+			// Pixels per unit use the RW just set.
+			Xint = panelRoom.Width/RW;
+			// Equal x and y scale keeps distances undistorted.
+			Yint = Xint;
 
 			// Larger rooms get coarser steps so labels do not crowd; steps not matched keep the
 			// defaults set above.

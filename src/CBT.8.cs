@@ -22,10 +22,11 @@ namespace GARVITIA {
                 try {
                     mf = new System.Drawing.Imaging.Metafile(hdc, System.Drawing.Imaging.EmfType.EmfPlusDual);
                 } catch (System.Exception ex) {
+                    // On failure the export is dropped and the DC given back; the method returns
+                    // before RoomGraph runs on screen, so the plan is drawn by the next paint.
+                    bClipboard = false;
+                    e.Graphics.ReleaseHdc(hdc);
                     System.Windows.Forms.MessageBox.Show(ex.Message);
-                    // On failure the method returns before RoomGraph runs on screen. The
-                    // anti-alias mode set just above is also left in place, and bClipboard stays
-                    // true, so the next paint tries the export again.
                     return;
                 }
                 // The HDC must be released before any GDI+ drawing resumes on e.Graphics.
@@ -65,6 +66,7 @@ namespace GARVITIA {
                     if (font != null) {
                         ((System.IDisposable)font).Dispose();
                     }
+                    stringFormat.Dispose();
                 }
             }
             // The screen plan is drawn after the metafile, so the clipboard copy is complete
@@ -403,13 +405,15 @@ namespace GARVITIA {
                                         screenX = (worldX / m2Ft - XGrmin) * Xint;
                                         screenY = (float)panelRoom.Height - (worldY / m2Ft - YGrmin) * Yint;
                                     }
-                                    // The selected point gets a larger disc. Both discs start at
-                                    // pointRadius, so the smaller one is not centred on the point.
+                                    // The selected point gets a larger disc. Each disc is centred
+                                    // on the point.
+                                    System.Drawing.SolidBrush pointBrush = new System.Drawing.SolidBrush(clrFR[point]);
                                     if (point == nSelFR) {
-                                        gr.FillEllipse(new System.Drawing.SolidBrush(clrFR[point]), new System.Drawing.RectangleF(screenX - pointRadius, screenY - pointRadius, selPointSize, selPointSize));
+                                        gr.FillEllipse(pointBrush, new System.Drawing.RectangleF(screenX - pointRadius, screenY - pointRadius, selPointSize, selPointSize));
                                     } else {
-                                        gr.FillEllipse(new System.Drawing.SolidBrush(clrFR[point]), new System.Drawing.RectangleF(screenX - pointRadius, screenY - pointRadius, boxSize, boxSize));
+                                        gr.FillEllipse(pointBrush, new System.Drawing.RectangleF(screenX - boxRadius, screenY - boxRadius, boxSize, boxSize));
                                     }
+                                    pointBrush.Dispose();
                                     gr.DrawString((point + 1).ToString(), labelFont, System.Drawing.Brushes.Black, new System.Drawing.PointF(screenX + 5f, screenY + 5f));
                                 }
                             }

@@ -689,12 +689,18 @@ namespace GARVITIA
                 }
                 catch (Exception ee)
                 {
+                    bClipboard = false;
+                    e.Graphics.ReleaseHdc(hdc);
+                    bitmap.Dispose();
+                    GLwin.SwapBuffer();
+                    GL.wglMakeCurrent(0, 0);
                     System.Windows.Forms.MessageBox.Show(ee.Message);
                     return;
                 }
                 e.Graphics.ReleaseHdc(hdc);
                 Graphics g = Graphics.FromImage(mf);
                 g.DrawImage(bitmap, new Point(0, 0));
+                bitmap.Dispose();
                 // X-axis
                 StringFormat stringFormat2 = new System.Drawing.StringFormat();
                 Font myFont = new Font("Arial", 8);
@@ -726,6 +732,7 @@ namespace GARVITIA
                 finally
                 {
                     if (myFont != null) ((IDisposable)myFont).Dispose();
+                    stringFormat2.Dispose();
                 }
 
                 // Legend bar
@@ -789,7 +796,7 @@ namespace GARVITIA
         /// </summary>
         private void DrawFreq(int nFr)
         {
-            Bitmap img = Properties.Resources.D1;
+            Bitmap img;
             switch (nFr)
             {
                 case 0: img = Properties.Resources.F100Hz; break;
@@ -813,6 +820,7 @@ namespace GARVITIA
                 case 18: img = Properties.Resources.F6300Hz; break;
                 case 19: img = Properties.Resources.F8000Hz; break;
                 case 20: img = Properties.Resources.F10000Hz; break;
+                default: img = Properties.Resources.D1; break;
             }
             int w = img.Width;
             int h = img.Height;
@@ -839,6 +847,7 @@ namespace GARVITIA
                 dY -= mX;
             }
             GL.glEnd();
+            img.Dispose();
         }
         /// <summary>
         /// Draws marker digit nN from its bitmap with the same pixel-to-point method. Numbers
@@ -846,7 +855,7 @@ namespace GARVITIA
         /// </summary>
         private void DrawMnumber(int nN, float X, float Y)
         {
-            Bitmap img = Properties.Resources.D1;
+            Bitmap img;
             switch (nN)
             {
                 case 2: img = Properties.Resources.D2; break;
@@ -854,6 +863,7 @@ namespace GARVITIA
                 case 4: img = Properties.Resources.D4; break;
                 case 5: img = Properties.Resources.D5; break;
                 case 6: img = Properties.Resources.D6; break;
+                default: img = Properties.Resources.D1; break;
             }
 
             int w = img.Width;
@@ -876,6 +886,7 @@ namespace GARVITIA
                 Y -= mX;
             }
             GL.glEnd();
+            img.Dispose();
         }
         private void DrawCircle(float Xc, float Yc, int nT)
         {

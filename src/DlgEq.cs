@@ -1296,19 +1296,19 @@ namespace GARVITIA
 				float dpiY = g.DpiY;
 			}
 				
-			System.Drawing.Font fontFr = new System.Drawing.Font(this.lblFr1.Font.FontFamily, 7F);
-			System.Drawing.Font fontLev = new System.Drawing.Font(this.lblFr1.Font.FontFamily, 6.5F);
-			System.Drawing.Font fontButt = new System.Drawing.Font(this.btnFlat.Font.FontFamily, 6.5F);
 			// At 120 dpi and above, labels and buttons get smaller fonts. AutoScaleMode is None,
 			// so the fixed layout is not rescaled.
 			if (dpiX >= 120)
 			{
-				lblFr1.Font = fontFr;
-				lblFr2.Font = fontFr;
-				lblFr3.Font = fontFr;
-				lblFr4.Font = fontFr;
-				lblFr5.Font = fontFr;
-				lblFr6.Font = fontFr;
+				System.Drawing.Font fontFr = new System.Drawing.Font(this.lblFr1.Font.FontFamily, 7F);
+				System.Drawing.Font fontLev = new System.Drawing.Font(this.lblFr1.Font.FontFamily, 6.5F);
+				System.Drawing.Font fontButt = new System.Drawing.Font(this.btnFlat.Font.FontFamily, 6.5F);
+				lblFr16.Font = fontFr;
+				lblFr17.Font = fontFr;
+				lblFr18.Font = fontFr;
+				lblFr19.Font = fontFr;
+				lblFr20.Font = fontFr;
+				lblFr21.Font = fontFr;
 				
 				lblFr1.Font = fontFr;
 				lblFr2.Font = fontFr;
@@ -1527,6 +1527,8 @@ namespace GARVITIA
 						}
 						SlArr[t].Value=val; 
 					}
+					nAttFr[t]=(sbyte)val;
+					if(Apply != null) Apply(this, (new System.EventArgs()));
 					e.Handled=true;
 					return;
 			}
@@ -1556,6 +1558,10 @@ namespace GARVITIA
 					}
 					if(val==6) return;
 					val++;
+					SlArr[t].Value=val;
+					nAttFr[t]=(sbyte)val;
+					SetEditText(tb,nAttFr[t]);
+					if(Apply != null) Apply(this, (new System.EventArgs()));
 					return;
 			}
 			if(e.KeyCode == Keys.Down) 
@@ -1580,6 +1586,10 @@ namespace GARVITIA
 						return;
 					}
 					val--;
+					SlArr[t].Value=val;
+					nAttFr[t]=(sbyte)val;
+					SetEditText(tb,nAttFr[t]);
+					if(Apply != null) Apply(this, (new System.EventArgs()));
 					return;
 			}
 			

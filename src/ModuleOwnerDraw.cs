@@ -49,7 +49,7 @@ namespace GARVITIA
     public struct NMHDR
     {
         public IntPtr hwndFrom;
-        public int idFrom;
+        public IntPtr idFrom;
         public Int32 code;
     }
 
@@ -64,9 +64,9 @@ namespace GARVITIA
         public uint dwDrawStage;
         public IntPtr hdc;
         public RECT rc;
-        public uint dwItemSpec;  // this is control specific, but it's how to specify an item.  valid only with CDDS_ITEM bit set
+        public UIntPtr dwItemSpec;  // this is control specific, but it's how to specify an item.  valid only with CDDS_ITEM bit set
         public Int32 uItemState;
-        public Int32 lItemlParam;
+        public IntPtr lItemlParam;
     }
 
     /// <summary>

@@ -210,6 +210,7 @@ namespace GARVITIA
 		{
 			var form = new AboutBox();
 			form.ShowDialog();
+			form.Dispose();
 		}
 
 
@@ -470,9 +471,9 @@ namespace GARVITIA
 			nBoxSel1 = 1;
 			ModelChange(0,Box_type1[0], chbMS_Arr1[0].Checked, chbBN_Arr1[0].Checked);
 
-			// The equaliser dialog is pointed at this box and loaded with its 21 band attenuations
-			// from row 0 of nEqAttFr1.
-			if (EqDlg1 != null || EqDlg1.Visible)
+			// An open equaliser dialog is pointed at this box and loaded with its 21 band
+			// attenuations from row 0 of nEqAttFr1.
+			if (EqDlg1 != null && EqDlg1.Visible)
 			{
 				EqDlg1.nB = 0;
 				for(int j=0;j<21;j++) EqDlg1.nAttFr[j] = nEqAttFr1[0,j];
@@ -536,7 +537,7 @@ namespace GARVITIA
 			nBoxSel1 = 2;
 			ModelChange(0,Box_type1[1], chbMS_Arr1[1].Checked, chbBN_Arr1[1].Checked);
 
-			if (EqDlg1 != null || EqDlg1.Visible)
+			if (EqDlg1 != null && EqDlg1.Visible)
 			{
 				EqDlg1.nB = 1;
 				for (int j = 0; j < 21; j++) EqDlg1.nAttFr[j] = nEqAttFr1[1, j];
@@ -598,7 +599,7 @@ namespace GARVITIA
 			nBoxSel1 = 3;
 			ModelChange(0,Box_type1[2], chbMS_Arr1[2].Checked, chbBN_Arr1[2].Checked);
 
-			if (EqDlg1 != null || EqDlg1.Visible)
+			if (EqDlg1 != null && EqDlg1.Visible)
 			{
 				EqDlg1.nB = 2;
 				for (int j = 0; j < 21; j++) EqDlg1.nAttFr[j] = nEqAttFr1[2, j];
@@ -659,7 +660,7 @@ namespace GARVITIA
 			nBoxSel1 = 4;
 			ModelChange(0,Box_type1[3], chbMS_Arr1[3].Checked, chbBN_Arr1[3].Checked);
 
-			if (EqDlg1 != null || EqDlg1.Visible)
+			if (EqDlg1 != null && EqDlg1.Visible)
 			{
 				EqDlg1.nB = 3;
 				for (int j = 0; j < 21; j++) EqDlg1.nAttFr[j] = nEqAttFr1[3, j];
@@ -721,7 +722,7 @@ namespace GARVITIA
 			DataChanged();
 			nBoxSel2 = 1;
 			ModelChange(1,Box_type2[0], chbMS_Arr2[0].Checked, chbBN_Arr2[0].Checked);
-			if (EqDlg2 != null || EqDlg2.Visible)
+			if (EqDlg2 != null && EqDlg2.Visible)
 			{
 				EqDlg2.nB = 0;
 				for (int j = 0; j < 21; j++) EqDlg2.nAttFr[j] = nEqAttFr2[0, j];
@@ -777,7 +778,7 @@ namespace GARVITIA
 			DataChanged();
 			nBoxSel2 = 2;
 			ModelChange(1,Box_type2[1], chbMS_Arr2[1].Checked, chbBN_Arr2[1].Checked);
-			if (EqDlg2 != null || EqDlg2.Visible)
+			if (EqDlg2 != null && EqDlg2.Visible)
 			{
 				EqDlg2.nB = 1;
 				for (int j = 0; j < 21; j++) EqDlg2.nAttFr[j] = nEqAttFr2[1, j];
@@ -833,7 +834,7 @@ namespace GARVITIA
 			DataChanged();
 			nBoxSel2 = 3;
 			ModelChange(1,Box_type2[2], chbMS_Arr2[2].Checked, chbBN_Arr2[2].Checked);
-			if (EqDlg2 != null || EqDlg2.Visible)
+			if (EqDlg2 != null && EqDlg2.Visible)
 			{
 				EqDlg2.nB = 2;
 				for (int j = 0; j < 21; j++) EqDlg2.nAttFr[j] = nEqAttFr2[2, j];
@@ -889,7 +890,7 @@ namespace GARVITIA
 			DataChanged();
 			nBoxSel2 = 4;
 			ModelChange(1,Box_type2[3], chbMS_Arr2[3].Checked, chbBN_Arr2[3].Checked);
-			if (EqDlg2 != null || EqDlg2.Visible)
+			if (EqDlg2 != null && EqDlg2.Visible)
 			{
 				EqDlg2.nB = 3;
 				for (int j = 0; j < 21; j++) EqDlg2.nAttFr[j] = nEqAttFr2[3, j];
@@ -950,7 +951,7 @@ namespace GARVITIA
 			DataChanged();
 			nBoxSel3 = 1;
 			ModelChange(2,Box_type3[0], chbMS_Arr3[0].Checked, chbBN_Arr3[0].Checked);
-			if (EqDlg3 != null || EqDlg3.Visible)
+			if (EqDlg3 != null && EqDlg3.Visible)
 			{
 				EqDlg3.nB = 0;
 				for (int j = 0; j < 21; j++) EqDlg3.nAttFr[j] = nEqAttFr3[0, j];

@@ -75,11 +75,13 @@ namespace GARVITIA
                 {
                     // Appends to Error.log beside the executable; if the folder is not writable,
                     // the full details are shown in a message box instead.
-                    StreamWriter stream = new StreamWriter(logFile, true);
-                    DateTime time = DateTime.Now;
-                    stream.WriteLine(time.ToString());
-                    stream.WriteLine(errorMessage);
-                    stream.Close();
+                    using (StreamWriter stream = new StreamWriter(logFile, true))
+                    {
+                        DateTime time = DateTime.Now;
+                        stream.WriteLine(time.ToString());
+                        stream.WriteLine(errorMessage);
+                        stream.Close();
+                    }
                 }
                 catch (Exception)
                 {
@@ -121,11 +123,13 @@ namespace GARVITIA
                     errorMessage += ex.TargetSite.Name + "\n";
                 try
                 {
-                    StreamWriter stream = new StreamWriter(logFile, true);
-                    DateTime time = DateTime.Now;
-                    stream.WriteLine(time.ToString());
-                    stream.WriteLine(errorMessage);
-                    stream.Close();
+                    using (StreamWriter stream = new StreamWriter(logFile, true))
+                    {
+                        DateTime time = DateTime.Now;
+                        stream.WriteLine(time.ToString());
+                        stream.WriteLine(errorMessage);
+                        stream.Close();
+                    }
                 }
                 catch (Exception)
                 {

@@ -654,6 +654,8 @@ namespace GARVITIA
 			{	
 				s = ex.Message.ToString();
 				MessageBox.Show(s);
+				// Keeps the dialog open when this runs from OK.
+				DialogResult = DialogResult.None;
 				return;
 			}
 
@@ -725,7 +727,7 @@ namespace GARVITIA
 			// Runs the same parsing and event as Apply.
 			btnApply_Click(sender, e);
 			// Shown modeless (OptionsStart), the button's DialogResult does not close the dialog.
-			if(!Modal) Close();
+			if(!Modal && DialogResult != DialogResult.None) Close();
 		}
 
 		private void vsbTemp_Scroll(object sender, System.Windows.Forms.ScrollEventArgs e)

@@ -47,6 +47,12 @@ namespace GARVITIA.Tests
                 Assert.Single(msgs);
                 Assert.Equal(3, d.nAttFr[9]);
                 Assert.Equal(3, applied);
+
+                // Enter commits a typed level as leaving the box does.
+                Ui.TypeEnter(Box(d, 12), "-4");
+                Assert.Equal(-4, d.nAttFr[12]);
+                Assert.Equal(-4, Slider(d, 12).Value);
+                Assert.Equal(4, applied);
             });
         }
 
@@ -140,6 +146,11 @@ namespace GARVITIA.Tests
                 Assert.Single(msgs);
                 Assert.Equal(0, applied);
                 Assert.Equal(0.5f, d.SnapSize);
+
+                // OK with the wrong entry keeps the dialog open.
+                Assert.Single(Ui.Answering(DialogResult.OK, () => Ui.Click(Ui.Get<Button>(d, "btnOK"))));
+                Assert.True(d.Visible);
+                Assert.Equal(0, applied);
 
                 Ui.Get<TextBox>(d, "tbSnapGrid").Text = "0.25";
                 Ui.Get<CheckBox>(d, "chbSnap").Checked = true;

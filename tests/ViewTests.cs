@@ -386,6 +386,27 @@ namespace GARVITIA.Tests
         }
 
         [Fact]
+        public void ChartCopyDrawsACurveThatRisesBackAboveTheScale()
+        {
+            Ui.Run(() =>
+            {
+                var f = Ui.StartMain();
+                AddPoint(f, 8, 2);
+                // 14 dB less: the curve falls below the chart's floor at the middle bands and rises
+                // above it again at the last one.
+                Ui.Type(C<TextBox>(f, "tbAtt1"), "-14");
+                Ui.Idle(f);
+                var lev = C<float[,]>(f, "LevFR");
+                float floor = C<float>(f, "PminFR");
+                Assert.True(lev[0, 0] > floor && lev[0, 15] < floor && lev[0, 19] < floor && lev[0, 20] > floor);
+                Assert.Empty(Ui.Answering(DialogResult.Cancel, C<ToolStripMenuItem>(f, "copyToToolStripMenuItem").PerformClick));
+                Assert.False(C<bool>(f, "bClipboardFR"));
+                Assert.True(f.Visible);
+                Assert.True(Count(Shot(C<Control>(f, "panFR")), Color.Red) > 50);
+            });
+        }
+
+        [Fact]
         public void FrMarkerFollowsClickDragAndArrowKeysAndTheLevelScaleShifts()
         {
             Ui.Run(() =>
