@@ -782,9 +782,6 @@ namespace GARVITIA
 
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Detached first so panFR_Arrow no longer runs while the form closes.
-            panFR.Arrow -= new EventHandler(panFR_Arrow);
-
             if (bFileChange)
             {
                 DialogResult res = DialogResult.Cancel;
@@ -821,7 +818,15 @@ namespace GARVITIA
                         return;
                     }
                 }
+                // A save that failed or was cancelled keeps the form open.
+                if (res == DialogResult.Yes && bFileChange)
+                {
+                    e.Cancel = true;
+                    return;
+                }
             }
+            // Detached once the form really closes, so panFR_Arrow no longer runs while it does.
+            panFR.Arrow -= new EventHandler(panFR_Arrow);
             if (hDll != IntPtr.Zero)
                 FreeLibrary(hDll);
 

@@ -613,6 +613,8 @@ public partial class CBT : Form {
 				if (res==DialogResult.Yes) SaveProject(FileName);
 				else if (res==DialogResult.Cancel) return;
 			}
+			// A save that failed or was cancelled keeps the project.
+			if (res==DialogResult.Yes && bFileChange) return;
 		}
 		// bRecalc is cleared before ProjectInit so control changes made during the reset do not
 		// start recalculations.

@@ -247,12 +247,17 @@ namespace GARVITIA
 				W.Write(RW);
 				W.Write(XGrmax);
 				W.Write(XGrmin);
+				// What the stream still holds is written out here, so a failing write is caught below.
+				W.Flush();
 			}
 			catch(Exception e)
 			{
-				// A write error is reported here, but the code below still renames the window and
-				// clears the unsaved-changes flag.
+				// A write error is reported and the project stays unsaved. Closing tries the held
+				// bytes once more and may fail again; the file is closed all the same.
 				MessageBox.Show(e.Message, "ERROR",MessageBoxButtons.OK, MessageBoxIcon.Error);
+				try { fout.Close(); } catch(IOException) { }
+				this.Invalidate();
+				return;
 			}
 			// Closing the writer also closes fout, and a second Close on the stream has no effect.
 			if(W!=null)
@@ -270,6 +275,8 @@ namespace GARVITIA
 				DialogResult res = MessageBox.Show("Do you want to save the changes to \"" + (FileName.Length==0 ? "Untitled" : Path.GetFileName(FileName)) + "\"", "", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation);
 				if(res==DialogResult.Yes) SaveProject(FileName.Length==0 ? null : FileName);
 				else if(res==DialogResult.Cancel) return;
+				// A save that failed or was cancelled keeps the project.
+				if(res==DialogResult.Yes && bFileChange) return;
 			}
 			if(fname==null)
 			{

@@ -88,6 +88,21 @@ namespace GARVITIA.Tests
                 Assert.Equal(shown, Shown(f));
                 Assert.Equal(levels, Levels(f));
                 Assert.Equal("DRADETIA CBT Calculator - " + Path.GetFileName(path), f.Text);
+
+                // Saved again when the file lies on a full device: the write fails, the error is
+                // shown and the project stays unsaved.
+                Ui.Type(Ui.Get<TextBox>(f, "tbProject"), "Hall C");
+                File.Delete(path);
+                System.Diagnostics.Process.Start("ln", "-s /dev/full " + path).WaitForExit();
+                msgs = Ui.Answering(DialogResult.OK, () => Menu(f, "saveToolStripMenuItem"));
+                Assert.Single(msgs);
+                Assert.Contains("full", msgs[0]);
+                Assert.True(Ui.Get<bool>(f, "bFileChange"));
+                Assert.Equal("DRADETIA CBT Calculator - " + Path.GetFileName(path) + "*", f.Text);
+                // Exit, answered with Yes, saves into the same failure and leaves the window open.
+                msgs = Ui.Answering(DialogResult.Yes, () => Menu(f, "exitToolStripMenuItem"));
+                Assert.Equal(2, msgs.Count);
+                Assert.True(f.Visible);
                 File.Delete(path);
                 File.Delete(other);
             });
@@ -151,6 +166,13 @@ namespace GARVITIA.Tests
                 string ask = "Do you want to save the changes to \"Untitled\"";
                 Assert.Equal(new[] { ask }, Ui.Answering(DialogResult.Cancel, () => Menu(f, "exitToolStripMenuItem")));
                 Assert.True(f.Visible);
+                // The form works on: the arrow keys still step the frequency marker.
+                var fr = Ui.Get<DoubleBufferPanel>(f, "panFR");
+                Ui.Get<ToolStripMenuItem>(f, "showMarkerToolStripMenuItem").PerformClick();
+                Ui.Raise(fr, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, fr.Width / 3, 5, 0));
+                int band = Ui.Get<int>(f, "Nmark");
+                ViewTests.Press(fr, Keys.Right);
+                Assert.Equal(band + 1, Ui.Get<int>(f, "Nmark"));
                 Assert.Equal(new[] { ask }, Ui.Answering(DialogResult.No, () => Menu(f, "exitToolStripMenuItem")));
                 Assert.True(f.IsDisposed);
 

@@ -47,7 +47,7 @@ namespace GARVITIA.Tests
 
         // A key pressed on the keyboard: WM_KEYDOWN posted to the focused control and taken through
         // the message loop (key preview of the form, then the control).
-        static void Press(Control c, Keys k)
+        internal static void Press(Control c, Keys k)
         {
             Assembly wf = typeof(Form).Assembly;
             Type msg = wf.GetType("System.Windows.Forms.Msg");
