@@ -675,11 +675,11 @@ namespace GARVITIA
                             fDx = PlaneCoords[pl, 0] - PlaneCoords[pl, 1];
                             fDy = PlaneCoords[pl, 2] - PlaneCoords[pl, 3];
                             fLen = (float)Math.Sqrt(fDx * fDx + fDy * fDy);
-                            // Equal X ends are treated as straight up (PI/2), so Atan2 is not
-                            // given a zero X difference.
+                            // Equal X ends are treated as straight up or down (PI/2 or -PI/2, as
+                            // the rear end lies), so Atan2 is not given a zero X difference.
                             if (PlaneCoords[pl, 1] == PlaneCoords[pl, 0])
                             {
-                                dAng = Math.PI / 2;
+                                dAng = PlaneCoords[pl, 3] < PlaneCoords[pl, 2] ? -Math.PI / 2 : Math.PI / 2;
                             }
                             else
                             {
@@ -732,7 +732,7 @@ namespace GARVITIA
                             fLen = (float)Math.Sqrt(fDx * fDx + fDy * fDy);
                             if (PlaneCoords[pl, 1] == PlaneCoords[pl, 0])
                             {
-                                dAng = Math.PI / 2;
+                                dAng = PlaneCoords[pl, 3] < PlaneCoords[pl, 2] ? -Math.PI / 2 : Math.PI / 2;
                             }
                             else
                             {
@@ -838,23 +838,23 @@ namespace GARVITIA
                     LineSLineS(new PointF(fStartX, fStartY), new PointF(fDirX, fDirY), new PointF(PlaneCoords[nPl, 0], PlaneCoords[nPl, 2]), new PointF(PlaneCoords[nPl, 1], PlaneCoords[nPl, 3]), out dCross);
                     fNewX = (float)(fStartX + dCross * (fDirX - fStartX));
                     fNewY = (float)(fStartY + dCross * (fDirY - fStartY));
-                    // The result is clamped to the box from front to rear end. This assumes front
-                    // X and Y are not larger than rear X and Y.
-                    if (fNewX < PlaneCoords[nNumPlane[nNmove], 0])
+                    // The result is clamped to the box between the front and rear ends, whichever
+                    // of them has the larger X or Y.
+                    if (fNewX < Math.Min(PlaneCoords[nPl, 0], PlaneCoords[nPl, 1]))
                     {
-                        fNewX = (float)PlaneCoords[nNumPlane[nNmove], 0];
+                        fNewX = Math.Min(PlaneCoords[nPl, 0], PlaneCoords[nPl, 1]);
                     }
-                    if (fNewX > PlaneCoords[nNumPlane[nNmove], 1])
+                    if (fNewX > Math.Max(PlaneCoords[nPl, 0], PlaneCoords[nPl, 1]))
                     {
-                        fNewX = (float)PlaneCoords[nNumPlane[nNmove], 1];
+                        fNewX = Math.Max(PlaneCoords[nPl, 0], PlaneCoords[nPl, 1]);
                     }
-                    if (fNewY < PlaneCoords[nNumPlane[nNmove], 2])
+                    if (fNewY < Math.Min(PlaneCoords[nPl, 2], PlaneCoords[nPl, 3]))
                     {
-                        fNewY = (float)PlaneCoords[nNumPlane[nNmove], 2];
+                        fNewY = Math.Min(PlaneCoords[nPl, 2], PlaneCoords[nPl, 3]);
                     }
-                    if (fNewY > PlaneCoords[nNumPlane[nNmove], 3])
+                    if (fNewY > Math.Max(PlaneCoords[nPl, 2], PlaneCoords[nPl, 3]))
                     {
-                        fNewY = (float)PlaneCoords[nNumPlane[nNmove], 3];
+                        fNewY = Math.Max(PlaneCoords[nPl, 2], PlaneCoords[nPl, 3]);
                     }
                     // Stored relative to the plane's front end, matching the hit tests.
                     mXw[nNmove] = (float)(fNewX - PlaneCoords[nNumPlane[nNmove], 0]);

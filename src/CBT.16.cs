@@ -412,9 +412,9 @@ namespace GARVITIA
                   dy = PlaneCoords[pnum, 2] - PlaneCoords[pnum, 3];
             float planelen = (float)Math.Sqrt(dx * dx + dy * dy);
             double ang;
-            // A vertical plane is given π/2 directly.
+            // A vertical plane is given π/2 directly, or -π/2 when its second end lies below its first.
             if (PlaneCoords[pnum, 1] == PlaneCoords[pnum, 0])
-                ang = Math.PI / 2;
+                ang = PlaneCoords[pnum, 3] < PlaneCoords[pnum, 2] ? -Math.PI / 2 : Math.PI / 2;
             else
                 ang = Math.Atan2((double)(PlaneCoords[pnum, 3] - PlaneCoords[pnum, 2]),
                                  (double)(PlaneCoords[pnum, 1] - PlaneCoords[pnum, 0]));

@@ -191,6 +191,33 @@ namespace GARVITIA.Tests
                 Assert.Equal((5 + pc[0, 1]) / 2, C<float[]>(f, "CntrPlX")[0]);
                 Assert.Equal(after[0], Along(f, 0)[0]);
                 Assert.NotEqual(after[99], Along(f, 0)[99]);
+
+                // Plane 2 typed in upright, its rear end below its front end, with a point on it:
+                // the point stays where it was along the plane, as its rear end is typed lower or
+                // dragged and as its front end is dragged, and it can be dragged along the plane.
+                float[] mx = C<float[]>(f, "mXw"), my = C<float[]>(f, "mYw");
+                Ui.Type(C<TextBox>(f, "tbDistFrPl2"), "40");
+                Ui.Type(C<TextBox>(f, "tbDistRrPl2"), "40");
+                Ui.Type(C<TextBox>(f, "tbHeightFrPl2"), "12");
+                Ui.Type(C<TextBox>(f, "tbHeightRrPl2"), "4");
+                Ui.Idle(f);
+                Menu(gl, Ui.Px(f, 40, 9), "showFRToolStripMenuItem", f);
+                Assert.Equal(1, C<int[]>(f, "nNumPlane")[1]);
+                float d = my[1];
+                Assert.Equal(-3f, d, 0);
+                Ui.Type(C<TextBox>(f, "tbHeightRrPl2"), "2");
+                Assert.Equal(d, my[1], 3);
+                Drag(gl, Ui.Px(f, 40, 2), Ui.Px(f, 40, 1));
+                Assert.Equal(1f, pc[1, 3], 0);
+                Assert.Equal(d, my[1], 3);
+                Drag(gl, Ui.Px(f, 40, 12), Ui.Px(f, 40, 13));
+                Assert.Equal(13f, pc[1, 2], 0);
+                Assert.Equal(d, my[1], 3);
+                Assert.Equal(0f, mx[1], 3);
+                Drag(gl, Ui.Px(f, 40, pc[1, 2] + d), Ui.Px(f, 40, 6));
+                Ui.Idle(f);
+                Assert.Equal(6f, pc[1, 2] + my[1], 0);
+                Assert.True(C<bool[]>(f, "bFR")[1]);
             });
         }
 
