@@ -299,10 +299,11 @@ namespace GARVITIA
             XGrmin = 0;
 
             // Recalculation is allowed again only now, so the unit choice just below runs the
-            // single full restart against complete default data.
+            // single full restart against complete default data. Feet are checked already and
+            // raise no change, so their handler is called.
             bRecalc = true;
             if (nDefUnits == 1)
-                rbFtLbM.Checked = true;
+                rbFtLbM_CheckedChanged(rbFtLbM, EventArgs.Empty);
             else
                 rbMKgM.Checked = true;
 

@@ -116,7 +116,15 @@ namespace GARVITIA.Tests
                 var f = Ui.StartMain();
                 string shown = Shown(f), levels = Levels(f), ask = "Do you want to save the changes to \"Untitled\"";
                 var gain = Ui.Get<TextBox>(f, "tbAtt1");
+                // The SPL lines of the start-up project, and those with the gain lowered.
+                Func<float[,]> lines = () => (float[,])Ui.Get<float[][,]>(f, "SPLpl0")[0].Clone();
+                Ui.Click(Ui.Get<RadioButton>(f, "rbSPL1"));
+                Ui.Idle(f);
+                var start = lines();
                 Ui.Type(gain, "-6");
+                Ui.Idle(f);
+                Assert.NotEqual(start, lines());
+                Ui.Click(Ui.Get<RadioButton>(f, "rbColMap"));
                 Ui.Idle(f);
                 Assert.Equal("DRADETIA CBT Calculator*", f.Text);
 
@@ -130,6 +138,11 @@ namespace GARVITIA.Tests
                 Assert.Equal(levels, Levels(f));
                 Assert.Equal("DRADETIA CBT Calculator", f.Text);
                 Assert.False(Ui.Get<bool>(f, "bFileChange"));
+                // The SPL lines shown again are the new project's.
+                Ui.Click(Ui.Get<RadioButton>(f, "rbSPL1"));
+                Ui.Idle(f);
+                Assert.Equal(start, lines());
+                Ui.Click(Ui.Get<RadioButton>(f, "rbColMap"));
 
                 Ui.Type(gain, "-6");
                 string path = Temp("new.cbt");
