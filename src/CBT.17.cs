@@ -805,7 +805,7 @@ namespace GARVITIA
             }
             // The text box value is re-read first, so a manual edit that was not yet applied
             // becomes the base for the step.
-            if (tmp < 0)
+            if (tmp <= 0)
                 Bdat.Att[0] = -(int)(tmp / 0.5f - 0.5f) * 0.5f;
             // Decrement lowers the attenuation, raising the gain toward 0 dB, and stops at 0 so
             // the gain never becomes positive.
@@ -865,7 +865,7 @@ namespace GARVITIA
                 tbAtt2.SelectAll();
                 return;
             }
-            if (tmp < 0)
+            if (tmp <= 0)
                 Bdat.Att[1] = -(int)(tmp / 0.5f - 0.5f) * 0.5f;
             if (e.Type == ScrollEventType.SmallDecrement)
             {
@@ -921,7 +921,7 @@ namespace GARVITIA
                 tbAtt3.SelectAll();
                 return;
             }
-            if (tmp < 0)
+            if (tmp <= 0)
                 Bdat.Att[2] = -(int)(tmp / 0.5f - 0.5f) * 0.5f;
             if (e.Type == ScrollEventType.SmallDecrement)
             {
