@@ -416,9 +416,9 @@ namespace GARVITIA
                   dy = PlaneCoords[pnum, 2] - PlaneCoords[pnum, 3];
             float planelen = (float)Math.Sqrt(dx * dx + dy * dy);
             double ang;
-            // A vertical plane is given π/2 directly.
+            // A vertical plane is given π/2 directly, or -π/2 when its second end lies below its first.
             if (PlaneCoords[pnum, 1] == PlaneCoords[pnum, 0])
-                ang = Math.PI / 2;
+                ang = PlaneCoords[pnum, 3] < PlaneCoords[pnum, 2] ? -Math.PI / 2 : Math.PI / 2;
             else
                 ang = Math.Atan2((double)(PlaneCoords[pnum, 3] - PlaneCoords[pnum, 2]),
                                  (double)(PlaneCoords[pnum, 1] - PlaneCoords[pnum, 0]));
@@ -786,9 +786,6 @@ namespace GARVITIA
 
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Detached first so panFR_Arrow no longer runs while the form closes.
-            panFR.Arrow -= new EventHandler(panFR_Arrow);
-
             if (bFileChange)
             {
                 DialogResult res = DialogResult.Cancel;
@@ -825,7 +822,15 @@ namespace GARVITIA
                         return;
                     }
                 }
+                // A save that failed or was cancelled keeps the form open.
+                if (res == DialogResult.Yes && bFileChange)
+                {
+                    e.Cancel = true;
+                    return;
+                }
             }
+            // Detached once the form really closes, so panFR_Arrow no longer runs while it does.
+            panFR.Arrow -= new EventHandler(panFR_Arrow);
             if (hDll != IntPtr.Zero)
                 FreeLibrary(hDll);
 

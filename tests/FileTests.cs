@@ -88,6 +88,21 @@ namespace GARVITIA.Tests
                 Assert.Equal(shown, Shown(f));
                 Assert.Equal(levels, Levels(f));
                 Assert.Equal("DRADETIA CBT Calculator - " + Path.GetFileName(path), f.Text);
+
+                // Saved again when the file lies on a full device: the write fails, the error is
+                // shown and the project stays unsaved.
+                Ui.Type(Ui.Get<TextBox>(f, "tbProject"), "Hall C");
+                File.Delete(path);
+                System.Diagnostics.Process.Start("ln", "-s /dev/full " + path).WaitForExit();
+                msgs = Ui.Answering(DialogResult.OK, () => Menu(f, "saveToolStripMenuItem"));
+                Assert.Single(msgs);
+                Assert.Contains("full", msgs[0]);
+                Assert.True(Ui.Get<bool>(f, "bFileChange"));
+                Assert.Equal("DRADETIA CBT Calculator - " + Path.GetFileName(path) + "*", f.Text);
+                // Exit, answered with Yes, saves into the same failure and leaves the window open.
+                msgs = Ui.Answering(DialogResult.Yes, () => Menu(f, "exitToolStripMenuItem"));
+                Assert.Equal(2, msgs.Count);
+                Assert.True(f.Visible);
                 File.Delete(path);
                 File.Delete(other);
             });
@@ -101,7 +116,15 @@ namespace GARVITIA.Tests
                 var f = Ui.StartMain();
                 string shown = Shown(f), levels = Levels(f), ask = "Do you want to save the changes to \"Untitled\"";
                 var gain = Ui.Get<TextBox>(f, "tbAtt1");
+                // The SPL lines of the start-up project, and those with the gain lowered.
+                Func<float[,]> lines = () => (float[,])Ui.Get<float[][,]>(f, "SPLpl0")[0].Clone();
+                Ui.Click(Ui.Get<RadioButton>(f, "rbSPL1"));
+                Ui.Idle(f);
+                var start = lines();
                 Ui.Type(gain, "-6");
+                Ui.Idle(f);
+                Assert.NotEqual(start, lines());
+                Ui.Click(Ui.Get<RadioButton>(f, "rbColMap"));
                 Ui.Idle(f);
                 Assert.Equal("DRADETIA CBT Calculator*", f.Text);
 
@@ -115,6 +138,11 @@ namespace GARVITIA.Tests
                 Assert.Equal(levels, Levels(f));
                 Assert.Equal("DRADETIA CBT Calculator", f.Text);
                 Assert.False(Ui.Get<bool>(f, "bFileChange"));
+                // The SPL lines shown again are the new project's.
+                Ui.Click(Ui.Get<RadioButton>(f, "rbSPL1"));
+                Ui.Idle(f);
+                Assert.Equal(start, lines());
+                Ui.Click(Ui.Get<RadioButton>(f, "rbColMap"));
 
                 Ui.Type(gain, "-6");
                 string path = Temp("new.cbt");
@@ -151,6 +179,13 @@ namespace GARVITIA.Tests
                 string ask = "Do you want to save the changes to \"Untitled\"";
                 Assert.Equal(new[] { ask }, Ui.Answering(DialogResult.Cancel, () => Menu(f, "exitToolStripMenuItem")));
                 Assert.True(f.Visible);
+                // The form works on: the arrow keys still step the frequency marker.
+                var fr = Ui.Get<DoubleBufferPanel>(f, "panFR");
+                Ui.Get<ToolStripMenuItem>(f, "showMarkerToolStripMenuItem").PerformClick();
+                Ui.Raise(fr, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, fr.Width / 3, 5, 0));
+                int band = Ui.Get<int>(f, "Nmark");
+                ViewTests.Press(fr, Keys.Right);
+                Assert.Equal(band + 1, Ui.Get<int>(f, "Nmark"));
                 Assert.Equal(new[] { ask }, Ui.Answering(DialogResult.No, () => Menu(f, "exitToolStripMenuItem")));
                 Assert.True(f.IsDisposed);
 
