@@ -488,6 +488,26 @@ namespace GARVITIA
 			Single t, t1;
 			Boolean bXSame = false;
 
+			fXs[0] = 0;
+
+			// The reference origin is the first checked speaker, with speaker 3 as the fallback.
+			// All seat offsets are measured from it.
+			if (chbSp1.Checked)
+			{
+				X0 = Sp1X;
+				Y0 = Sp1Y;
+			}
+			else if (chbSp2.Checked)
+			{
+				X0 = Sp2X;
+				Y0 = Sp2Y;
+			}
+			else
+			{
+				X0 = Sp3X;
+				Y0 = Sp3Y;
+			}
+
 			// Equal X ends mean a vertical line: X stays fixed and only Y advances. Equal X and
 			// equal Y means a zero-length line, which is left unsampled.
 			if (PlaneCoords[nPl, 0] == PlaneCoords[nPl, 1])
@@ -507,26 +527,6 @@ namespace GARVITIA
 				ia = (PlaneCoords[nPl, 3] - PlaneCoords[nPl, 2]) / (PlaneCoords[nPl, 1] - PlaneCoords[nPl, 0]);
 				ib = PlaneCoords[nPl, 3] - ia * PlaneCoords[nPl, 1];
 				fStep = (PlaneCoords[nPl, 1] - PlaneCoords[nPl, 0]) / 99;
-			}
-
-			fXs[0] = 0;
-
-			// The reference origin is the first checked speaker, with speaker 3 as the fallback.
-			// All seat offsets are measured from it.
-			if (chbSp1.Checked)
-			{
-				X0 = Sp1X;
-				Y0 = Sp1Y;
-			}
-			else if (chbSp2.Checked)
-			{
-				X0 = Sp2X;
-				Y0 = Sp2Y;
-			}
-			else
-			{
-				X0 = Sp3X;
-				Y0 = Sp3Y;
 			}
 
 			SetFreqs(iFr);

@@ -179,6 +179,22 @@ namespace GARVITIA.Tests
                 Ui.Click(C<RadioButton>(f, "rbMKgM"));
                 Ui.Idle(f);
                 Assert.Equal(0, Count(OnScreen(gl), Color.White));
+                // Plane 1 made upright (in metres): the map's first isobar lies where the engine's
+                // level falls to the plane's peak.
+                Ui.Type(C<TextBox>(f, "tbDistFrPl1"), "1.5");
+                Ui.Type(C<TextBox>(f, "tbDistRrPl1"), "1.5");
+                Ui.TypeEnter(C<TextBox>(f, "tbHeightRrPl1"), "3.6");
+                Ui.Idle(f);
+                var r2 = C<float[,]>(f, "R2");
+                z = C<float[]>(f, "MaxSPL")[C<int>(f, "iFr0")];
+                cp = C<PointF[]>(f, "CalcPoint")[0];
+                a0 = C<int>(f, "nGrSt"); a1 = C<int>(f, "nGrEnd");
+                foreach (int a in new[] { a0 + (a1 - a0) / 4, (a0 + a1) / 2 })
+                {
+                    double ang = -C<float[]>(f, "BoxAngles")[a] * C<float>(f, "DegRad"), r = r2[a, 0] / 0.99;
+                    float l = Level(f, new[] { 0f, -(cp.X + (float)(r * Math.Cos(ang) / m)), cp.Y + (float)(r * Math.Sin(ang) / m) }, C<int>(f, "iFr0"));
+                    Assert.InRange(l - z, -0.05f, 0.3f);
+                }
                 Assert.Contains("bgWorker 100 100", seen);
                 Assert.Contains("bgWorkerSPL 100 100", seen);
                 Assert.Contains(seen, l => l.StartsWith("bgWorkerIso 5"));
