@@ -273,7 +273,7 @@ namespace GARVITIA
                         else
                         {
                             for (int i = nGrSt; i < nAngS[np]; i++)
-                                if (F2BAngr > BoxAngles[i])
+                                if (BoxAngles[i] >= F2BAngr)
                                 {
                                     nAngS[np] = i;
                                     break;

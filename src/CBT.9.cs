@@ -115,9 +115,9 @@ namespace GARVITIA
                         }
                         else if (nIpl == 3)
                         {
-                            // For sector 3, bCr[3] is used as the appended-crossing flag, while
-                            // DrawSPLline reads the appended point from PntsCr[2, 0].
-                            if (bCr[3])
+                            // For sector 3, bCr[2] is the appended-crossing flag, and
+                            // DrawSPLline reads the appended point from PntsCr[2, nFr].
+                            if (bCr[2])
                             { pntsSPL = new PointF[PntsCount + 1]; bEnd = true; }
                             else
                             { pntsSPL = new PointF[PntsCount]; }
@@ -451,18 +451,17 @@ namespace GARVITIA
                 YE = Y1;
             }
             // The closing crossing with the previous sector is added only while a piece is open.
-            // It uses frequency slot 0 of PntsCr, not nFr.
             if (bL && !bZero)
             {
                 if (nUnits == 1)
                 {
-                    X1 = (PntsCr[iPl - 1, 0].X - XGrmin) * Xint;
-                    Y1 = panelRoom.Height - (PntsCr[iPl - 1, 0].Y - YGrmin) * Yint;
+                    X1 = (PntsCr[iPl - 1, nFr].X - XGrmin) * Xint;
+                    Y1 = panelRoom.Height - (PntsCr[iPl - 1, nFr].Y - YGrmin) * Yint;
                 }
                 else
                 {
-                    X1 = (PntsCr[iPl - 1, 0].X / m2Ft - XGrmin) * Xint;
-                    Y1 = panelRoom.Height - (PntsCr[iPl - 1, 0].Y / m2Ft - YGrmin) * Yint;
+                    X1 = (PntsCr[iPl - 1, nFr].X / m2Ft - XGrmin) * Xint;
+                    Y1 = panelRoom.Height - (PntsCr[iPl - 1, nFr].Y / m2Ft - YGrmin) * Yint;
                 }
 
                 if (X1 >= 0.0f && X1 <= panelRoom.Width && Y1 >= 0.0f && Y1 <= panelRoom.Height)

@@ -327,6 +327,34 @@ namespace GARVITIA.Tests
                 Assert.True(Count(Shot(room), c3) > 100);
                 Ui.Check(C<CheckBox>(f, "chbFreq1"), false);
                 Assert.Equal(0, Count(Shot(room), c1));
+
+                // Planes 2 to 4 joined on to plane 1: the curve on plane 4 ends at its own
+                // crossing with the curve on plane 3.
+                string[] cols = { "tbDistFrPl", "tbDistRrPl", "tbHeightFrPl", "tbHeightRrPl" };
+                Action<int, float[]> plane = (p, v) =>
+                {
+                    for (int c = 0; c < 3; c++) Ui.Type(C<TextBox>(f, cols[c] + p), v[c].ToString());
+                    Ui.TypeEnter(C<TextBox>(f, cols[3] + p), v[3].ToString());
+                    Ui.Idle(f);
+                };
+                plane(2, new float[] { 20, 30, 2, 4 });
+                plane(3, new float[] { 30, 40, 4, 6 });
+                plane(4, new float[] { 40, 48, 6, 8 });
+                Shot(room);
+                Func<PointF, PointF> px = q => new PointF((q.X - C<float>(f, "XGrmin")) * C<float>(f, "Xint"), room.Height - (q.Y - C<float>(f, "YGrmin")) * C<float>(f, "Yint"));
+                Func<PointF, PointF, bool> near = (p, q) => Math.Abs(p.X - q.X) < 0.01 && Math.Abs(p.Y - q.Y) < 0.01;
+                var drawn = C<PointF[]>(f, "pntsSPL").ToList();
+                int end = drawn.FindIndex(p => near(p, px(C<PointF[][]>(f, "PntsPl3")[3].Last())));
+                Assert.True(end >= 0 && end + 1 < drawn.Count && near(px(C<PointF[,]>(f, "PntsCr")[2, 2]), drawn[end + 1]));
+
+                // Plane 4 made a balcony near the array, the highest plane: its curve starts on
+                // the ray 30 degrees above the one through its rear end.
+                plane(4, new float[] { 4, 8, 7, 7 });
+                var cp = C<PointF[]>(f, "CalcPoint")[0];
+                float m = C<float>(f, "m2Ft");
+                PointF o = new PointF(C<float>(f, "Sp1X") + cp.X * m, C<float>(f, "Sp1Y") + cp.Y * m);
+                Func<PointF, double> deg = p => Math.Atan2(o.Y - p.Y, p.X - o.X) * 180 / Math.PI;
+                Assert.InRange(deg(new PointF(8, 7)) - deg(C<PointF[][]>(f, "PntsDr")[3][0]), 28, 32);
             });
         }
 
