@@ -278,39 +278,39 @@ namespace GARVITIA
 
                     if (S == 0)
                     {
-                        // The enable flag is read at row S, while the member list comes from row
-                        // k, which was set from the selected tap radio button. SlGroup2 and
-                        // SlGroup3 below follow the same pattern with l and a.
-                        if (SlGroup1[S, 0].bGroup) GrBitSet(unGr.Groop0, SlGroup1[k, 0].bSlNum);
-                        if (SlGroup1[S, 1].bGroup) GrBitSet(unGr.Groop1, SlGroup1[k, 1].bSlNum);
-                        if (SlGroup1[S, 2].bGroup) GrBitSet(unGr.Groop2, SlGroup1[k, 2].bSlNum);
-                        if (SlGroup1[S, 3].bGroup) GrBitSet(unGr.Groop3, SlGroup1[k, 3].bSlNum);
-                        if (SlGroup1[S, 4].bGroup) GrBitSet(unGr.Groop4, SlGroup1[k, 4].bSlNum);
-                        if (SlGroup1[S, 5].bGroup) GrBitSet(unGr.Groop5, SlGroup1[k, 5].bSlNum);
-                        if (SlGroup1[S, 6].bGroup) GrBitSet(unGr.Groop6, SlGroup1[k, 6].bSlNum);
-                        if (SlGroup1[S, 7].bGroup) GrBitSet(unGr.Groop7, SlGroup1[k, 7].bSlNum);
+                        // The enable flag and the member list both come from row k, which was set
+                        // from the selected row radio button. SlGroup2 and SlGroup3 below follow
+                        // the same pattern with l and a.
+                        if (SlGroup1[k, 0].bGroup) GrBitSet(unGr.Groop0, SlGroup1[k, 0].bSlNum);
+                        if (SlGroup1[k, 1].bGroup) GrBitSet(unGr.Groop1, SlGroup1[k, 1].bSlNum);
+                        if (SlGroup1[k, 2].bGroup) GrBitSet(unGr.Groop2, SlGroup1[k, 2].bSlNum);
+                        if (SlGroup1[k, 3].bGroup) GrBitSet(unGr.Groop3, SlGroup1[k, 3].bSlNum);
+                        if (SlGroup1[k, 4].bGroup) GrBitSet(unGr.Groop4, SlGroup1[k, 4].bSlNum);
+                        if (SlGroup1[k, 5].bGroup) GrBitSet(unGr.Groop5, SlGroup1[k, 5].bSlNum);
+                        if (SlGroup1[k, 6].bGroup) GrBitSet(unGr.Groop6, SlGroup1[k, 6].bSlNum);
+                        if (SlGroup1[k, 7].bGroup) GrBitSet(unGr.Groop7, SlGroup1[k, 7].bSlNum);
                     }
                     if (S == 1)
                     {
-                        if (SlGroup2[S, 0].bGroup) GrBitSet(unGr.Groop0, SlGroup2[l, 0].bSlNum);
-                        if (SlGroup2[S, 1].bGroup) GrBitSet(unGr.Groop1, SlGroup2[l, 1].bSlNum);
-                        if (SlGroup2[S, 2].bGroup) GrBitSet(unGr.Groop2, SlGroup2[l, 2].bSlNum);
-                        if (SlGroup2[S, 3].bGroup) GrBitSet(unGr.Groop3, SlGroup2[l, 3].bSlNum);
-                        if (SlGroup2[S, 4].bGroup) GrBitSet(unGr.Groop4, SlGroup2[l, 4].bSlNum);
-                        if (SlGroup2[S, 5].bGroup) GrBitSet(unGr.Groop5, SlGroup2[l, 5].bSlNum);
-                        if (SlGroup2[S, 6].bGroup) GrBitSet(unGr.Groop6, SlGroup2[l, 6].bSlNum);
-                        if (SlGroup2[S, 7].bGroup) GrBitSet(unGr.Groop7, SlGroup2[l, 7].bSlNum);
+                        if (SlGroup2[l, 0].bGroup) GrBitSet(unGr.Groop0, SlGroup2[l, 0].bSlNum);
+                        if (SlGroup2[l, 1].bGroup) GrBitSet(unGr.Groop1, SlGroup2[l, 1].bSlNum);
+                        if (SlGroup2[l, 2].bGroup) GrBitSet(unGr.Groop2, SlGroup2[l, 2].bSlNum);
+                        if (SlGroup2[l, 3].bGroup) GrBitSet(unGr.Groop3, SlGroup2[l, 3].bSlNum);
+                        if (SlGroup2[l, 4].bGroup) GrBitSet(unGr.Groop4, SlGroup2[l, 4].bSlNum);
+                        if (SlGroup2[l, 5].bGroup) GrBitSet(unGr.Groop5, SlGroup2[l, 5].bSlNum);
+                        if (SlGroup2[l, 6].bGroup) GrBitSet(unGr.Groop6, SlGroup2[l, 6].bSlNum);
+                        if (SlGroup2[l, 7].bGroup) GrBitSet(unGr.Groop7, SlGroup2[l, 7].bSlNum);
                     }
                     if (S == 2)
                     {
-                        if (SlGroup3[S, 0].bGroup) GrBitSet(unGr.Groop0, SlGroup3[a, 0].bSlNum);
-                        if (SlGroup3[S, 1].bGroup) GrBitSet(unGr.Groop1, SlGroup3[a, 1].bSlNum);
-                        if (SlGroup3[S, 2].bGroup) GrBitSet(unGr.Groop2, SlGroup3[a, 2].bSlNum);
-                        if (SlGroup3[S, 3].bGroup) GrBitSet(unGr.Groop3, SlGroup3[a, 3].bSlNum);
-                        if (SlGroup3[S, 4].bGroup) GrBitSet(unGr.Groop4, SlGroup3[a, 4].bSlNum);
-                        if (SlGroup3[S, 5].bGroup) GrBitSet(unGr.Groop5, SlGroup3[a, 5].bSlNum);
-                        if (SlGroup3[S, 6].bGroup) GrBitSet(unGr.Groop6, SlGroup3[a, 6].bSlNum);
-                        if (SlGroup3[S, 7].bGroup) GrBitSet(unGr.Groop7, SlGroup3[a, 7].bSlNum);
+                        if (SlGroup3[a, 0].bGroup) GrBitSet(unGr.Groop0, SlGroup3[a, 0].bSlNum);
+                        if (SlGroup3[a, 1].bGroup) GrBitSet(unGr.Groop1, SlGroup3[a, 1].bSlNum);
+                        if (SlGroup3[a, 2].bGroup) GrBitSet(unGr.Groop2, SlGroup3[a, 2].bSlNum);
+                        if (SlGroup3[a, 3].bGroup) GrBitSet(unGr.Groop3, SlGroup3[a, 3].bSlNum);
+                        if (SlGroup3[a, 4].bGroup) GrBitSet(unGr.Groop4, SlGroup3[a, 4].bSlNum);
+                        if (SlGroup3[a, 5].bGroup) GrBitSet(unGr.Groop5, SlGroup3[a, 5].bSlNum);
+                        if (SlGroup3[a, 6].bGroup) GrBitSet(unGr.Groop6, SlGroup3[a, 6].bSlNum);
+                        if (SlGroup3[a, 7].bGroup) GrBitSet(unGr.Groop7, SlGroup3[a, 7].bSlNum);
                     }
 
                     for (m = 0; m < 8; m++)

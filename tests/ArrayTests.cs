@@ -193,6 +193,21 @@ namespace GARVITIA.Tests
                 p = l; l = Levels(f);
                 Shifted(p, l, (float)(10 * Math.Log10(7.5 / 120)));
 
+                // The project saved and opened again with an EQ group of the 1 and 1.25 kHz bands
+                // in row 2 (the file ends with the three arrays' groups, 4 rows x 8 x 22 bytes
+                // each, then 145 bytes of other settings): the engine gets row 2's group, bit 0
+                // set and band b at bit b + 1.
+                string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".cbt");
+                FileTests.FileDialog(path, () => C<ToolStripMenuItem>(f, "saveAsToolStripMenuItem").PerformClick());
+                byte[] file = System.IO.File.ReadAllBytes(path);
+                int row2 = file.Length - 145 - 3 * 4 * 8 * 22 + 8 * 22;
+                file[row2] = file[row2 + 1 + 10] = file[row2 + 1 + 11] = 1;
+                System.IO.File.WriteAllBytes(path, file);
+                FileTests.FileDialog(path, () => C<ToolStripMenuItem>(f, "openToolStripMenuItem").PerformClick());
+                Assert.Equal(l, Levels(f));
+                Assert.Equal(1 | 1 << 11 | 1 << 12, ip[314]);
+                System.IO.File.Delete(path);
+
                 Ui.Choose(box, 0);                                          // CBT50LA has no B/N
                 Assert.Equal(5, tap.Items.Count);
                 Assert.False(bn.Enabled);

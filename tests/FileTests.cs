@@ -21,7 +21,7 @@ namespace GARVITIA.Tests
 
         // Runs action; the file dialog it opens is answered as a user does: the path is typed as
         // the file name and the dialog's Save or Open button is pressed.
-        static void FileDialog(string path, Action action)
+        internal static void FileDialog(string path, Action action)
         {
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
