@@ -195,7 +195,10 @@ namespace GARVITIA
 				for (int i = 0; i < 3; i++)
 				{
 					if (bgWorker.CancellationPending)
+					{
+						e.Cancel = true;
 						return;
+					}
 					// A failed isoline calculation is reported as cancelled, so the completion
 					// handler does not draw a map.
 					if (!CalcCoverGL(i))
@@ -611,6 +614,8 @@ namespace GARVITIA
 			StepA = Step0X;
 			nStep = 1;
 			CalcPlane();
+			if (bgWorker.CancellationPending)
+				return false;
 			// Save calculated values
 			nXb1t = nXb1; nXb2t = nXb2;
 			nZb1t = nZb1; nZb2t = nZb2;
