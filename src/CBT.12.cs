@@ -336,7 +336,7 @@ namespace GARVITIA
 				if (nAng <= n)
 				{
 					SPLsm[nAng-1,iFr] = SPL[nAng-1,iFr];
-					if (MaxSPL[iFr] < SPLsm[i-1,iFr]) MaxSPL[iFr] = SPLsm[i-1,iFr];
+					if (MaxSPL[iFr] < SPLsm[nAng-1,iFr]) MaxSPL[iFr] = SPLsm[nAng-1,iFr];
 				}
 				else
 				{
@@ -359,7 +359,7 @@ namespace GARVITIA
 				if (nAng <= n)
 				{
 					SPLsm[nAng-1,iFr] = SPL[nAng-1,iFr];
-					if (MaxSPL[iFr] < SPLsm[i-1,iFr]) MaxSPL[iFr] = SPLsm[i-1,iFr];
+					if (MaxSPL[iFr] < SPLsm[nAng-1,iFr]) MaxSPL[iFr] = SPLsm[nAng-1,iFr];
 				}
 				else
 				{
@@ -392,8 +392,8 @@ namespace GARVITIA
 				}
 				SPLsm[nAng-2,iFr] = (SPL[nAng-1,iFr]+SPL[nAng-2,iFr]+SPL[nAng-3,iFr])/3.0f;
 				SPLsm[nAng-1,iFr] = SPL[nAng-1,iFr];
-				if (MaxSPL[iFr] < SPLsm[i-2,iFr]) MaxSPL[iFr] = SPLsm[i-2,iFr];
-				if (MaxSPL[iFr] < SPLsm[i-1,iFr]) MaxSPL[iFr] = SPLsm[i-1,iFr];
+				if (MaxSPL[iFr] < SPLsm[nAng-2,iFr]) MaxSPL[iFr] = SPLsm[nAng-2,iFr];
+				if (MaxSPL[iFr] < SPLsm[nAng-1,iFr]) MaxSPL[iFr] = SPLsm[nAng-1,iFr];
 			}
 			else if (nSm == 4)
 			{
@@ -415,8 +415,8 @@ namespace GARVITIA
 				}
 				SPLsm[nAng-2,iFr] = (SPL[nAng-1,iFr]+SPL[nAng-2,iFr]+SPL[nAng-3,iFr])/3.0f;
 				SPLsm[nAng-1,iFr] = SPL[nAng-1,iFr];
-				if (MaxSPL[iFr] < SPLsm[i-1,iFr]) MaxSPL[iFr] = SPLsm[i-1,iFr];
-				if (MaxSPL[iFr] < SPLsm[i-2,iFr]) MaxSPL[iFr] = SPLsm[i-2,iFr];
+				if (MaxSPL[iFr] < SPLsm[nAng-1,iFr]) MaxSPL[iFr] = SPLsm[nAng-1,iFr];
+				if (MaxSPL[iFr] < SPLsm[nAng-2,iFr]) MaxSPL[iFr] = SPLsm[nAng-2,iFr];
 			}
 		} // End of SmoothSPL
 

@@ -144,11 +144,12 @@ namespace GARVITIA
 								if (Lev4[0] >= z) break;
 								y -= dDLen4;
 							}
-							// Reached exactly zero: start counting from the loudest of the four
-							// samples, so a quiet point near the source does not end the search
-							// early.
-							if (y == 0)
+							// Reached zero or stepped past it: sample again from the origin and start
+							// counting from the loudest of the four samples, so a quiet point near
+							// the source does not end the search early.
+							if (y <= 0)
 							{
+								y = 0; GetSPL4(y, ca, sa, CalcPoint, dDLen, Lev4, iFrIndex);
 								Int32 iMIND = 1;
 								Single fMax = Lev4[0];
 								for (Int32 ix = 1; ix < 4; ix++)
@@ -334,7 +335,7 @@ namespace GARVITIA
 									if (Lev4[ix] <= z) break;
 									y += dLen;
 								}
-								R1[nAngInd, iIso] = y * 0.99F;
+								y -= dLen; R1[nAngInd, iIso] = y * 0.99F;
 							}
 							bgWorkerIso.ReportProgress(0);
 							bIsoDataGood[iIso] = true;
@@ -897,7 +898,7 @@ namespace GARVITIA
 			zm1 = zm2 = 0;
 			// Clamp the widened fan to the slopes of the outer lines with a 5-degree margin.
 			if (z1 < -(yy - 5)) zm1 = -yy + 5; else zm1 = z1;
-			if (z2 > 180 - (xx - 5)) zm2 = 180 - xx - 5; else zm2 = z2;
+			if (z2 > 180 - (xx + 5)) zm2 = 180 - xx - 5; else zm2 = z2;
 			// Both limits are truncated toward zero before subtracting. For example, zm1 = -40.6
 			// and zm2 = 95.3 give h = 95 - (-40) = 135, with angles -40 to 94.
 			Int32 h = (Int32)(zm2) - (Int32)(zm1);

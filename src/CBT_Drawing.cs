@@ -241,8 +241,7 @@ namespace GARVITIA
                     }
                 }
                 // Here the first pass already used R/5, so the three passes that follow end at
-                // R/625. At the first angle, the last back-off step is skipped, so these results
-                // are compared on slightly different terms.
+                // R/625.
                 nr -= nStep2;
                 nStep2 /= 5;
                 nr += nStep2;
@@ -273,6 +272,7 @@ namespace GARVITIA
                     if (Lev4[i] <= Lev) break;
                     nr += nStep2;
                 }
+                nr -= nStep2;
                 R2[nX, Ind] = nr * 0.99f;
             }
             if (bgWorker.CancellationPending == true) { return false; }
