@@ -328,8 +328,8 @@ namespace GARVITIA.Tests
                 Ui.Check(C<CheckBox>(f, "chbFreq1"), false);
                 Assert.Equal(0, Count(Shot(room), c1));
 
-                // Planes 2 to 4 joined on to plane 1: the curve on plane 4 ends at its own
-                // crossing with the curve on plane 3.
+                // Planes 2 to 4 joined on to plane 1: slot 3's curve on plane 4 is drawn on to
+                // slot 3's own crossing with plane 3.
                 string[] cols = { "tbDistFrPl", "tbDistRrPl", "tbHeightFrPl", "tbHeightRrPl" };
                 Action<int, float[]> plane = (p, v) =>
                 {
