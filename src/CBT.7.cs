@@ -144,11 +144,12 @@ namespace GARVITIA
 								if (Lev4[0] >= z) break;
 								y -= dDLen4;
 							}
-							// Reached exactly zero: start counting from the loudest of the four
-							// samples, so a quiet point near the source does not end the search
-							// early.
-							if (y == 0)
+							// Reached zero or stepped past it: sample again from the origin and start
+							// counting from the loudest of the four samples, so a quiet point near
+							// the source does not end the search early.
+							if (y <= 0)
 							{
+								y = 0; GetSPL4(y, ca, sa, CalcPoint, dDLen, Lev4, iFrIndex);
 								Int32 iMIND = 1;
 								Single fMax = Lev4[0];
 								for (Int32 ix = 1; ix < 4; ix++)
@@ -334,7 +335,7 @@ namespace GARVITIA
 									if (Lev4[ix] <= z) break;
 									y += dLen;
 								}
-								R1[nAngInd, iIso] = y * 0.99F;
+								y -= dLen; R1[nAngInd, iIso] = y * 0.99F;
 							}
 							bgWorkerIso.ReportProgress(0);
 							bIsoDataGood[iIso] = true;
@@ -488,6 +489,26 @@ namespace GARVITIA
 			Single t, t1;
 			Boolean bXSame = false;
 
+			fXs[0] = 0;
+
+			// The reference origin is the first checked speaker, with speaker 3 as the fallback.
+			// All seat offsets are measured from it.
+			if (chbSp1.Checked)
+			{
+				X0 = Sp1X;
+				Y0 = Sp1Y;
+			}
+			else if (chbSp2.Checked)
+			{
+				X0 = Sp2X;
+				Y0 = Sp2Y;
+			}
+			else
+			{
+				X0 = Sp3X;
+				Y0 = Sp3Y;
+			}
+
 			// Equal X ends mean a vertical line: X stays fixed and only Y advances. Equal X and
 			// equal Y means a zero-length line, which is left unsampled.
 			if (PlaneCoords[nPl, 0] == PlaneCoords[nPl, 1])
@@ -507,26 +528,6 @@ namespace GARVITIA
 				ia = (PlaneCoords[nPl, 3] - PlaneCoords[nPl, 2]) / (PlaneCoords[nPl, 1] - PlaneCoords[nPl, 0]);
 				ib = PlaneCoords[nPl, 3] - ia * PlaneCoords[nPl, 1];
 				fStep = (PlaneCoords[nPl, 1] - PlaneCoords[nPl, 0]) / 99;
-			}
-
-			fXs[0] = 0;
-
-			// The reference origin is the first checked speaker, with speaker 3 as the fallback.
-			// All seat offsets are measured from it.
-			if (chbSp1.Checked)
-			{
-				X0 = Sp1X;
-				Y0 = Sp1Y;
-			}
-			else if (chbSp2.Checked)
-			{
-				X0 = Sp2X;
-				Y0 = Sp2Y;
-			}
-			else
-			{
-				X0 = Sp3X;
-				Y0 = Sp3Y;
 			}
 
 			SetFreqs(iFr);
@@ -897,7 +898,7 @@ namespace GARVITIA
 			zm1 = zm2 = 0;
 			// Clamp the widened fan to the slopes of the outer lines with a 5-degree margin.
 			if (z1 < -(yy - 5)) zm1 = -yy + 5; else zm1 = z1;
-			if (z2 > 180 - (xx - 5)) zm2 = 180 - xx - 5; else zm2 = z2;
+			if (z2 > 180 - (xx + 5)) zm2 = 180 - xx - 5; else zm2 = z2;
 			// Both limits are truncated toward zero before subtracting. For example, zm1 = -40.6
 			// and zm2 = 95.3 give h = 95 - (-40) = 135, with angles -40 to 94.
 			Int32 h = (Int32)(zm2) - (Int32)(zm1);

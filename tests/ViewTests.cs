@@ -179,6 +179,22 @@ namespace GARVITIA.Tests
                 Ui.Click(C<RadioButton>(f, "rbMKgM"));
                 Ui.Idle(f);
                 Assert.Equal(0, Count(OnScreen(gl), Color.White));
+                // Plane 1 made upright (in metres): the map's first isobar lies where the engine's
+                // level falls to the plane's peak.
+                Ui.Type(C<TextBox>(f, "tbDistFrPl1"), "1.5");
+                Ui.Type(C<TextBox>(f, "tbDistRrPl1"), "1.5");
+                Ui.TypeEnter(C<TextBox>(f, "tbHeightRrPl1"), "3.6");
+                Ui.Idle(f);
+                var r2 = C<float[,]>(f, "R2");
+                z = C<float[]>(f, "MaxSPL")[C<int>(f, "iFr0")];
+                cp = C<PointF[]>(f, "CalcPoint")[0];
+                a0 = C<int>(f, "nGrSt"); a1 = C<int>(f, "nGrEnd");
+                foreach (int a in new[] { a0 + (a1 - a0) / 4, (a0 + a1) / 2 })
+                {
+                    double ang = -C<float[]>(f, "BoxAngles")[a] * C<float>(f, "DegRad"), r = r2[a, 0] / 0.99;
+                    float l = Level(f, new[] { 0f, -(cp.X + (float)(r * Math.Cos(ang) / m)), cp.Y + (float)(r * Math.Sin(ang) / m) }, C<int>(f, "iFr0"));
+                    Assert.InRange(l - z, -0.05f, 0.3f);
+                }
                 Assert.Contains("bgWorker 100 100", seen);
                 Assert.Contains("bgWorkerSPL 100 100", seen);
                 Assert.Contains(seen, l => l.StartsWith("bgWorkerIso 5"));
@@ -311,6 +327,34 @@ namespace GARVITIA.Tests
                 Assert.True(Count(Shot(room), c3) > 100);
                 Ui.Check(C<CheckBox>(f, "chbFreq1"), false);
                 Assert.Equal(0, Count(Shot(room), c1));
+
+                // Planes 2 to 4 joined on to plane 1: slot 3's curve on plane 4 is drawn on to
+                // slot 3's own crossing with plane 3.
+                string[] cols = { "tbDistFrPl", "tbDistRrPl", "tbHeightFrPl", "tbHeightRrPl" };
+                Action<int, float[]> plane = (p, v) =>
+                {
+                    for (int c = 0; c < 3; c++) Ui.Type(C<TextBox>(f, cols[c] + p), v[c].ToString());
+                    Ui.TypeEnter(C<TextBox>(f, cols[3] + p), v[3].ToString());
+                    Ui.Idle(f);
+                };
+                plane(2, new float[] { 20, 30, 2, 4 });
+                plane(3, new float[] { 30, 40, 4, 6 });
+                plane(4, new float[] { 40, 48, 6, 8 });
+                Shot(room);
+                Func<PointF, PointF> px = q => new PointF((q.X - C<float>(f, "XGrmin")) * C<float>(f, "Xint"), room.Height - (q.Y - C<float>(f, "YGrmin")) * C<float>(f, "Yint"));
+                Func<PointF, PointF, bool> near = (p, q) => Math.Abs(p.X - q.X) < 0.01 && Math.Abs(p.Y - q.Y) < 0.01;
+                var drawn = C<PointF[]>(f, "pntsSPL").ToList();
+                int end = drawn.FindIndex(p => near(p, px(C<PointF[][]>(f, "PntsPl3")[3].Last())));
+                Assert.True(end >= 0 && end + 1 < drawn.Count && near(px(C<PointF[,]>(f, "PntsCr")[2, 2]), drawn[end + 1]));
+
+                // Plane 4 made a balcony near the array, the highest plane: its curve starts on
+                // the ray 30 degrees above the one through its rear end.
+                plane(4, new float[] { 4, 8, 7, 7 });
+                var cp = C<PointF[]>(f, "CalcPoint")[0];
+                float m = C<float>(f, "m2Ft");
+                PointF o = new PointF(C<float>(f, "Sp1X") + cp.X * m, C<float>(f, "Sp1Y") + cp.Y * m);
+                Func<PointF, double> deg = p => Math.Atan2(o.Y - p.Y, p.X - o.X) * 180 / Math.PI;
+                Assert.InRange(deg(new PointF(8, 7)) - deg(C<PointF[][]>(f, "PntsDr")[3][0]), 28, 32);
             });
         }
 
