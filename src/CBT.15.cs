@@ -336,6 +336,7 @@ namespace GARVITIA
                     Sp1X = (float)(mXb * m2Ft);
                     Sp1Y = (float)(mYb * m2Ft);
                 }
+                Sp1YA[nBoxSel1 - 1] = Sp1Y;
                 bBoxes1 = false;
             }
             if (bBoxes2)
@@ -350,6 +351,7 @@ namespace GARVITIA
                     Sp2X = (float)(mXb * m2Ft);
                     Sp2Y = (float)(mYb * m2Ft);
                 }
+                Sp2YA[nBoxSel2 - 1] = Sp2Y;
                 bBoxes2 = false;
             }
             if (bBoxes3)
@@ -364,6 +366,7 @@ namespace GARVITIA
                     Sp3X = (float)(mXb * m2Ft);
                     Sp3Y = (float)(mYb * m2Ft);
                 }
+                Sp3YA[nBoxSel3 - 1] = Sp3Y;
                 bBoxes3 = false;
             }
             int i;

@@ -539,8 +539,8 @@ namespace GARVITIA
             }
             if (nUnits == 2)
                 r2 *= m2Ft;
-            // Compared with Sp1Y, which holds the last value set through any box of this array.
-            if (Sp1Y == r2)
+            // Nothing changes when both the array's height and this box's entry already hold it.
+            if (Sp1Y == r2 && Sp1YA[index] == r2)
                 return;
 
             DataChanged();
@@ -648,7 +648,7 @@ namespace GARVITIA
             }
             if (nUnits == 2)
                 r2 *= m2Ft;
-            if (Sp2Y == r2)
+            if (Sp2Y == r2 && Sp2YA[index] == r2)
                 return;
 
             DataChanged();
@@ -764,7 +764,7 @@ namespace GARVITIA
             }
             if (nUnits == 2)
                 r2 *= m2Ft;
-            if (Sp3Y == r2)
+            if (Sp3Y == r2 && Sp3YA[index] == r2)
                 return;
 
             DataChanged();

@@ -144,6 +144,21 @@ namespace GARVITIA.Tests
                 Assert.Equal(4f, Ui.Get<float>(f, "Sp1X"));
                 Assert.Equal(8f, Ui.Get<float>(f, "Sp1Y"));
                 Assert.Equal(l1, Levels(f));
+                // A project whose array stands at 12 ft while its row holds 8 (as an SPL-view drag
+                // once left it): typing 12 into the row keeps 12 there, as metres show.
+                string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".cbt");
+                FileTests.FileDialog(path, () => C<ToolStripMenuItem>(f, "saveAsToolStripMenuItem").PerformClick());
+                byte[] file = System.IO.File.ReadAllBytes(path), at8 = BitConverter.GetBytes(8f);
+                int sp1Y = Enumerable.Range(0, file.Length - 4).First(i => file.Skip(i).Take(4).SequenceEqual(at8));
+                BitConverter.GetBytes(12f).CopyTo(file, sp1Y);
+                System.IO.File.WriteAllBytes(path, file);
+                FileTests.FileDialog(path, () => C<ToolStripMenuItem>(f, "openToolStripMenuItem").PerformClick());
+                System.IO.File.Delete(path);
+                Assert.Equal(12f, Ui.Get<float>(f, "Sp1Y"));
+                Assert.Equal("8", y.Text);
+                Ui.TypeEnter(y, "12");
+                Ui.Click(C<RadioButton>(f, "rbMKgM"));
+                Assert.Equal((12 / Ui.Get<float>(f, "m2Ft")).ToString("F01"), y.Text);
             });
         }
 

@@ -267,6 +267,11 @@ namespace GARVITIA.Tests
                 Assert.True(C<bool[]>(f, "bRrPl")[0]);
                 Ui.Raise(room, "OnMouseLeave", EventArgs.Empty);
                 Assert.False(C<bool[]>(f, "bRrPl")[0]);
+
+                // The dragged height is the selected row's: shown again in metres.
+                Ui.Click(C<RadioButton>(f, "rbMKgM"));
+                Ui.Idle(f);
+                Assert.Equal((C<float>(f, "Sp1Y") / C<float>(f, "m2Ft")).ToString("F01"), C<TextBox>(f, "tbSp1Y_1").Text);
             });
         }
 
