@@ -31,7 +31,7 @@ namespace GARVITIA {
                 }
                 // The HDC must be released before any GDI+ drawing resumes on e.Graphics.
                 e.Graphics.ReleaseHdc(hdc);
-                clipGraphics = System.Drawing.Graphics.FromImage((System.Drawing.Image)mf);
+                clipGraphics = System.Drawing.Graphics.FromImage(mf);
                 DrawGrid(clipGraphics, RW, RH);
                 System.Drawing.Drawing2D.SmoothingMode clipSmoothingMode = clipGraphics.SmoothingMode;
                 clipGraphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
@@ -51,20 +51,20 @@ namespace GARVITIA {
                     stringFormat.Alignment = System.Drawing.StringAlignment.Far;
                     // Y labels are placed every nYst units, up to the panel height. Their position
                     // is measured from the bottom because screen y is flipped.
-                    for (int i = 0; nYst * i * Yint <= (float)panelRoom.Height; i++) {
+                    for (int i = 0; nYst * i * Yint <= panelRoom.Height; i++) {
                         labelY = nYst * i * Yint;
-                        clipGraphics.DrawString((nYst * i).ToString(), font, System.Drawing.Brushes.Black, 0f, (float)panelRoom.Height - labelY - labelOffset, stringFormat);
+                        clipGraphics.DrawString((nYst * i).ToString(), font, System.Drawing.Brushes.Black, 0f, panelRoom.Height - labelY - labelOffset, stringFormat);
                     }
                     // X labels sit at the bottom edge, centred on every nXst-th grid step.
                     labelY = panelRoom.Height;
                     stringFormat.Alignment = System.Drawing.StringAlignment.Center;
-                    for (int j = 0; nXst * j * Xint <= (float)panelRoom.Width; j++) {
+                    for (int j = 0; nXst * j * Xint <= panelRoom.Width; j++) {
                         labelX = nXst * j * Xint;
                         clipGraphics.DrawString((nXst * j).ToString(), font, System.Drawing.Brushes.Black, labelX, labelY, stringFormat);
                     }
                 } finally {
                     if (font != null) {
-                        ((System.IDisposable)font).Dispose();
+                        font.Dispose();
                     }
                     stringFormat.Dispose();
                 }
@@ -231,13 +231,13 @@ namespace GARVITIA {
                                 posY = Sp3Y / m2Ft + rotY;
                             }
                         }
-                        outline[index] = new System.Drawing.PointF((posX - XGrmin) * Xint, (float)panelRoom.Height - (posY - YGrmin) * Yint);
+                        outline[index] = new System.Drawing.PointF((posX - XGrmin) * Xint, panelRoom.Height - (posY - YGrmin) * Yint);
                     }
                     gr.FillPolygon(System.Drawing.Brushes.Black, outline);
                 }
             } finally {
                 if (pen != null) {
-                    ((System.IDisposable)pen).Dispose();
+                    pen.Dispose();
                 }
             }
             System.Drawing.Color color = System.Drawing.Color.FromArgb(ListPlaneR, ListPlaneG, ListPlaneB);
@@ -267,7 +267,7 @@ namespace GARVITIA {
                             posY /= m2Ft;
                             endY /= m2Ft;
                         }
-                        gr.DrawLine(planePen, (posX - XGrmin) * Xint, (float)panelRoom.Height - (posY - YGrmin) * Yint, (endX - XGrmin) * Xint, (float)panelRoom.Height - (endY - YGrmin) * Yint);
+                        gr.DrawLine(planePen, (posX - XGrmin) * Xint, panelRoom.Height - (posY - YGrmin) * Yint, (endX - XGrmin) * Xint, panelRoom.Height - (endY - YGrmin) * Yint);
                     } else {
                         bDrawPL[plane] = false;
                     }
@@ -290,7 +290,7 @@ namespace GARVITIA {
             if (cbRays.Checked) {
                 DrawRays(gr);
             }
-            using (System.Drawing.Font font = new System.Drawing.Font("Arial", (float)nFrfnt)) {
+            using (System.Drawing.Font font = new System.Drawing.Font("Arial", nFrfnt)) {
                 using (System.Drawing.Pen legendPen = new System.Drawing.Pen(System.Drawing.Color.Black)) {
                     legendPen.Width = 3f;
                     float textX = 0f;
@@ -303,9 +303,9 @@ namespace GARVITIA {
                     if (chbFreq1.Checked) {
                         text = Frequency[nFreqInd1].ToString() + " Hz";
                         textSize = gr.MeasureString(text, font);
-                        textX = (float)panelRoom.Width - textSize.Width;
+                        textX = panelRoom.Width - textSize.Width;
                         gr.DrawString(text, font, System.Drawing.Brushes.Black, new System.Drawing.PointF(textX, textY));
-                        textX = (float)panelRoom.Width - maxTextSize.Width;
+                        textX = panelRoom.Width - maxTextSize.Width;
                         // Each legend entry is 17 px tall. The swatch is drawn 10 px below the
                         // text top, and the next entry starts 7 px after that.
                         textY += 10f;
@@ -316,9 +316,9 @@ namespace GARVITIA {
                     if (chbFreq2.Checked) {
                         text = Frequency[nFreqInd2].ToString() + " Hz";
                         textSize = gr.MeasureString(text, font);
-                        textX = (float)panelRoom.Width - textSize.Width;
+                        textX = panelRoom.Width - textSize.Width;
                         gr.DrawString(text, font, System.Drawing.Brushes.Black, new System.Drawing.PointF(textX, textY));
-                        textX = (float)panelRoom.Width - maxTextSize.Width;
+                        textX = panelRoom.Width - maxTextSize.Width;
                         textY += 10f;
                         legendPen.Color = panelFrq2.BackColor;
                         gr.DrawLine(legendPen, textX - 20f, textY, textX - 5f, textY);
@@ -327,9 +327,9 @@ namespace GARVITIA {
                     if (chbFreq3.Checked) {
                         text = Frequency[nFreqInd3].ToString() + " Hz";
                         textSize = gr.MeasureString(text, font);
-                        textX = (float)panelRoom.Width - textSize.Width;
+                        textX = panelRoom.Width - textSize.Width;
                         gr.DrawString(text, font, System.Drawing.Brushes.Black, new System.Drawing.PointF(textX, textY));
-                        textX = (float)panelRoom.Width - maxTextSize.Width;
+                        textX = panelRoom.Width - maxTextSize.Width;
                         textY += 10f;
                         legendPen.Color = panelFrq3.BackColor;
                         gr.DrawLine(legendPen, textX - 20f, textY, textX - 5f, textY);
@@ -338,9 +338,9 @@ namespace GARVITIA {
                     if (chbFreq4.Checked) {
                         text = Frequency[nFreqInd4].ToString() + " Hz";
                         textSize = gr.MeasureString(text, font);
-                        textX = (float)panelRoom.Width - textSize.Width;
+                        textX = panelRoom.Width - textSize.Width;
                         gr.DrawString(text, font, System.Drawing.Brushes.Black, new System.Drawing.PointF(textX, textY));
-                        textX = (float)panelRoom.Width - maxTextSize.Width;
+                        textX = panelRoom.Width - maxTextSize.Width;
                         textY += 10f;
                         legendPen.Color = panelFrq4.BackColor;
                         gr.DrawLine(legendPen, textX - 20f, textY, textX - 5f, textY);
@@ -353,28 +353,28 @@ namespace GARVITIA {
                     // The three bBoxes flags all mark the same mXb/mYb point, so turning on
                     // several of them draws the same circle more than once.
                     if (bBoxes1) {
-                        gr.DrawEllipse(markPen, new System.Drawing.RectangleF((mXb - XGrmin) * Xint - boxRadius, (float)panelRoom.Height - (mYb - YGrmin) * Yint - boxRadius, boxSize, boxSize));
+                        gr.DrawEllipse(markPen, new System.Drawing.RectangleF((mXb - XGrmin) * Xint - boxRadius, panelRoom.Height - (mYb - YGrmin) * Yint - boxRadius, boxSize, boxSize));
                     }
                     if (bBoxes2) {
-                        gr.DrawEllipse(markPen, new System.Drawing.RectangleF((mXb - XGrmin) * Xint - boxRadius, (float)panelRoom.Height - (mYb - YGrmin) * Yint - boxRadius, boxSize, boxSize));
+                        gr.DrawEllipse(markPen, new System.Drawing.RectangleF((mXb - XGrmin) * Xint - boxRadius, panelRoom.Height - (mYb - YGrmin) * Yint - boxRadius, boxSize, boxSize));
                     }
                     if (bBoxes3) {
-                        gr.DrawEllipse(markPen, new System.Drawing.RectangleF((mXb - XGrmin) * Xint - boxRadius, (float)panelRoom.Height - (mYb - YGrmin) * Yint - boxRadius, boxSize, boxSize));
+                        gr.DrawEllipse(markPen, new System.Drawing.RectangleF((mXb - XGrmin) * Xint - boxRadius, panelRoom.Height - (mYb - YGrmin) * Yint - boxRadius, boxSize, boxSize));
                     }
                     for (int plane = 0; plane < 4; plane++) {
                         if (bDrawPL[plane]) {
                             if (bFrPl[plane]) {
                                 if (nUnits == 1) {
-                                    gr.DrawEllipse(markPen, new System.Drawing.RectangleF((PlaneCoords[plane, 0] - XGrmin) * Xint - markRadius, (float)panelRoom.Height - (PlaneCoords[plane, 2] - YGrmin) * Yint - markRadius, markSize, markSize));
+                                    gr.DrawEllipse(markPen, new System.Drawing.RectangleF((PlaneCoords[plane, 0] - XGrmin) * Xint - markRadius, panelRoom.Height - (PlaneCoords[plane, 2] - YGrmin) * Yint - markRadius, markSize, markSize));
                                 } else {
-                                    gr.DrawEllipse(markPen, new System.Drawing.RectangleF((PlaneCoords[plane, 0] / m2Ft - XGrmin) * Xint - markRadius, (float)panelRoom.Height - (PlaneCoords[plane, 2] / m2Ft - YGrmin) * Yint - markRadius, markSize, markSize));
+                                    gr.DrawEllipse(markPen, new System.Drawing.RectangleF((PlaneCoords[plane, 0] / m2Ft - XGrmin) * Xint - markRadius, panelRoom.Height - (PlaneCoords[plane, 2] / m2Ft - YGrmin) * Yint - markRadius, markSize, markSize));
                                 }
                             }
                             if (bRrPl[plane]) {
                                 if (nUnits == 1) {
-                                    gr.DrawEllipse(markPen, new System.Drawing.RectangleF((PlaneCoords[plane, 1] - XGrmin) * Xint - markRadius, (float)panelRoom.Height - (PlaneCoords[plane, 3] - YGrmin) * Yint - markRadius, markSize, markSize));
+                                    gr.DrawEllipse(markPen, new System.Drawing.RectangleF((PlaneCoords[plane, 1] - XGrmin) * Xint - markRadius, panelRoom.Height - (PlaneCoords[plane, 3] - YGrmin) * Yint - markRadius, markSize, markSize));
                                 } else {
-                                    gr.DrawEllipse(markPen, new System.Drawing.RectangleF((PlaneCoords[plane, 1] / m2Ft - XGrmin) * Xint - markRadius, (float)panelRoom.Height - (PlaneCoords[plane, 3] / m2Ft - YGrmin) * Yint - markRadius, markSize, markSize));
+                                    gr.DrawEllipse(markPen, new System.Drawing.RectangleF((PlaneCoords[plane, 1] / m2Ft - XGrmin) * Xint - markRadius, panelRoom.Height - (PlaneCoords[plane, 3] / m2Ft - YGrmin) * Yint - markRadius, markSize, markSize));
                                 }
                             }
                             if (bCntrPl[plane]) {
@@ -383,9 +383,9 @@ namespace GARVITIA {
                                 float centerX = (PlaneCoords[plane, 1] - PlaneCoords[plane, 0]) / 2f + PlaneCoords[plane, 0];
                                 float centerY = (PlaneCoords[plane, 3] - PlaneCoords[plane, 2]) / 2f + PlaneCoords[plane, 2];
                                 if (nUnits == 1) {
-                                    gr.DrawEllipse(markPen, new System.Drawing.RectangleF((centerX - XGrmin) * Xint - markRadius, (float)panelRoom.Height - (centerY - YGrmin) * Yint - markRadius, markSize, markSize));
+                                    gr.DrawEllipse(markPen, new System.Drawing.RectangleF((centerX - XGrmin) * Xint - markRadius, panelRoom.Height - (centerY - YGrmin) * Yint - markRadius, markSize, markSize));
                                 } else {
-                                    gr.DrawEllipse(markPen, new System.Drawing.RectangleF((centerX / m2Ft - XGrmin) * Xint - markRadius, (float)panelRoom.Height - (centerY / m2Ft - YGrmin) * Yint - markRadius, markSize, markSize));
+                                    gr.DrawEllipse(markPen, new System.Drawing.RectangleF((centerX / m2Ft - XGrmin) * Xint - markRadius, panelRoom.Height - (centerY / m2Ft - YGrmin) * Yint - markRadius, markSize, markSize));
                                 }
                             }
                             // Listener points are stored relative to their plane's start point,
@@ -400,10 +400,10 @@ namespace GARVITIA {
                                     float screenY;
                                     if (nUnits == 1) {
                                         screenX = (worldX - XGrmin) * Xint;
-                                        screenY = (float)panelRoom.Height - (worldY - YGrmin) * Yint;
+                                        screenY = panelRoom.Height - (worldY - YGrmin) * Yint;
                                     } else {
                                         screenX = (worldX / m2Ft - XGrmin) * Xint;
-                                        screenY = (float)panelRoom.Height - (worldY / m2Ft - YGrmin) * Yint;
+                                        screenY = panelRoom.Height - (worldY / m2Ft - YGrmin) * Yint;
                                     }
                                     // The selected point gets a larger disc. Each disc is centred
                                     // on the point.
@@ -485,9 +485,9 @@ namespace GARVITIA {
             System.Drawing.PointF[] points = new System.Drawing.PointF[nGrEnd - nGrSt];
             double edgeT, segT;
             System.Drawing.PointF topLeft = new System.Drawing.PointF(0f, 0f);
-            System.Drawing.PointF topRight = new System.Drawing.PointF((float)panelRoom.Width, 0f);
-            System.Drawing.PointF bottomLeft = new System.Drawing.PointF(0f, (float)panelRoom.Height);
-            System.Drawing.PointF bottomRight = new System.Drawing.PointF((float)panelRoom.Width, (float)panelRoom.Height);
+            System.Drawing.PointF topRight = new System.Drawing.PointF(panelRoom.Width, 0f);
+            System.Drawing.PointF bottomLeft = new System.Drawing.PointF(0f, panelRoom.Height);
+            System.Drawing.PointF bottomRight = new System.Drawing.PointF(panelRoom.Width, panelRoom.Height);
             System.Drawing.PointF prevPoint, curPoint;
             float originX;
             float originY;
@@ -527,9 +527,9 @@ namespace GARVITIA {
                 // Screen y grows downward, so world y is flipped against the panel height. For
                 // example, with YGrmin 0, Yint 20 and a 400 px panel, a world y of 5 lands at
                 // pixel 300.
-                screenY = (float)panelRoom.Height - (worldY - YGrmin) * Yint;
+                screenY = panelRoom.Height - (worldY - YGrmin) * Yint;
                 // The bounds are inclusive, so a point lying exactly on an edge counts as inside.
-                if (screenX >= 0f && screenX <= (float)panelRoom.Width && screenY >= 0f && screenY <= (float)panelRoom.Height) {
+                if (screenX >= 0f && screenX <= panelRoom.Width && screenY >= 0f && screenY <= panelRoom.Height) {
                     if (outside) {
                         outside = false;
                         // The first sample has no predecessor to clip against, so the run simply
@@ -559,7 +559,7 @@ namespace GARVITIA {
                                 } else if (prevY > panelRoom.Height) {
                                     if (LineSLineS(bottomLeft, bottomRight, prevPoint, curPoint, out edgeT, out segT)) {
                                         edgeX = (float)(edgeT * panelRoom.Width);
-                                        edgeY = (float)panelRoom.Height;
+                                        edgeY = panelRoom.Height;
                                     } else if (LineSLineS(topLeft, bottomLeft, prevPoint, curPoint, out edgeT, out segT)) {
                                         edgeX = 0f;
                                         edgeY = (float)(edgeT * panelRoom.Height);
@@ -580,7 +580,7 @@ namespace GARVITIA {
                                         edgeX = (float)(edgeT * panelRoom.Width);
                                         edgeY = 0f;
                                     } else if (LineSLineS(topRight, bottomRight, prevPoint, curPoint, out edgeT, out segT)) {
-                                        edgeX = (float)panelRoom.Width;
+                                        edgeX = panelRoom.Width;
                                         edgeY = (float)(edgeT * panelRoom.Height);
                                     } else {
                                         edgeX = screenX;
@@ -589,16 +589,16 @@ namespace GARVITIA {
                                 } else if (prevY > panelRoom.Height) {
                                     if (LineSLineS(bottomLeft, bottomRight, prevPoint, curPoint, out edgeT, out segT)) {
                                         edgeX = (float)(edgeT * panelRoom.Width);
-                                        edgeY = (float)panelRoom.Height;
+                                        edgeY = panelRoom.Height;
                                     } else if (LineSLineS(topRight, bottomRight, prevPoint, curPoint, out edgeT, out segT)) {
-                                        edgeX = (float)panelRoom.Width;
+                                        edgeX = panelRoom.Width;
                                         edgeY = (float)(edgeT * panelRoom.Height);
                                     } else {
                                         edgeX = screenX;
                                         edgeY = screenY;
                                     }
                                 } else if (LineSLineS(topRight, bottomRight, prevPoint, curPoint, out edgeT, out segT)) {
-                                    edgeX = (float)panelRoom.Width;
+                                    edgeX = panelRoom.Width;
                                     edgeY = (float)(edgeT * panelRoom.Height);
                                 } else {
                                     edgeX = screenX;
@@ -615,7 +615,7 @@ namespace GARVITIA {
                             } else if (prevY > panelRoom.Height) {
                                 if (LineSLineS(bottomLeft, bottomRight, prevPoint, curPoint, out edgeT, out segT)) {
                                     edgeX = (float)(edgeT * panelRoom.Width);
-                                    edgeY = (float)panelRoom.Height;
+                                    edgeY = panelRoom.Height;
                                 } else {
                                     edgeX = screenX;
                                     edgeY = screenY;
@@ -647,7 +647,7 @@ namespace GARVITIA {
                         outside = true;
                         if (LineSLineS(bottomLeft, bottomRight, prevPoint, curPoint, out edgeT, out segT)) {
                             edgeX = (float)(edgeT * panelRoom.Width);
-                            edgeY = (float)panelRoom.Height;
+                            edgeY = panelRoom.Height;
                         } else if (LineSLineS(topLeft, topRight, prevPoint, curPoint, out edgeT, out segT)) {
                             edgeX = (float)(edgeT * panelRoom.Width);
                             edgeY = 0f;
@@ -655,7 +655,7 @@ namespace GARVITIA {
                             edgeX = 0f;
                             edgeY = (float)(edgeT * panelRoom.Height);
                         } else if (LineSLineS(topRight, bottomRight, prevPoint, curPoint, out edgeT, out segT)) {
-                            edgeX = (float)panelRoom.Width;
+                            edgeX = panelRoom.Width;
                             edgeY = (float)(edgeT * panelRoom.Height);
                         } else {
                             edgeX = screenX;
@@ -671,7 +671,7 @@ namespace GARVITIA {
                     } else if (LineSLineS(bottomLeft, bottomRight, prevPoint, curPoint, out edgeT, out segT)) {
                         segment = new System.Drawing.PointF[2];
                         edgeX = (float)(edgeT * panelRoom.Width);
-                        edgeY = (float)panelRoom.Height;
+                        edgeY = panelRoom.Height;
                         segment[0] = new System.Drawing.PointF(edgeX, edgeY);
                         if (LineSLineS(topLeft, bottomLeft, prevPoint, curPoint, out edgeT, out segT)) {
                             edgeX = 0f;
@@ -679,7 +679,7 @@ namespace GARVITIA {
                             segment[1] = new System.Drawing.PointF(edgeX, edgeY);
                             gr.DrawLine(pen, segment[0], segment[1]);
                         } else if (LineSLineS(topRight, bottomRight, prevPoint, curPoint, out edgeT, out segT)) {
-                            edgeX = (float)panelRoom.Width;
+                            edgeX = panelRoom.Width;
                             edgeY = (float)(edgeT * panelRoom.Height);
                             segment[1] = new System.Drawing.PointF(edgeX, edgeY);
                             gr.DrawLine(pen, segment[0], segment[1]);
@@ -700,7 +700,7 @@ namespace GARVITIA {
                             segment[1] = new System.Drawing.PointF(edgeX, edgeY);
                             gr.DrawLine(pen, segment[0], segment[1]);
                         } else if (LineSLineS(topRight, bottomRight, prevPoint, curPoint, out edgeT, out segT)) {
-                            edgeX = (float)panelRoom.Width;
+                            edgeX = panelRoom.Width;
                             edgeY = (float)(edgeT * panelRoom.Height);
                             segment[1] = new System.Drawing.PointF(edgeX, edgeY);
                             gr.DrawLine(pen, segment[0], segment[1]);
@@ -711,7 +711,7 @@ namespace GARVITIA {
                         edgeY = (float)(edgeT * panelRoom.Height);
                         segment[0] = new System.Drawing.PointF(edgeX, edgeY);
                         if (LineSLineS(topRight, bottomRight, prevPoint, curPoint, out edgeT, out segT)) {
-                            edgeX = (float)panelRoom.Width;
+                            edgeX = panelRoom.Width;
                             edgeY = (float)(edgeT * panelRoom.Height);
                             segment[1] = new System.Drawing.PointF(edgeX, edgeY);
                             gr.DrawLine(pen, segment[0], segment[1]);

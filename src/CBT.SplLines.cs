@@ -199,9 +199,9 @@ namespace GARVITIA
             // P1 to P4 are the panel corners in pixels: top-left, top-right, bottom-left and
             // bottom-right. The edges are P1-P2 at the top, P3-P4 at the bottom, P1-P3 on the left
             // and P2-P4 on the right.
-            PointF P2 = new PointF((float)panelRoom.Width, 0.0f);
-            PointF P3 = new PointF(0.0f, (float)panelRoom.Height);
-            PointF P4 = new PointF((float)panelRoom.Width, (float)panelRoom.Height);
+            PointF P2 = new PointF(panelRoom.Width, 0.0f);
+            PointF P3 = new PointF(0.0f, panelRoom.Height);
+            PointF P4 = new PointF(panelRoom.Width, panelRoom.Height);
 
             // Adding the Intersection point between planes if necessary: BEGIN
             if (bS)
@@ -287,7 +287,7 @@ namespace GARVITIA
                                     else
                                     { X2 = X1; Y2 = Y1; }
                                 }
-                                else if (YE > (float)panelRoom.Height)
+                                else if (YE > panelRoom.Height)
                                 {
                                     if (LineSLineS(P3, P4, P1A, P2A, out dX0, out dY0))
                                     { X2 = (float)(dX0 * panelRoom.Width); Y2 = panelRoom.Height; }
@@ -304,7 +304,7 @@ namespace GARVITIA
                                     { X2 = X1; Y2 = Y1; }
                                 }
                             }
-                            else if (XE > (float)panelRoom.Width)
+                            else if (XE > panelRoom.Width)
                             {
                                 if (YE < 0.0f)
                                 {
@@ -315,7 +315,7 @@ namespace GARVITIA
                                     else
                                     { X2 = X1; Y2 = Y1; }
                                 }
-                                else if (YE > (float)panelRoom.Height)
+                                else if (YE > panelRoom.Height)
                                 {
                                     if (LineSLineS(P3, P4, P1A, P2A, out dX0, out dY0))
                                     { X2 = (float)(dX0 * panelRoom.Width); Y2 = panelRoom.Height; }
@@ -339,7 +339,7 @@ namespace GARVITIA
                                 else
                                 { X2 = X1; Y2 = Y1; }
                             }
-                            else if (YE > (float)panelRoom.Height)
+                            else if (YE > panelRoom.Height)
                             {
                                 if (LineSLineS(P3, P4, P1A, P2A, out dX0, out dY0))
                                 { X2 = (float)(dX0 * panelRoom.Width); Y2 = panelRoom.Height; }
