@@ -744,19 +744,19 @@ namespace GARVITIA
             {
                 jj = nBoxSel1 - 1;
                 SA_Rad = SA_Arr1[jj] * DegRad;
-                Box_typ = (BoxTypes)Box_type1[nBoxSel1 - 1];
+                Box_typ = Box_type1[nBoxSel1 - 1];
             }
             else if (nBox == 2)
             {
                 jj = nBoxSel2 - 1;
                 SA_Rad = SA_Arr2[jj] * DegRad;
-                Box_typ = (BoxTypes)Box_type2[nBoxSel2 - 1];
+                Box_typ = Box_type2[nBoxSel2 - 1];
             }
             else if (nBox == 3)
             {
                 jj = nBoxSel3 - 1;
                 SA_Rad = SA_Arr3[jj] * DegRad;
-                Box_typ = (BoxTypes)Box_type3[nBoxSel3 - 1];
+                Box_typ = Box_type3[nBoxSel3 - 1];
             }
 
             // Each box type has its own outline arrays and point count in data. CBT200LA_SYM and
@@ -903,19 +903,19 @@ namespace GARVITIA
             {
                 jj = nBoxSel1 - 1;
                 SA_Rad = SA_Arr1[jj] * DegRad;
-                Box_typ = (BoxTypes)Box_type1[nBoxSel1 - 1];
+                Box_typ = Box_type1[nBoxSel1 - 1];
             }
             else if (nBox == 2)
             {
                 jj = nBoxSel2 - 1;
                 SA_Rad = SA_Arr2[jj] * DegRad;
-                Box_typ = (BoxTypes)Box_type2[nBoxSel2 - 1];
+                Box_typ = Box_type2[nBoxSel2 - 1];
             }
             else if (nBox == 3)
             {
                 jj = nBoxSel3 - 1;
                 SA_Rad = SA_Arr3[jj] * DegRad;
-                Box_typ = (BoxTypes)Box_type3[nBoxSel3 - 1];
+                Box_typ = Box_type3[nBoxSel3 - 1];
             }
 
             if (Box_typ == BoxTypes.CBT50LA)
