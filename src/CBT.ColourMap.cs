@@ -734,7 +734,7 @@ namespace GARVITIA
             float Xmin = 0;
             float y = 0;
             float Yrot;
-            float Ymin = 0;
+            float minXrot = 0;
             BoxTypes Box_typ = BoxTypes.CBT50LA;
             float SA_Rad = 0;
             double sa;
@@ -859,14 +859,14 @@ namespace GARVITIA
                 }
 
 
-                // Only the rotated X is tracked, even though the variable is named Ymin.
+                // Only the rotated X is tracked.
                 Xrot = (float)(x * ca + y * sa);
-                if (Ymin > Xrot)
+                if (minXrot > Xrot)
                 {
-                    Ymin = Xrot;
+                    minXrot = Xrot;
                 }
             }
-            return Ymin;
+            return minXrot;
         }
 
 
