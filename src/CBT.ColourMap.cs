@@ -647,7 +647,6 @@ namespace GARVITIA
                             // The start of the horizontal edge is always the left side of the
                             // room.
                             p1.X = XGrmin;
-                            p1.X = XGrmin;
                             if (Ang >= 0 & Ang <= 90)
                             {
                                 p1.Y = YGrmin;
@@ -1131,7 +1130,7 @@ namespace GARVITIA
                     for (j = nZb1dr; j < nZb2dr; j++)
                     {
                         Xp[0] = Mesh[i, j, 0];
-                        B = i;B = A;
+                        B = i;
                         k = j;
                         C = j;
                         GL.glColor3f(Rp[B, k], Gp[B, k], Bp[B, k]);
