@@ -18,7 +18,7 @@ namespace GARVITIA
                 float y;
                 System.Drawing.Graphics g = e.Graphics;
                 System.Drawing.StringFormat format = new StringFormat();
-                using (Font font = new Font("Arial", (float)nFRsize))
+                using (Font font = new Font("Arial", nFRsize))
                 {
                     float height = font.GetHeight(g);
                     // Labels sit in the surrounding panel, right-aligned a quarter line-height
@@ -32,7 +32,7 @@ namespace GARVITIA
                     for (int k = 0; k < 5; k++)
                     {
                         y = panFR.Location.Y + k * panFR.Height / 4;
-                        g.DrawString(level.ToString(), font, Brushes.Black, x, (float)(y - 6f), format);
+                        g.DrawString(level.ToString(), font, Brushes.Black, x, y - 6f, format);
                         level -= 10f;
                     }
                     format.Alignment = StringAlignment.Center;
@@ -41,8 +41,8 @@ namespace GARVITIA
                     CoefX = (float)(panFR.Width / Math.Log10(1000.0));
                     for (int m = 0; m < 10; m++)
                     {
-                        x = panFR.Location.X + ((float)(CoefX * Math.Log10((double)(nMF[m] / 20f))));
-                        g.DrawString(strMF[m], font, Brushes.Black, (float)(x + 2f), y, format);
+                        x = panFR.Location.X + ((float)(CoefX * Math.Log10(nMF[m] / 20f)));
+                        g.DrawString(strMF[m], font, Brushes.Black, x + 2f, y, format);
                     }
                 }
             }
@@ -102,7 +102,7 @@ namespace GARVITIA
                 for (int j = 0; j < 5; j++)
                 {
                     textY = j * panFR.Height / 4;
-                    gr.DrawString(pmaxFR.ToString(), font, Brushes.Black, textX, (float)(textY - (height / 2f)), format);
+                    gr.DrawString(pmaxFR.ToString(), font, Brushes.Black, textX, textY - (height / 2f), format);
                     pmaxFR -= 10f;
                 }
                 format.Alignment = StringAlignment.Center;
@@ -110,7 +110,7 @@ namespace GARVITIA
                 CoefX = (float)(panFR.Width / Math.Log10(1000.0));
                 for (int k = 0; k < 10; k++)
                 {
-                    textX = (float)(CoefX * Math.Log10((double)(nMF[k] / 20f)));
+                    textX = (float)(CoefX * Math.Log10(nMF[k] / 20f));
                     gr.DrawString(strMF[k], font, Brushes.Black, textX, textY, format);
                 }
                 font.Dispose();
@@ -153,7 +153,7 @@ namespace GARVITIA
                 for (int j = 1; j < 9; j++)
                 {
                     float f = freqs[j] * mult;
-                    float x = (float)(CoefX * Math.Log10((double)(f / 20f)));
+                    float x = (float)(CoefX * Math.Log10(f / 20f));
                     gr.DrawLine(pen, x, 0f, x, Yh);
                 }
                 mult *= 10f;
@@ -162,7 +162,7 @@ namespace GARVITIA
                     for (int m = 0; m < 9; m++)
                     {
                         float f = freqs[m] * mult;
-                        float x = (float)(CoefX * Math.Log10((double)(f / 20f)));
+                        float x = (float)(CoefX * Math.Log10(f / 20f));
                         gr.DrawLine(pen, x, 0f, x, Yh);
                     }
                     mult *= 10f;
@@ -192,7 +192,7 @@ namespace GARVITIA
                 {
                     for (int j = 0; j < 0x15; j++)
                     {
-                        pts[j].X = (float)(CoefX * Math.Log10((double)(this.Frequency[j] / 20f)));
+                        pts[j].X = (float)(CoefX * Math.Log10(this.Frequency[j] / 20f));
                         pts[j].Y = (this.PmaxFR - this.LevFR[i, j]) * scale;
                     }
                     pen = new System.Drawing.Pen(this.clrFR[i])
@@ -210,13 +210,13 @@ namespace GARVITIA
             // LevFR[NumCurve, Nmark].
             if (this.bShowMarker)
             {
-                float x = (float)(CoefX * Math.Log10((double)(this.Fmark / 20f)));
+                float x = (float)(CoefX * Math.Log10(this.Fmark / 20f));
                 pen = new System.Drawing.Pen(this.clrFR[this.NumCurve]);
-                gr.DrawLine(pen, new System.Drawing.PointF(x, 0f), new System.Drawing.PointF(x, (float)this.panFR.Height));
+                gr.DrawLine(pen, new System.Drawing.PointF(x, 0f), new System.Drawing.PointF(x, this.panFR.Height));
                 float y = (this.PmaxFR - this.LevFR[this.NumCurve, this.Nmark]) * scale;
-                gr.DrawLine(pen, new System.Drawing.PointF(0f, y), new System.Drawing.PointF((float)this.panFR.Width, y));
+                gr.DrawLine(pen, new System.Drawing.PointF(0f, y), new System.Drawing.PointF(this.panFR.Width, y));
                 pen.Dispose();
-                System.Drawing.Font font = new System.Drawing.Font("Arial", (float)this.nFRsize);
+                System.Drawing.Font font = new System.Drawing.Font("Arial", this.nFRsize);
                 this.strForm.Alignment = StringAlignment.Near;
                 string s;
                 // Frequencies of 1000 and above are shown in kHz; for example, 1250 becomes "F =
@@ -237,8 +237,8 @@ namespace GARVITIA
                 {
                     legendY = this.panFR.Height - 20;
                 }
-                gr.DrawString(s, font, Brushes.Black, (float)(this.panFR.Width - 140), (float)legendY, this.strForm);
-                gr.DrawString("P = " + this.LevFR[this.NumCurve, this.Nmark].ToString(this.Form01) + " dB", font, Brushes.Black, (float)(this.panFR.Width - 70), (float)legendY, this.strForm);
+                gr.DrawString(s, font, Brushes.Black, this.panFR.Width - 140, legendY, this.strForm);
+                gr.DrawString("P = " + this.LevFR[this.NumCurve, this.Nmark].ToString(this.Form01) + " dB", font, Brushes.Black, this.panFR.Width - 70, legendY, this.strForm);
                 font.Dispose();
             }
         }
@@ -420,8 +420,8 @@ namespace GARVITIA
             if (PlaneCoords[pnum, 1] == PlaneCoords[pnum, 0])
                 ang = PlaneCoords[pnum, 3] < PlaneCoords[pnum, 2] ? -Math.PI / 2 : Math.PI / 2;
             else
-                ang = Math.Atan2((double)(PlaneCoords[pnum, 3] - PlaneCoords[pnum, 2]),
-                                 (double)(PlaneCoords[pnum, 1] - PlaneCoords[pnum, 0]));
+                ang = Math.Atan2(PlaneCoords[pnum, 3] - PlaneCoords[pnum, 2],
+                                 PlaneCoords[pnum, 1] - PlaneCoords[pnum, 0]);
             // Seats are stored as offsets from the plane's first end. Each seat on this plane
             // keeps its distance from that end and is turned to the new direction. A seat that no
             // longer fits within the plane length is switched off and its checkbox disabled.
