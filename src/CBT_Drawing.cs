@@ -707,8 +707,8 @@ namespace GARVITIA
                 try
                 {
                     // Y-axis
-                    float Si = myFont.GetHeight(g);
-                    float Vnts = (Si / 2) + 2;
+                    float fontHeight = myFont.GetHeight(g);
+                    float labelOffset = (fontHeight / 2) + 2;
                     stringFormat2.Alignment = StringAlignment.Far;
                     // The axis labels are written until the next tick would pass the edge of the
                     // room panel. If nYst*Yint or nXst*Xint is zero or less, these loops never
@@ -717,7 +717,7 @@ namespace GARVITIA
                     {
                         float X = nYst * i * Yint;
                         if (X > panelRoom.Height) break;
-                        g.DrawString((nYst * i).ToString(), myFont, Brushes.Black, 0, panelRoom.Height - X - Vnts, stringFormat2);
+                        g.DrawString((nYst * i).ToString(), myFont, Brushes.Black, 0, panelRoom.Height - X - labelOffset, stringFormat2);
                     }
                     float u = panelRoom.Height;
                     stringFormat2.Alignment = StringAlignment.Center;
