@@ -878,11 +878,11 @@ namespace GARVITIA
             if (nUnits == 2)
                 dMessure *= m2Ft;
             nNmove = -1;
-            int sing = 0;
+            int nPlanes = 0;
             int i, j;
             for (i = 0; i < 4; i++)
                 if (bDrawPL[i])
-                    sing++;
+                    nPlanes++;
 
             for (i = 0; i < 4; i++)
             {
@@ -964,12 +964,12 @@ namespace GARVITIA
                             else
                                 contMenuFR1.Items[0].Enabled = true;
 
-                            if (sing == 1)
+                            if (nPlanes == 1)
                                 contMenuFR1.Items[5].Enabled = false;
                             else
                                 contMenuFR1.Items[5].Enabled = true;
 
-                            if (sing == 4)
+                            if (nPlanes == 4)
                                 contMenuFR1.Items[4].Enabled = false;
                             else
                                 contMenuFR1.Items[4].Enabled = true;
@@ -1016,7 +1016,7 @@ namespace GARVITIA
             if (e.Button == MouseButtons.Right)
             {
                 // The planes menu is not offered once four planes are shown.
-                if (sing == 4)
+                if (nPlanes == 4)
                     return;
 
                 contMenuPlanes.Show(panelRoom, e.Location);
