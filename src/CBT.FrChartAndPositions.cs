@@ -71,11 +71,11 @@ namespace GARVITIA
                 {
                     mf = new System.Drawing.Imaging.Metafile(hdc, System.Drawing.Imaging.EmfType.EmfPlusDual);               
                 }
-                catch (Exception exception1)
+                catch (Exception ex)
                 {
                     bClipboardFR = false;
                     e.Graphics.ReleaseHdc(hdc);
-                    System.Windows.Forms.MessageBox.Show(exception1.Message);
+                    System.Windows.Forms.MessageBox.Show(ex.Message);
                     return;
                 }
                 // The device context must be given back before the form's Graphics is drawn on
