@@ -36,7 +36,6 @@ namespace GARVITIA
                     i += 1;
                 }
                 // Lines of constant x run from z = 0 to the room depth RH.
-                float RWrm = RH;
                 i = 0;
                 while (true)
                 {
@@ -47,7 +46,7 @@ namespace GARVITIA
                         break;
                     }
                     GL.glVertex3f(xst, 0f, 0f);
-                    GL.glVertex3f(xst, 0f, RWrm);
+                    GL.glVertex3f(xst, 0f, RH);
                     i += 1;
                 }
                 // A single GL_LINES block holds both sets of lines, so every pair of glVertex3f

@@ -178,7 +178,7 @@ namespace GARVITIA
         private void DrawFR(System.Drawing.Graphics gr)
         {
             Pen pen;
-            System.Drawing.PointF[] pts = new PointF[0x15];
+            System.Drawing.PointF[] pts = new PointF[21];
             // A 40 dB span fills the height: y = (PmaxFR - level) * Yh / 40. With PmaxFR 100 and
             // Yh 400, 85 dB is drawn at y = 150, and PmaxFR - 40 falls on the bottom edge.
             float scale = Yh / 40f;
@@ -190,7 +190,7 @@ namespace GARVITIA
             {
                 if (this.bFR[i])
                 {
-                    for (int j = 0; j < 0x15; j++)
+                    for (int j = 0; j < 21; j++)
                     {
                         pts[j].X = (float)(CoefX * Math.Log10(this.Frequency[j] / 20f));
                         pts[j].Y = (this.PmaxFR - this.LevFR[i, j]) * scale;
@@ -251,7 +251,7 @@ namespace GARVITIA
         /// </summary>
         private void DrawFRmf(Graphics gr)
         {
-            PointF[] pts = new PointF[0x15], ptsi = null;
+            PointF[] pts = new PointF[21], ptsi = null;
             float scale = Yh / 40;
             SmoothingMode sm = gr.SmoothingMode;
             gr.SmoothingMode = SmoothingMode.AntiAlias;

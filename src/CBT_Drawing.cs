@@ -731,7 +731,7 @@ namespace GARVITIA
                 }
                 finally
                 {
-                    if (myFont != null) ((IDisposable)myFont).Dispose();
+                    if (myFont != null) myFont.Dispose();
                     stringFormat2.Dispose();
                 }
 
