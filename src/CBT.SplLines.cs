@@ -482,14 +482,14 @@ namespace GARVITIA
         }
         /// <summary>
         /// For each checked speaker, DrawRays draws the aiming ray at angle SA1, then two
-        /// coverage-edge rays. The lower ray is at SA1 minus S1R1 and the upper ray at SA1 plus
-        /// X12, both in degrees. The offsets depend on the cabinet type and on the chbBN checkbox.
+        /// coverage-edge rays. The lower ray is at SA1 minus Disper and the upper ray at SA1 plus
+        /// BDisper, both in degrees. The offsets depend on the cabinet type and on the chbBN checkbox.
         /// </summary>
         private void DrawRays(Graphics gr)
         {
             float SA1, D1, S1R;
-            float D2, S1R1;
-            float D02, X12;
+            float D2, Disper;
+            float D02, BDisper;
             float S1R2;
             for (int i = 0; i < 3; i++)
             {
@@ -525,112 +525,112 @@ namespace GARVITIA
                     if (Box_type1[nBoxSel] == BoxTypes.CBT70JE) { continue; }
                     if (Box_type1[nBoxSel] == BoxTypes.CBT50HJ)
                     {
-                        S1R1 = 10.0f; X12 = 10.0f;
+                        Disper = 10.0f; BDisper = 10.0f;
                     }
                     else if (Box_type1[nBoxSel] == BoxTypes.CBT100LA)
                     {
                         if (chbBN_Arr1[nBoxSel].Checked)
-                        { S1R1 = 12.5f; X12 = 12.5f; }
+                        { Disper = 12.5f; BDisper = 12.5f; }
                         else
-                        { S1R1 = 22.5f; X12 = 22.5f; }
+                        { Disper = 22.5f; BDisper = 22.5f; }
                     }
                     else if (Box_type1[nBoxSel] == BoxTypes.CBT200LA_SYM)
                     {
                         if (chbBN_Arr1[nBoxSel].Checked)
-                        { S1R1 = 7.5f; X12 = 7.5f; }
+                        { Disper = 7.5f; BDisper = 7.5f; }
                         else
-                        { S1R1 = 15.0f; X12 = 15.0f; }
+                        { Disper = 15.0f; BDisper = 15.0f; }
                     }
                     else if (Box_type1[nBoxSel] == BoxTypes.CBT200LA_PGC)
                     {
                         // PGC is asymmetric: 7.5 degrees below and 15 degrees above the aiming
                         // angle.
-                        S1R1 = 7.5f; X12 = 15.0f;
+                        Disper = 7.5f; BDisper = 15.0f;
                     }
                     else if (Box_type1[nBoxSel] == BoxTypes.CBT70JE)
                     {
-                        S1R1 = 15.0f; X12 = 15.0f;
+                        Disper = 15.0f; BDisper = 15.0f;
                     }
                     else if (chbBN_Arr1[nBoxSel].Checked)
-                    { S1R1 = 7.5f; X12 = 17.5f; }
+                    { Disper = 7.5f; BDisper = 17.5f; }
                     else
-                    { S1R1 = 17.5f; X12 = 27.5f; }
+                    { Disper = 17.5f; BDisper = 27.5f; }
                 }
                 else if (i == 1)
                 {
                     if (Box_type2[nBoxSel] == BoxTypes.CBT70JE) { continue; }
                     if (Box_type2[nBoxSel] == BoxTypes.CBT50HJ)
                     {
-                        S1R1 = 10.0f; X12 = 10.0f;
+                        Disper = 10.0f; BDisper = 10.0f;
                     }
                     else if (Box_type2[nBoxSel] == BoxTypes.CBT100LA)
                     {
                         if (chbBN_Arr2[nBoxSel].Checked)
-                        { S1R1 = 12.5f; X12 = 12.5f; }
+                        { Disper = 12.5f; BDisper = 12.5f; }
                         else
-                        { S1R1 = 22.5f; X12 = 22.5f; }
+                        { Disper = 22.5f; BDisper = 22.5f; }
                     }
                     else if (Box_type2[nBoxSel] == BoxTypes.CBT200LA_SYM)
                     {
                         if (chbBN_Arr2[nBoxSel].Checked)
-                        { S1R1 = 7.5f; X12 = 7.5f; }
+                        { Disper = 7.5f; BDisper = 7.5f; }
                         else
-                        { S1R1 = 15.0f; X12 = 15.0f; }
+                        { Disper = 15.0f; BDisper = 15.0f; }
                     }
                     else if (Box_type2[nBoxSel] == BoxTypes.CBT200LA_PGC)
                     {
-                        S1R1 = 7.5f; X12 = 15.0f;
+                        Disper = 7.5f; BDisper = 15.0f;
                     }
                     else if (Box_type2[nBoxSel] == BoxTypes.CBT70JE)
                     {
-                        S1R1 = 15.0f; X12 = 15.0f;
+                        Disper = 15.0f; BDisper = 15.0f;
                     }
                     else if (chbBN_Arr2[nBoxSel].Checked)
-                    { S1R1 = 7.5f; X12 = 17.5f; }
+                    { Disper = 7.5f; BDisper = 17.5f; }
                     else
-                    { S1R1 = 17.5f; X12 = 27.5f; }
+                    { Disper = 17.5f; BDisper = 27.5f; }
                 }
                 else
                 {
                     if (Box_type3[nBoxSel] == BoxTypes.CBT70JE) { continue; }
                     if (Box_type3[nBoxSel] == BoxTypes.CBT50HJ)
                     {
-                        S1R1 = 10.0f; X12 = 10.0f;
+                        Disper = 10.0f; BDisper = 10.0f;
                     }
                     else if (Box_type3[nBoxSel] == BoxTypes.CBT100LA)
                     {
                         if (chbBN_Arr3[nBoxSel].Checked)
-                        { S1R1 = 12.5f; X12 = 12.5f; }
+                        { Disper = 12.5f; BDisper = 12.5f; }
                         else
-                        { S1R1 = 22.5f; X12 = 22.5f; }
+                        { Disper = 22.5f; BDisper = 22.5f; }
                     }
                     else if (Box_type3[nBoxSel] == BoxTypes.CBT200LA_SYM)
                     {
                         if (chbBN_Arr3[nBoxSel].Checked)
-                        { S1R1 = 7.5f; X12 = 7.5f; }
+                        { Disper = 7.5f; BDisper = 7.5f; }
                         else
-                        { S1R1 = 15.0f; X12 = 15.0f; }
+                        { Disper = 15.0f; BDisper = 15.0f; }
                     }
                     else if (Box_type3[nBoxSel] == BoxTypes.CBT200LA_PGC)
                     {
-                        S1R1 = 7.5f; X12 = 15.0f;
+                        Disper = 7.5f; BDisper = 15.0f;
                     }
                     else if (Box_type3[nBoxSel] == BoxTypes.CBT70JE)
                     {
-                        S1R1 = 15.0f; X12 = 15.0f;
+                        Disper = 15.0f; BDisper = 15.0f;
                     }
                     else if (chbBN_Arr3[nBoxSel].Checked)
-                    { S1R1 = 7.5f; X12 = 17.5f; }
+                    { Disper = 7.5f; BDisper = 17.5f; }
                     else
-                    { S1R1 = 17.5f; X12 = 27.5f; }
+                    { Disper = 17.5f; BDisper = 27.5f; }
                 }
                 // D02, the aiming angle in radians, is passed with every ray. The edge rays also
                 // receive their own angle in degrees and in radians, plus ray type 2.
-                D2 = D1 - S1R1;
+                D2 = D1 - Disper;
                 S1R2 = D2 * DegRad;
                 DrawRay(gr, i, D02, D2, S1R2, 2);
 
-                D2 = D1 + X12;
+                D2 = D1 + BDisper;
                 S1R2 = D2 * DegRad;
                 DrawRay(gr, i, D02, D2, S1R2, 2);
             }
