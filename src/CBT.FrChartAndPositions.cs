@@ -98,12 +98,12 @@ namespace GARVITIA
                 {
                     Alignment = StringAlignment.Far
                 };
-                float pmaxFR = PmaxFR;
+                float level = PmaxFR;
                 for (int j = 0; j < 5; j++)
                 {
                     textY = j * panFR.Height / 4;
-                    gr.DrawString(pmaxFR.ToString(), font, Brushes.Black, textX, textY - (height / 2f), format);
-                    pmaxFR -= 10f;
+                    gr.DrawString(level.ToString(), font, Brushes.Black, textX, textY - (height / 2f), format);
+                    level -= 10f;
                 }
                 format.Alignment = StringAlignment.Center;
                 textY = panFR.Height + 2;
