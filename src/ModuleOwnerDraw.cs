@@ -35,7 +35,7 @@ namespace GARVITIA
     }
 
 
-    //   define constant for OwnderDraw
+    //   define constant for OwnerDraw
     // for control Custom Draw
     // Custom Draw structs
     public struct RECT
