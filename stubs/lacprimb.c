@@ -1,5 +1,5 @@
 /* Stand-in for LACprimb.dll, the native acoustic engine of the program, which is not available.
-   Written from its callers in src/ (DllLoad/DLLInit/GetExportedFuncs in CBT.6.cs, the delegates in
+   Written from its callers in src/ (DllLoad/DLLInit/GetExportedFuncs in CBT.EngineSetup.cs, the delegates in
    CBT.cs and their call sites). Built by the csproj (target BuildLinuxStubs) as a shared object
    under the file name LACprimb.dll next to GARVITIA.exe and opened through stubs/kernel32.c.
    All 13 exports are cdecl with plain names; no pointer is kept after a call returns.
@@ -202,7 +202,7 @@ LAC_API int32_t GetVersionDLL(void) { return VERSION; }
 
 LAC_API int32_t GetDataValue(void) { return IPV_LEN; }
 
-/* The record of DLLInit (CBT.6.cs). A record with a wrong checksum (e.g. read while the UI was
+/* The record of DLLInit (CBT.EngineSetup.cs). A record with a wrong checksum (e.g. read while the UI was
    rewriting it) is dropped and the previous configuration kept. */
 LAC_API void SetSpData(const int32_t *p)
 {
