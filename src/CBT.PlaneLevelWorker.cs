@@ -221,7 +221,7 @@ namespace GARVITIA
                             Pt2.X = (float)(PL1[np].X + U1 * (PL2[np].X - PL1[np].X));
                             Pt2.Y = (float)(PL1[np].Y + U1 * (PL2[np].Y - PL1[np].Y));
                             U1 = U;
-                            fdist = (float)CalcDist(Ptgen, Pt2);
+                            fdist = CalcDist(Ptgen, Pt2);
                             bNOk = false;
                             for (int j = 0; j < 4; j++)
                                 if (bDrawPL[j])
@@ -236,7 +236,7 @@ namespace GARVITIA
                                         {
                                             Pt2.X = (float)(P11.X + U * (P22.X - P11.X));
                                             Pt2.Y = (float)(P11.Y + U * (P22.Y - P11.Y));
-                                            fdist2 = (float)CalcDist(Ptgen, Pt2);
+                                            fdist2 = CalcDist(Ptgen, Pt2);
                                             if (fdist2 < fdist)
                                             {
                                                 bNOk = true;
@@ -327,7 +327,7 @@ namespace GARVITIA
                             {
                                 Pt2.X = (float)(PL1[np].X + U * (PL2[np].X - PL1[np].X));
                                 Pt2.Y = (float)(PL1[np].Y + U * (PL2[np].Y - PL1[np].Y));
-                                fdist3 = (float)CalcDist(Ptgen, Pt2);
+                                fdist3 = CalcDist(Ptgen, Pt2);
                                 bNOk = false;
                                 for (int j = 0; j < 4; j++)
                                     if (bDrawPL[j])
@@ -342,7 +342,7 @@ namespace GARVITIA
                                             {
                                                 Pt2.X = (float)(P11.X + U * (P22.X - P11.X));
                                                 Pt2.Y = (float)(P11.Y + U * (P22.Y - P11.Y));
-                                                fdist4 = (float)CalcDist(Ptgen, Pt2);
+                                                fdist4 = CalcDist(Ptgen, Pt2);
                                                 if (fdist4 < fdist3)
                                                 {
                                                     bNOk = true;

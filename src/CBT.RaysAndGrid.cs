@@ -83,7 +83,7 @@ namespace GARVITIA
                 ptStart = new PointF(X, Y);
                 // The second point is 10 units along AngRad from the start, with Y subtracted
                 // because screen Y grows downward. Only its direction matters to LineSLineS.
-                ptDir = new PointF(ptStart.X + (float)(10.0 * Math.Cos((double)AngRad)), ptStart.Y - (float)(10.0 * Math.Sin((double)AngRad)));
+                ptDir = new PointF(ptStart.X + (float)(10.0 * Math.Cos(AngRad)), ptStart.Y - (float)(10.0 * Math.Sin(AngRad)));
                 pen.DashStyle = DashStyle.Dash;
                 if (nType == 1)
                 {
@@ -473,16 +473,16 @@ namespace GARVITIA
             fXs1[2] = pnt[0].Y + (float)(R * C2);
 
             fXs2[0] = 0;
-            fXs2[1] = fXs1[1] - (float)fRidC1;
-            fXs2[2] = fXs1[2] + (float)fRidC2;
+            fXs2[1] = fXs1[1] - fRidC1;
+            fXs2[2] = fXs1[2] + fRidC2;
 
             fXs3[0] = 0;
-            fXs3[1] = fXs2[1] - (float)fRidC1;
-            fXs3[2] = fXs2[2] + (float)fRidC2;
+            fXs3[1] = fXs2[1] - fRidC1;
+            fXs3[2] = fXs2[2] + fRidC2;
 
             fXs4[0] = 0;
-            fXs4[1] = fXs3[1] - (float)fRidC1;
-            fXs4[2] = fXs3[2] + (float)fRidC2;
+            fXs4[1] = fXs3[1] - fRidC1;
+            fXs4[2] = fXs3[2] + fRidC2;
 
             Set4SeatPosition(fXs1, fXs2, fXs3, fXs4);
 

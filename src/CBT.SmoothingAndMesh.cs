@@ -114,8 +114,8 @@ namespace GARVITIA
 				if (bgWorkerSPL.CancellationPending) return;
 				// Smooth SPL
 				// iF - Freq inx 
-				if (nSm == 0) t = a-(float)SPLpl0[nPl][i-nAngS[nPl],iF];
-				else t = a-(float)SPLsm[nPl][i-nAngS[nPl],iF]; 
+				if (nSm == 0) t = a-SPLpl0[nPl][i-nAngS[nPl],iF];
+				else t = a-SPLsm[nPl][i-nAngS[nPl],iF]; 
 				// y converts dB into drawing distance, so the curve moves away from the plane line
 				// in proportion to the level drop times the zoom.
 				u1 = t*y;  // Lin Distance
@@ -124,9 +124,9 @@ namespace GARVITIA
 				// Dividing by the sine of the ray angle plus the plane angle turns the
 				// perpendicular offset into a distance along the ray; when the sum is near 0 or π,
 				// r becomes very large.
-				r = u1/Math.Sin((double)(a1+PlAng[nPl]));
-				PntNew.X = (float) (Pnt1.X - r*Math.Cos((double)(a1)));
-				PntNew.Y = (float) (Pnt1.Y + r*Math.Sin((double)(a1)));
+				r = u1/Math.Sin(a1+PlAng[nPl]);
+				PntNew.X = (float) (Pnt1.X - r*Math.Cos(a1));
+				PntNew.Y = (float) (Pnt1.Y + r*Math.Sin(a1));
 				// If the offset point would land beyond the centre point p0, it is clamped to p0
 				// so the curve never crosses the source.
 				if ( Distance(PntsDr[nPl][i-nAngS[nPl]], p0) < Distance(PntsDr[nPl][i-nAngS[nPl]],PntNew)) PntNew = p0;
@@ -142,7 +142,7 @@ namespace GARVITIA
 			// bCr marks that corner; its own level entry is in SPLplCr.
 			if (nPl > 0 && bCr[nPl-1]) 	// Corner points
 			{ 
-			t = a-(float)SPLplCr[nPl-1,iF];
+			t = a-SPLplCr[nPl-1,iF];
 			u1 = t*y; 
 
 				float cpX, cpY;
@@ -170,9 +170,9 @@ namespace GARVITIA
 					if (PntsDrCr[nPl-1].X == cpX) a1 = 90*DegRad;
 					else a1 = (float) Math.Atan((cpY-PntsDrCr[nPl-1].Y)/(PntsDrCr[nPl-1].X-cpX));
 				}
-				r = (float)(u1/Math.Sin((double)(a1+PlAng[nPl])));
-				PntsCr[nPl-1,Ind].X = (float)(PntsDrCr[nPl-1].X - r*Math.Cos((double)(a1)));
-				PntsCr[nPl-1,Ind].Y = (float)(PntsDrCr[nPl-1].Y + r*Math.Sin((double)(a1)));
+				r = (float)(u1/Math.Sin(a1+PlAng[nPl]));
+				PntsCr[nPl-1,Ind].X = (float)(PntsDrCr[nPl-1].X - r*Math.Cos(a1));
+				PntsCr[nPl-1,Ind].Y = (float)(PntsDrCr[nPl-1].Y + r*Math.Sin(a1));
 			} // Corner points
 			
 			if (nUnits == 1)
@@ -233,13 +233,13 @@ namespace GARVITIA
 			// The -3 dB boundary is the plane line moved 3·y drawing units along the normal, split
 			// into X and Y shifts through the plane angle.
 			t = 3*y;
-			u1 = t*Math.Sin((double)PlAng[nPl]);
+			u1 = t*Math.Sin(PlAng[nPl]);
 
 			Pnt2 = PntPl[nPl];
 			Pnt3 = PntPlSp[nPl];
 			Pnt2.X = Pnt2.X - (float)u1; Pnt3.X = Pnt3.X - (float)u1;
 
-            u1 = t * Math.Cos((double)PlAng[nPl]);
+            u1 = t * Math.Cos(PlAng[nPl]);
 			Pnt2.Y = Pnt2.Y+(float)u1; Pnt3.Y = Pnt3.Y+(float)u1;
 
 			a = BoxAngles[nAngS[nPl]]*DegRad;
@@ -252,8 +252,8 @@ namespace GARVITIA
 			
 			// A second point 10 units along the first-angle ray defines a line; LineSLineS then
 			// gives the parameter u2 where that ray meets the shifted plane line.
-			p0.X = PntNew.X + (float) (10*Math.Cos((double)a));
-			p0.Y = PntNew.Y - (float) (10*Math.Sin((double)a));
+			p0.X = PntNew.X + (float) (10*Math.Cos(a));
+			p0.Y = PntNew.Y - (float) (10*Math.Sin(a));
 			LineSLineS(Pnt2,Pnt3,PntNew,p0,out u2);
 			// u2 is measured along the shifted segment Pnt2→Pnt3, which has the same direction as
 			// the original plane segment, so the unshifted delta can be used.
@@ -261,21 +261,21 @@ namespace GARVITIA
 			Pnt3a[nPl].Y = (float) (Pnt2.Y + u2*(PntPlSp[nPl].Y-PntPl[nPl].Y));
 
 			a = BoxAngles[nAngE[nPl]]*DegRad;
-			pnt1.X = Pnt1.X + (float) (10*Math.Cos((double)a));
-			pnt1.Y = Pnt1.Y - (float) (10*Math.Sin((double)a));
+			pnt1.X = Pnt1.X + (float) (10*Math.Cos(a));
+			pnt1.Y = Pnt1.Y - (float) (10*Math.Sin(a));
 			LineSLineS(Pnt2,Pnt3,Pnt1,pnt1,out u2);
 			Pnt3b[nPl].X = (float) (Pnt2.X + u2*(PntPlSp[nPl].X-PntPl[nPl].X));
 			Pnt3b[nPl].Y = (float) (Pnt2.Y + u2*(PntPlSp[nPl].Y-PntPl[nPl].Y));
 
 			// 6dB
 			t = 6*y;
-			u1 = t*Math.Sin((double)PlAng[nPl]);
+			u1 = t*Math.Sin(PlAng[nPl]);
 
 			Pnt2 = PntPl[nPl];
 			Pnt3 = PntPlSp[nPl];
 			Pnt2.X = Pnt2.X - (float)u1; Pnt3.X = Pnt3.X - (float)u1;
 
-			u1 = t*Math.Cos((double)PlAng[nPl]);
+			u1 = t*Math.Cos(PlAng[nPl]);
 			Pnt2.Y = Pnt2.Y+(float)u1; Pnt3.Y = Pnt3.Y+(float)u1;
 
 			// The same two rays are reused for -6 and -9 dB; only the offset line changes.
@@ -289,13 +289,13 @@ namespace GARVITIA
 
 			// 9dB
 			t = 9*y;
-			u1 = t*Math.Sin((double)PlAng[nPl]);
+			u1 = t*Math.Sin(PlAng[nPl]);
 
 			Pnt2 = PntPl[nPl];
 			Pnt3 = PntPlSp[nPl];
 			Pnt2.X = Pnt2.X - (float)u1; Pnt3.X = Pnt3.X - (float)u1;
 
-			u1 = t*Math.Cos((double)PlAng[nPl]);
+			u1 = t*Math.Cos(PlAng[nPl]);
 			Pnt2.Y = Pnt2.Y+(float)u1; Pnt3.Y = Pnt3.Y+(float)u1;
 
 			LineSLineS(Pnt2,Pnt3,PntNew,p0,out u2);
@@ -501,7 +501,7 @@ namespace GARVITIA
 			StepA = Step0X*4;
 			// Make Xdim and Zdim integer numbers of Step0X and Step0Z
 			// i.e. number of nodes in Mesh = Xdim*Zdim
-			DistX = (float) Math.Sqrt((double)((Xlen*Xlen+Zlen*Zlen)));
+			DistX = (float) Math.Sqrt(Xlen*Xlen+Zlen*Zlen);
 			DistZ = DistX;
 			// Each half-extent is the room diagonal, so the mesh covers the room from any source
 			// position; the count is rounded up and then made even so that the origin lands on a
