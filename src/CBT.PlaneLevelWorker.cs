@@ -558,7 +558,7 @@ namespace GARVITIA
                         PntsPl4[j] = new PointF[len1];
                     else
                     {
-                        if (PntsPl4[j].Length != + len1)
+                        if (PntsPl4[j].Length != len1)
                             PntsPl4[j] = new PointF[len1];
                     }
                     if (PntsDr[j] == null)

@@ -150,7 +150,7 @@ namespace GARVITIA
                     {
                         // bHit is only refreshed for enabled planes, so bDrawPL is checked again
                         // here. This keeps a disabled plane from being picked.
-                        if (((bDrawPL[i] && bHit[i]) && (MM > fDist[i])))
+                        if (bDrawPL[i] && bHit[i] && MM > fDist[i])
                         {
                             MM = fDist[i];
                             nNearest = i;
