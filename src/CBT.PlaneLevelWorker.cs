@@ -496,7 +496,7 @@ namespace GARVITIA
             // Progress is reset per plane, so the bar sweeps 0-100 once for each visible plane and
             // not once over the whole run.
             int nProgrInt = nGrEnd - nGrSt;
-            int nProcrVal = 0;
+            int nProgrVal = 0;
             int nPrVNext = 5;
             // The peak is reset only for stale frequencies, so a cached peak stays valid for data
             // already marked good.
@@ -571,7 +571,7 @@ namespace GARVITIA
                     if (nAngS[j] != -1 && nAngE[j] != -1 && nAngE[j] >= nAngS[j])
                     {
                         nProgrInt = nAngE[j] - nAngS[j];   // report progress
-                        nProcrVal = 0;
+                        nProgrVal = 0;
                         nPrVNext = 5;     // end report progress
 
                         for (int i = nAngS[j]; i <= nAngE[j]; i++)
@@ -582,8 +582,8 @@ namespace GARVITIA
                             // nProgrInt is at least 1 here because the end angle is always above
                             // the start, so this division cannot be by zero. Reports go out in 5%
                             // steps, for example at 10, 15 and 20.
-                            nProcrVal = (100 * (i - nAngS[j])) / nProgrInt;   // report progress
-                            if (nProcrVal > nPrVNext)
+                            nProgrVal = (100 * (i - nAngS[j])) / nProgrInt;   // report progress
+                            if (nProgrVal > nPrVNext)
                             {
                                 this.bgWorkerSPL.ReportProgress(nPrVNext);
                                 nPrVNext = nPrVNext + 5;     // end report progress
