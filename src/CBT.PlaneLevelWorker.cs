@@ -221,7 +221,7 @@ namespace GARVITIA
                             Pt2.X = (float)(PL1[np].X + U1 * (PL2[np].X - PL1[np].X));
                             Pt2.Y = (float)(PL1[np].Y + U1 * (PL2[np].Y - PL1[np].Y));
                             U1 = U;
-                            fdist = (float)CalcDist(Ptgen, Pt2);
+                            fdist = CalcDist(Ptgen, Pt2);
                             bNOk = false;
                             for (int j = 0; j < 4; j++)
                                 if (bDrawPL[j])
@@ -236,7 +236,7 @@ namespace GARVITIA
                                         {
                                             Pt2.X = (float)(P11.X + U * (P22.X - P11.X));
                                             Pt2.Y = (float)(P11.Y + U * (P22.Y - P11.Y));
-                                            fdist2 = (float)CalcDist(Ptgen, Pt2);
+                                            fdist2 = CalcDist(Ptgen, Pt2);
                                             if (fdist2 < fdist)
                                             {
                                                 bNOk = true;
@@ -327,7 +327,7 @@ namespace GARVITIA
                             {
                                 Pt2.X = (float)(PL1[np].X + U * (PL2[np].X - PL1[np].X));
                                 Pt2.Y = (float)(PL1[np].Y + U * (PL2[np].Y - PL1[np].Y));
-                                fdist3 = (float)CalcDist(Ptgen, Pt2);
+                                fdist3 = CalcDist(Ptgen, Pt2);
                                 bNOk = false;
                                 for (int j = 0; j < 4; j++)
                                     if (bDrawPL[j])
@@ -342,7 +342,7 @@ namespace GARVITIA
                                             {
                                                 Pt2.X = (float)(P11.X + U * (P22.X - P11.X));
                                                 Pt2.Y = (float)(P11.Y + U * (P22.Y - P11.Y));
-                                                fdist4 = (float)CalcDist(Ptgen, Pt2);
+                                                fdist4 = CalcDist(Ptgen, Pt2);
                                                 if (fdist4 < fdist3)
                                                 {
                                                     bNOk = true;
@@ -496,7 +496,7 @@ namespace GARVITIA
             // Progress is reset per plane, so the bar sweeps 0-100 once for each visible plane and
             // not once over the whole run.
             int nProgrInt = nGrEnd - nGrSt;
-            int nProcrVal = 0;
+            int nProgrVal = 0;
             int nPrVNext = 5;
             // The peak is reset only for stale frequencies, so a cached peak stays valid for data
             // already marked good.
@@ -558,7 +558,7 @@ namespace GARVITIA
                         PntsPl4[j] = new PointF[len1];
                     else
                     {
-                        if (PntsPl4[j].Length != + len1)
+                        if (PntsPl4[j].Length != len1)
                             PntsPl4[j] = new PointF[len1];
                     }
                     if (PntsDr[j] == null)
@@ -571,7 +571,7 @@ namespace GARVITIA
                     if (nAngS[j] != -1 && nAngE[j] != -1 && nAngE[j] >= nAngS[j])
                     {
                         nProgrInt = nAngE[j] - nAngS[j];   // report progress
-                        nProcrVal = 0;
+                        nProgrVal = 0;
                         nPrVNext = 5;     // end report progress
 
                         for (int i = nAngS[j]; i <= nAngE[j]; i++)
@@ -582,8 +582,8 @@ namespace GARVITIA
                             // nProgrInt is at least 1 here because the end angle is always above
                             // the start, so this division cannot be by zero. Reports go out in 5%
                             // steps, for example at 10, 15 and 20.
-                            nProcrVal = (100 * (i - nAngS[j])) / nProgrInt;   // report progress
-                            if (nProcrVal > nPrVNext)
+                            nProgrVal = (100 * (i - nAngS[j])) / nProgrInt;   // report progress
+                            if (nProgrVal > nPrVNext)
                             {
                                 this.bgWorkerSPL.ReportProgress(nPrVNext);
                                 nPrVNext = nPrVNext + 5;     // end report progress
