@@ -299,7 +299,7 @@ public partial class CBT : Form {
 		}
 		// Divides by the number of points, both ends included.
 		Psum1[N]/=b2-b1+1;
-		float spl=(float)(10d*Math.Log10((double)Psum1[N]));
+		float spl=(float)(10d*Math.Log10(Psum1[N]));
 		tbSPLbMicArr[N].Text=spl.ToString(Form01);
 		tbFlatbMicArr[N].Text="+"+(Lmax1[N]-spl).ToString(Form01)+"/-"+(spl-Lmin1[N]).ToString(Form01);
 
@@ -312,7 +312,7 @@ public partial class CBT : Form {
 			if (Lmin2[N]>LevFR[N,i]) Lmin2[N]=LevFR[N,i];
 		}
 		Psum2[N]/=n2-n1+1;
-		spl=(float)(10d*Math.Log10((double)Psum2[N]));
+		spl=(float)(10d*Math.Log10(Psum2[N]));
 		tbSPLnMicArr[N].Text=spl.ToString(Form01);
 		tbFlatnMicArr[N].Text="+"+(Lmax2[N]-spl).ToString(Form01)+"/-"+(spl-Lmin2[N]).ToString(Form01);
 	}
@@ -707,7 +707,7 @@ public partial class CBT : Form {
 			return;
 		}
 		for (int i=0; i<Frequency.Length; i++) {
-			pos=(float)(CoefX*Math.Log10((double)(Frequency[i]/20f)));
+			pos=(float)(CoefX*Math.Log10(Frequency[i]/20f));
 			// Snaps to whichever neighbouring table frequency is closer on the log axis; left of
 			// the first one it snaps to that one.
 			if (pos>Xmark) {

@@ -1343,7 +1343,7 @@ namespace GARVITIA
 				// Stored levels outside -19..+6 are reset to 0 before they reach the slider, so 7
 				// or -20 both load as 0. -19 is kept and shows as OFF.
 				if(nAttFr[k] < -19 || nAttFr[k] > 6) nAttFr[k] = 0;
-				SlArr[k].Value = (int)nAttFr[k];
+				SlArr[k].Value = nAttFr[k];
 				SlArr[k].Parent = this;
 				SetEditText(TbArr[k], nAttFr[k]);
 				TbArr[k].BackColor = System.Drawing.SystemColors.ButtonFace;
@@ -1398,7 +1398,7 @@ namespace GARVITIA
 				// A grouped move shifts every other member by the same step as the moved band.
 				// Example: the moved band goes from -3 to 0, so nD is 3, and a member at -5
 				// becomes -2.
-				int nF=(int)nAttFr[t];
+				int nF=nAttFr[t];
 				int nV=tb.Value;
 				int nD=nV-nF;
 				if(nD>0 && tb.Value==25)
@@ -1425,17 +1425,17 @@ namespace GARVITIA
 						if(nAttFr[j] > 6)
 						{
 							SetEditText(TbArr[j],6);
-							SlArr[j].Value=(int)6;
+							SlArr[j].Value=6;
 						}
 						else if(nAttFr[j] < -18)
 						{
 							SetEditText(TbArr[j],-18);
-							SlArr[j].Value=(int)-18;
+							SlArr[j].Value=-18;
 						}
 						else
 						{
 							SetEditText(TbArr[j],nAttFr[j]);
-							SlArr[j].Value=(int)nAttFr[j];
+							SlArr[j].Value=nAttFr[j];
 						}
 					}
 				}
@@ -1507,7 +1507,7 @@ namespace GARVITIA
 					{
 						try 
 						{
-							val = (int)int.Parse(str);
+							val = int.Parse(str);
 						}
 						catch(Exception ex) 
 						{ 
@@ -1543,7 +1543,7 @@ namespace GARVITIA
 					{
 						try 
 						{
-							val = (int)int.Parse(str);
+							val = int.Parse(str);
 						}
 						catch(Exception ex) 
 						{ 
@@ -1573,7 +1573,7 @@ namespace GARVITIA
 					}
 					try 
 					{
-						val = (int)int.Parse(str);
+						val = int.Parse(str);
 					}
 					catch(Exception ex) 
 					{ 
@@ -1801,7 +1801,7 @@ namespace GARVITIA
 			{
 				try 
 				{
-					val = (int)int.Parse(str);
+					val = int.Parse(str);
 				}
 				catch(Exception ex) 
 				{ 
@@ -1839,7 +1839,7 @@ namespace GARVITIA
 			for(i = 0; i < 21; i++)
 			{
 				if(nAttFr[i] < -19 || nAttFr[i] > 6) nAttFr[i] = 0;
-				SlArr[i].Value = (int)nAttFr[i];
+				SlArr[i].Value = nAttFr[i];
 				SlArr[i].Parent = this;
 				SetEditText(TbArr[i], nAttFr[i]);
 				TbArr[i].BackColor = System.Drawing.SystemColors.ButtonFace;
