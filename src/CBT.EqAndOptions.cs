@@ -743,8 +743,8 @@ namespace GARVITIA
                 if (!bDrawPL[i]) continue;
                 // alfa is the direction of the plane's normal: the segment's slope angle plus 90
                 // degrees. Equal x ends are handled apart to avoid dividing by zero.
-                if (PlaneCoords[i, 1] == PlaneCoords[i, 0]) alfa = 3.141592653589793;
-                else alfa = Math.Atan((double)((PlaneCoords[i, 3] - PlaneCoords[i, 2]) / (PlaneCoords[i, 1] - PlaneCoords[i, 0]))) + 1.5707963267948966;
+                if (PlaneCoords[i, 1] == PlaneCoords[i, 0]) alfa = Math.PI;
+                else alfa = Math.Atan((PlaneCoords[i, 3] - PlaneCoords[i, 2]) / (PlaneCoords[i, 1] - PlaneCoords[i, 0])) + Math.PI / 2;
                 p2.X = PlaneCoords[i, 0]; p2.Y = PlaneCoords[i, 2]; pCntr2.X = PlaneCoords[i, 1]; pCntr2.Y = PlaneCoords[i, 3];
 				// The view centre is held in metres and converted to feet when feet are in use, so
 				// it matches PlaneCoords.
@@ -831,7 +831,7 @@ namespace GARVITIA
             // The selected plane is copied and moved along its normal by RW/64. For example, RW of
             // 32 gives a shift of 0.5 in that direction.
             if (PlaneCoords[nSelPlane, 1] == PlaneCoords[nSelPlane, 0]) alfa = 0.0f;
-            else alfa = Math.Atan((double)((PlaneCoords[nSelPlane, 3] - PlaneCoords[nSelPlane, 2]) / (PlaneCoords[nSelPlane, 1] - PlaneCoords[nSelPlane, 0]))) - 1.5707963267948966;
+            else alfa = Math.Atan((PlaneCoords[nSelPlane, 3] - PlaneCoords[nSelPlane, 2]) / (PlaneCoords[nSelPlane, 1] - PlaneCoords[nSelPlane, 0])) - Math.PI / 2;
             sn = RW / 64f;
             dxpl = (float)(sn * Math.Cos(alfa));
             dypl = (float)(sn * Math.Sin(alfa));
