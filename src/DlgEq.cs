@@ -1293,7 +1293,6 @@ namespace GARVITIA
 			using (System.Drawing.Graphics g = this.CreateGraphics())
 			{
 				dpiX = g.DpiX;
-				float dpiY = g.DpiY;
 			}
 				
 			// At 120 dpi and above, labels and buttons get smaller fonts. AutoScaleMode is None,

@@ -638,8 +638,6 @@ namespace GARVITIA
 		/// </summary>
 		private void btnApply_Click(object sender, System.EventArgs e)
 		{
-			string s;
-
 			// Get edited data
 			try
 			{
@@ -652,8 +650,7 @@ namespace GARVITIA
 			}
 			catch(Exception ex)
 			{	
-				s = ex.Message.ToString();
-				MessageBox.Show(s);
+				MessageBox.Show(ex.Message.ToString());
 				// Keeps the dialog open when this runs from OK.
 				DialogResult = DialogResult.None;
 				return;
@@ -850,9 +847,6 @@ namespace GARVITIA
 
 		private void chbAutoSc_CheckedChanged(object sender, System.EventArgs e)
 		{
-			bool					b;
-
-			b = chbAutoSc.Checked;
 		}
 		
 		private void vsbScaleMax_Scroll(object sender, System.Windows.Forms.ScrollEventArgs e)
