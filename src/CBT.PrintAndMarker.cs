@@ -75,7 +75,7 @@ public partial class CBT : Form {
 		vsbSA1d3_2.Enabled=true;
 		tbSp3Y_2.Enabled=true;
 		// The CBT70JE model turns off both option checkboxes whatever their previous state.
-		chbBN3_2.Enabled = Box_type3[1]!=default(BoxTypes);
+		chbBN3_2.Enabled = Box_type3[1]!=BoxTypes.CBT50;
 		if (Box_type3[1]==BoxTypes.CBT70JE) {
 			chbBN3_2.Enabled=false;
 			chbMS3_2.Enabled=false;
@@ -129,7 +129,7 @@ public partial class CBT : Form {
 		tbSA3_3.Enabled=true;
 		vsbSA1d3_3.Enabled=true;
 		tbSp3Y_3.Enabled=true;
-		chbBN3_3.Enabled = Box_type3[2]!=default(BoxTypes);
+		chbBN3_3.Enabled = Box_type3[2]!=BoxTypes.CBT50;
 		if (Box_type3[2]==BoxTypes.CBT70JE) {
 			chbBN3_3.Enabled=false;
 			chbMS3_3.Enabled=false;
@@ -177,7 +177,7 @@ public partial class CBT : Form {
 		tbSA3_4.Enabled=true;
 		vsbSA1d3_4.Enabled=true;
 		tbSp3Y_4.Enabled=true;
-		chbBN3_4.Enabled = Box_type3[3]!=default(BoxTypes);
+		chbBN3_4.Enabled = Box_type3[3]!=BoxTypes.CBT50;
 		if (Box_type3[3]==BoxTypes.CBT70JE) {
 			chbBN3_4.Enabled=false;
 			chbMS3_4.Enabled=false;
