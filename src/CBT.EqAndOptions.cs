@@ -731,7 +731,7 @@ namespace GARVITIA
             double alfa;
 
             float LenC = 0.0f; float dEdge = 0.0f;
-            PointF cCntr = new PointF(), pMet = new PointF(), p2 = new PointF(), pCntrM = new PointF(), pCntr2 = new PointF();
+            PointF cCntr = new PointF(), pMet = new PointF(), pPl1 = new PointF(), pCntrM = new PointF(), pPl2 = new PointF();
             float LenPl2;
             float dx1 = 0.0f, dy1 = 0.0f, dxSel = 0.0f, dySel = 0.0f;
             int Ns = -1;
@@ -745,7 +745,7 @@ namespace GARVITIA
                 // degrees. Equal x ends are handled apart to avoid dividing by zero.
                 if (PlaneCoords[i, 1] == PlaneCoords[i, 0]) alfa = Math.PI;
                 else alfa = Math.Atan((PlaneCoords[i, 3] - PlaneCoords[i, 2]) / (PlaneCoords[i, 1] - PlaneCoords[i, 0])) + Math.PI / 2;
-                p2.X = PlaneCoords[i, 0]; p2.Y = PlaneCoords[i, 2]; pCntr2.X = PlaneCoords[i, 1]; pCntr2.Y = PlaneCoords[i, 3];
+                pPl1.X = PlaneCoords[i, 0]; pPl1.Y = PlaneCoords[i, 2]; pPl2.X = PlaneCoords[i, 1]; pPl2.Y = PlaneCoords[i, 3];
 				// The view centre is held in metres and converted to feet when feet are in use, so
 				// it matches PlaneCoords.
 				if (nUnits == 1) { cCntr.X = mX0; cCntr.Y = mY0;}
@@ -755,11 +755,11 @@ namespace GARVITIA
                 pMet.X = (float)(cCntr.X + 100.0 * Math.Cos(alfa));
                 pMet.Y = (float)(cCntr.Y + 100.0 * Math.Sin(alfa));
                 double u;
-                LineSLineS(p2, pCntr2, cCntr, pMet, out u);
+                LineSLineS(pPl1, pPl2, cCntr, pMet, out u);
                 if (u > 0.0 && u < 1.0)
                 {
-                    pCntrM.X = (float)(p2.X + u * (pCntr2.X - p2.X));
-                    pCntrM.Y = (float)(p2.Y + u * (pCntr2.Y - p2.Y));
+                    pCntrM.X = (float)(pPl1.X + u * (pPl2.X - pPl1.X));
+                    pCntrM.Y = (float)(pPl1.Y + u * (pPl2.Y - pPl1.Y));
                     dx1 = cCntr.X - pCntrM.X; dy1 = cCntr.Y - pCntrM.Y;
                     LenPl2 = (float)Math.Sqrt(dx1 * dx1 + dy1 * dy1);
                     // A LenC of 0 means "nothing found yet". An exact zero distance is therefore
