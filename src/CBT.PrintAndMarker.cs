@@ -75,7 +75,7 @@ public partial class CBT : Form {
 		vsbSA1d3_2.Enabled=true;
 		tbSp3Y_2.Enabled=true;
 		// The CBT70JE model turns off both option checkboxes whatever their previous state.
-		chbBN3_2.Enabled = Box_type3[1]!=default(BoxTypes);
+		chbBN3_2.Enabled = Box_type3[1]!=BoxTypes.CBT50;
 		if (Box_type3[1]==BoxTypes.CBT70JE) {
 			chbBN3_2.Enabled=false;
 			chbMS3_2.Enabled=false;
@@ -129,7 +129,7 @@ public partial class CBT : Form {
 		tbSA3_3.Enabled=true;
 		vsbSA1d3_3.Enabled=true;
 		tbSp3Y_3.Enabled=true;
-		chbBN3_3.Enabled = Box_type3[2]!=default(BoxTypes);
+		chbBN3_3.Enabled = Box_type3[2]!=BoxTypes.CBT50;
 		if (Box_type3[2]==BoxTypes.CBT70JE) {
 			chbBN3_3.Enabled=false;
 			chbMS3_3.Enabled=false;
@@ -177,7 +177,7 @@ public partial class CBT : Form {
 		tbSA3_4.Enabled=true;
 		vsbSA1d3_4.Enabled=true;
 		tbSp3Y_4.Enabled=true;
-		chbBN3_4.Enabled = Box_type3[3]!=default(BoxTypes);
+		chbBN3_4.Enabled = Box_type3[3]!=BoxTypes.CBT50;
 		if (Box_type3[3]==BoxTypes.CBT70JE) {
 			chbBN3_4.Enabled=false;
 			chbMS3_4.Enabled=false;
@@ -299,7 +299,7 @@ public partial class CBT : Form {
 		}
 		// Divides by the number of points, both ends included.
 		Psum1[N]/=b2-b1+1;
-		float spl=(float)(10d*Math.Log10((double)Psum1[N]));
+		float spl=(float)(10d*Math.Log10(Psum1[N]));
 		tbSPLbMicArr[N].Text=spl.ToString(Form01);
 		tbFlatbMicArr[N].Text="+"+(Lmax1[N]-spl).ToString(Form01)+"/-"+(spl-Lmin1[N]).ToString(Form01);
 
@@ -312,7 +312,7 @@ public partial class CBT : Form {
 			if (Lmin2[N]>LevFR[N,i]) Lmin2[N]=LevFR[N,i];
 		}
 		Psum2[N]/=n2-n1+1;
-		spl=(float)(10d*Math.Log10((double)Psum2[N]));
+		spl=(float)(10d*Math.Log10(Psum2[N]));
 		tbSPLnMicArr[N].Text=spl.ToString(Form01);
 		tbFlatnMicArr[N].Text="+"+(Lmax2[N]-spl).ToString(Form01)+"/-"+(spl-Lmin2[N]).ToString(Form01);
 	}
@@ -707,7 +707,7 @@ public partial class CBT : Form {
 			return;
 		}
 		for (int i=0; i<Frequency.Length; i++) {
-			pos=(float)(CoefX*Math.Log10((double)(Frequency[i]/20f)));
+			pos=(float)(CoefX*Math.Log10(Frequency[i]/20f));
 			// Snaps to whichever neighbouring table frequency is closer on the log axis; left of
 			// the first one it snaps to that one.
 			if (pos>Xmark) {
