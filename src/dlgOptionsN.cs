@@ -650,7 +650,7 @@ namespace GARVITIA
 			}
 			catch(Exception ex)
 			{	
-				MessageBox.Show(ex.Message.ToString());
+				MessageBox.Show(ex.Message);
 				// Keeps the dialog open when this runs from OK.
 				DialogResult = DialogResult.None;
 				return;
