@@ -51,7 +51,7 @@ static const double FREQ[NBANDS] = { 100, 125, 160, 200, 250, 315, 400, 500, 630
     1250, 1600, 2000, 2500, 3150, 4000, 5000, 6300, 8000, 10000 };
 
 /* Box kinds. Coverage up/down in degrees, broad and narrow, as the rays are drawn; taps in W as
-   the tap lists of CBT.5.cs (index 0 = direct drive, placeholder power). */
+   the tap lists of CBT.ArrayBoxesAndAxes.cs (index 0 = direct drive, placeholder power). */
 typedef struct { double L, D, flo, up, dn, upN, dnN; int ntap; double tap[6]; } Box;
 static const Box BOX[7] = {
     { 0.50, 0.15, 150, 10.0, 10.0, 10.0, 10.0, 5, { 60, 7.5, 15, 30, 60 } },            /* CBT50LA */
