@@ -325,13 +325,13 @@ namespace GARVITIA
           Font font1 = new Font(lblProject.Font.FontFamily, 7.0f, FontStyle.Bold);
           Font font2 = new Font(tbProject.Font.FontFamily, 7.0f);
           Font font3 = new Font(grbRoomDef.Font.FontFamily, 7.0f);
-          Font font4 = new Font(lblSmooth.Font.FontFamily, (float)7.0);
-          Font font5 = new Font(tbSp1X.Font.FontFamily, (float)6.5);
-          Font font6 = new Font(cbLockSp.Font.FontFamily, (float)7.0);
-          Font font7 = new Font(btnBoxEQ1.Font.FontFamily, (float)6.5);
-          Font font13 = new Font(lblRev.Font.FontFamily, (float)5.5);
-          Font font8 = new Font(cbBox1_1.Font.FontFamily, (float)7.0);
-          Font font9 = new Font(chbMS1_1.Font.FontFamily, (float)6.0);
+          Font font4 = new Font(lblSmooth.Font.FontFamily, 7.0f);
+          Font font5 = new Font(tbSp1X.Font.FontFamily, 6.5f);
+          Font font6 = new Font(cbLockSp.Font.FontFamily, 7.0f);
+          Font font7 = new Font(btnBoxEQ1.Font.FontFamily, 6.5f);
+          Font font13 = new Font(lblRev.Font.FontFamily, 5.5f);
+          Font font8 = new Font(cbBox1_1.Font.FontFamily, 7.0f);
+          Font font9 = new Font(chbMS1_1.Font.FontFamily, 6.0f);
           //High DPI screens
           if (dpiX >= 120.0f)
           {
