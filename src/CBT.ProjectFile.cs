@@ -61,7 +61,7 @@ namespace GARVITIA
 				W.Write(nVersion);
 				// The length is written before the text so that an empty project name writes no
 				// string at all; the reader must check the length first.
-				W.Write((int)tbProject.Text.Length);
+				W.Write(tbProject.Text.Length);
 				if(tbProject.Text.Length > 0)
 					W.Write(tbProject.Text);
 				// Every field below is read back strictly in this order, so any addition goes at
@@ -219,8 +219,8 @@ namespace GARVITIA
 				W.Write(this.cbLockSp.Checked);
 				W.Write(this.cbLockPlanes.Checked);
 				W.Write(chbRel.Checked);
-				W.Write((int)this.hsbSmooth.Value);
-				W.Write((int)this.hsbZoom.Value);
+				W.Write(this.hsbSmooth.Value);
+				W.Write(this.hsbZoom.Value);
 				W.Write(rbFreq1.Checked);
 				W.Write(rbFreq2.Checked);
 				W.Write(rbFreq3.Checked);
@@ -232,11 +232,11 @@ namespace GARVITIA
 					W.Write(bFR[i]);
 					W.Write(mXw[i]);
 					W.Write(mYw[i]);
-					W.Write((int)nNumPlane[i]);
+					W.Write(nNumPlane[i]);
 				}
 				W.Write(bSnapGrid);
-				W.Write((float)SnapSize);
-				W.Write((int)nIsoMode);
+				W.Write(SnapSize);
+				W.Write(nIsoMode);
 				W.Write(this.bRaysSh);
 				W.Write(cbFrB1.SelectedIndex);
 				W.Write(cbFrB2.SelectedIndex);
