@@ -665,8 +665,8 @@ namespace GARVITIA
         }
 
         /// <summary>
-        /// This picks the reference point for column slot N (0..2) by box type. Types without their
-        /// own case use the Xradc1/Yradc1 point through the default-value case.
+        /// This picks the reference point for column slot N (0..2) by box type. CBT50LA, whose value
+        /// the Generic and other CBT50 names share, uses the Xradc1/Yradc1 point.
         /// </summary>
         private void SetCalcPoints(BoxTypes BT, int N)
         {
@@ -693,7 +693,7 @@ namespace GARVITIA
                     CalcPoint[N] = new PointF(data.Xradc6, data.Yradc6);
                     break;
 
-                case default(BoxTypes):
+                case BoxTypes.CBT50LA:   // CBT 50 LA
                     CalcPoint[N] = new PointF(data.Xradc1, data.Yradc1);
                     break;
             }
