@@ -615,15 +615,15 @@ namespace GARVITIA
 			// RW 47 with step 10 gives 50; an exact tie goes up.
 			if (bRecalc)
 			{
-				float RWT = (float) ((int)(RW / nXst) * nXst);
-				float RWTTT = RWT + nXst;
-				if ((RWTTT - RW) > (RW - RWT))
+				float RWdown = (int)(RW / nXst) * nXst;
+				float RWup = RWdown + nXst;
+				if ((RWup - RW) > (RW - RWdown))
 				{
-					RW = RWT;
+					RW = RWdown;
 				}
 				else
 				{
-					RW = RWTTT;
+					RW = RWup;
 				}
 				// RH is recomputed so the 15:32 ratio holds after rounding.
 				RH = 15.0f*RW/32.0f;
