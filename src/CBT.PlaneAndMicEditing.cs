@@ -152,7 +152,7 @@ namespace GARVITIA
             // Hit tolerance scales with the room width, so picking feels the same at any zoom.
             // PlaneCoords are in metres, so in feet mode (nUnits 2) the tolerance is converted
             // with m2Ft.
-            var fTol = RW / Fmin;
+            var fTol = RW / 100.0f;
             if (nUnits == 2)
                 fTol = (float)(fTol * m2Ft);
             // Clearing nNmove ends any previous mic drag; it is set again only when a mic is hit
@@ -199,10 +199,10 @@ namespace GARVITIA
                         else
                         {
                             var M = (float)((PlaneCoords[i, 2] - PlaneCoords[i, 3]) / (PlaneCoords[i, 0] - PlaneCoords[i, 1]));
-                            // For slopes above Fmin, X is solved from Y; otherwise Y is solved
+                            // For slopes above 100, X is solved from Y; otherwise Y is solved
                             // from X. Shallow planes therefore never hit GetXcoord's division by a
                             // near-zero slope.
-                            if (M > (double)Fmin)
+                            if (M > 100.0f)
                             {
                                 mYw0 = fY;
                                 mXw0 = GetXcoord(i, (float)mYw0);
@@ -932,7 +932,7 @@ namespace GARVITIA
                     fX = (float)(fX * m2Ft);
                     fY = (float)(fY * m2Ft);
                 }
-                fTol = RW / Fmin;
+                fTol = RW / 100.0f;
                 if (nUnits == 2)
                 {
                     fTol = (float)(fTol * m2Ft);
