@@ -138,10 +138,10 @@ namespace GARVITIA
             {
                 if (bCntrPl[i])
                 {
-                    PlX1 = (float)PlaneCoords[i, 0];
-                    PlY1 = (float)PlaneCoords[i, 2];
-                    PlX2 = (float)PlaneCoords[i, 1];
-                    PlY2 = (float)PlaneCoords[i, 3];
+                    PlX1 = PlaneCoords[i, 0];
+                    PlY1 = PlaneCoords[i, 2];
+                    PlX2 = PlaneCoords[i, 1];
+                    PlY2 = PlaneCoords[i, 3];
                     return;
                 }
                 else if (bFrPl[i] || bRrPl[i])
@@ -154,7 +154,7 @@ namespace GARVITIA
             // with m2Ft.
             var fTol = RW / 100.0f;
             if (nUnits == 2)
-                fTol = (float)(fTol * m2Ft);
+                fTol = fTol * m2Ft;
             // Clearing nNmove ends any previous mic drag; it is set again only when a mic is hit
             // below.
             nNmove = -1;
@@ -176,40 +176,40 @@ namespace GARVITIA
                     // are converted first.
                     if (nUnits == 1)
                     {
-                        fX = (float)mX0;
-                        fY = (float)mY0;
+                        fX = mX0;
+                        fY = mY0;
                     }
                     else
                     {
-                        fX = (float)(mX0 * m2Ft);
-                        fY = (float)(mY0 * m2Ft);
+                        fX = mX0 * m2Ft;
+                        fY = mY0 * m2Ft;
                     }
                     // The press lies on this plane; the point is then snapped onto the plane line
                     // in mXw0/mYw0.
-                    if (PntToSegmentDistance(fX, fY, (float)PlaneCoords[i, 0], (float)PlaneCoords[i, 2], (float)PlaneCoords[i, 1], (float)PlaneCoords[i, 3]) < fTol)
+                    if (PntToSegmentDistance(fX, fY, PlaneCoords[i, 0], PlaneCoords[i, 2], PlaneCoords[i, 1], PlaneCoords[i, 3]) < fTol)
                     {
                         mXw0 = fX;
                         // For a vertical plane, X is fixed and Y is taken straight from the
                         // pointer, which avoids the infinite slope.
                         if (PlaneCoords[i, 0] == PlaneCoords[i, 1])
                         {
-                            mXw0 = (float)PlaneCoords[i, 0];
+                            mXw0 = PlaneCoords[i, 0];
                             mYw0 = fY;
                         }
                         else
                         {
-                            var M = (float)((PlaneCoords[i, 2] - PlaneCoords[i, 3]) / (PlaneCoords[i, 0] - PlaneCoords[i, 1]));
+                            var M = (PlaneCoords[i, 2] - PlaneCoords[i, 3]) / (PlaneCoords[i, 0] - PlaneCoords[i, 1]);
                             // For slopes above 100, X is solved from Y; otherwise Y is solved
                             // from X. Shallow planes therefore never hit GetXcoord's division by a
                             // near-zero slope.
                             if (M > 100.0f)
                             {
                                 mYw0 = fY;
-                                mXw0 = GetXcoord(i, (float)mYw0);
+                                mXw0 = GetXcoord(i, mYw0);
                             }
                             else
                             {
-                                mYw0 = GetYcoord(i, (float)mXw0);
+                                mYw0 = GetYcoord(i, mXw0);
                             }
                         }
                         if (e.Button == MouseButtons.Right)
@@ -222,8 +222,8 @@ namespace GARVITIA
                             {
                                 if (bFR[n])
                                 {
-                                    fDx = (float)(mXw[n] + PlaneCoords[nNumPlane[n], 0] - mXw0);
-                                    fDy = (float)(mYw[n] + PlaneCoords[nNumPlane[n], 2] - mYw0);
+                                    fDx = mXw[n] + PlaneCoords[nNumPlane[n], 0] - mXw0;
+                                    fDy = mYw[n] + PlaneCoords[nNumPlane[n], 2] - mYw0;
                                     fDist = (float)Math.Sqrt(fDx * fDx + fDy * fDy);
                                     if (fDist < fTol)
                                     {
@@ -278,8 +278,8 @@ namespace GARVITIA
                             {
                                 if (bFR[n])
                                 {
-                                    fDx = (float)(mXw[n] + PlaneCoords[nNumPlane[n], 0] - mXw0);
-                                    fDy = (float)(mYw[n] + PlaneCoords[nNumPlane[n], 2] - mYw0);
+                                    fDx = mXw[n] + PlaneCoords[nNumPlane[n], 0] - mXw0;
+                                    fDy = mYw[n] + PlaneCoords[nNumPlane[n], 2] - mYw0;
                                     fDist = (float)Math.Sqrt(fDx * fDx + fDy * fDy);
                                     if (fDist < fTol)
                                     {
@@ -333,8 +333,8 @@ namespace GARVITIA
                 }
                 else
                 {
-                    Sp1X = (float)(mXb * m2Ft);
-                    Sp1Y = (float)(mYb * m2Ft);
+                    Sp1X = mXb * m2Ft;
+                    Sp1Y = mYb * m2Ft;
                 }
                 Sp1YA[nBoxSel1 - 1] = Sp1Y;
                 bBoxes1 = false;
@@ -348,8 +348,8 @@ namespace GARVITIA
                 }
                 else
                 {
-                    Sp2X = (float)(mXb * m2Ft);
-                    Sp2Y = (float)(mYb * m2Ft);
+                    Sp2X = mXb * m2Ft;
+                    Sp2Y = mYb * m2Ft;
                 }
                 Sp2YA[nBoxSel2 - 1] = Sp2Y;
                 bBoxes2 = false;
@@ -363,8 +363,8 @@ namespace GARVITIA
                 }
                 else
                 {
-                    Sp3X = (float)(mXb * m2Ft);
-                    Sp3Y = (float)(mYb * m2Ft);
+                    Sp3X = mXb * m2Ft;
+                    Sp3Y = mYb * m2Ft;
                 }
                 Sp3YA[nBoxSel3 - 1] = Sp3Y;
                 bBoxes3 = false;
@@ -377,8 +377,8 @@ namespace GARVITIA
                 bCntrPl[i] = false;
                 // Plane centre is the midpoint of the two ends, used as the handle for moving the
                 // whole plane.
-                CntrPlX[i] = (float)((PlaneCoords[i, 0] - PlaneCoords[i, 1]) / 2 + PlaneCoords[i, 1]);
-                CntrPlY[i] = (float)((PlaneCoords[i, 2] - PlaneCoords[i, 3]) / 2 + PlaneCoords[i, 3]);
+                CntrPlX[i] = (PlaneCoords[i, 0] - PlaneCoords[i, 1]) / 2 + PlaneCoords[i, 1];
+                CntrPlY[i] = (PlaneCoords[i, 2] - PlaneCoords[i, 3]) / 2 + PlaneCoords[i, 3];
             }
             // Releasing always ends a mic drag.
             nNmove = -1;
@@ -479,8 +479,8 @@ namespace GARVITIA
                 // Rounds to the nearest grid step. Example: fX 2.37 with SnapSize 0.5 gives
                 // (int)(4.74 + 0.5) = 5, so 2.5. The cast truncates toward zero, so negative
                 // values round toward zero.
-                X_snap = (float)((int)(fX / SnapSize + 0.5) * SnapSize);
-                Y_snap = (float)((int)(fY / SnapSize + 0.5) * SnapSize);
+                X_snap = (int)(fX / SnapSize + 0.5) * SnapSize;
+                Y_snap = (int)(fY / SnapSize + 0.5) * SnapSize;
             }
             else
             {
@@ -506,17 +506,17 @@ namespace GARVITIA
             }
             else
             {
-                mXb = (float)(Sp1X / m2Ft);
-                mYb = (float)(Sp1Y / m2Ft);
+                mXb = Sp1X / m2Ft;
+                mYb = Sp1Y / m2Ft;
                 if (bBoxes2)
                 {
-                    mXb = (float)(Sp2X / m2Ft);
-                    mYb = (float)(Sp2Y / m2Ft);
+                    mXb = Sp2X / m2Ft;
+                    mYb = Sp2Y / m2Ft;
                 }
                 else if (bBoxes3)
                 {
-                    mXb = (float)(Sp3X / m2Ft);
-                    mYb = (float)(Sp3Y / m2Ft);
+                    mXb = Sp3X / m2Ft;
+                    mYb = Sp3Y / m2Ft;
                 }
             }
             int n;
@@ -556,8 +556,8 @@ namespace GARVITIA
                 if (bShowP & nType == 1 && !bBoxes1 && !bBoxes2 && !bBoxes3)
                 {
                     fXs[0] = 0;
-                    fXs[1] = (float)(-(fX - X0) / (nUnits == 1 ? m2Ft : 1));
-                    fXs[2] = (float)((fY - Y0) / (nUnits == 1 ? m2Ft : 1));
+                    fXs[1] = -(fX - X0) / (nUnits == 1 ? m2Ft : 1);
+                    fXs[2] = (fY - Y0) / (nUnits == 1 ? m2Ft : 1);
                     SetSeatPosition(fXs);
                     fOut3 = 0;
                     fSPL = 0;
@@ -667,8 +667,8 @@ namespace GARVITIA
                             }
                             else
                             {
-                                PlaneCoords[pl, 0] = (float)(X_snap * m2Ft);
-                                PlaneCoords[pl, 2] = (float)(Y_snap * m2Ft);
+                                PlaneCoords[pl, 0] = X_snap * m2Ft;
+                                PlaneCoords[pl, 2] = Y_snap * m2Ft;
                             }
                             tbPlArr[pl, 0].Text = X_snap.ToString(Form01);
                             tbPlArr[pl, 2].Text = Y_snap.ToString(Form01);
@@ -725,8 +725,8 @@ namespace GARVITIA
                             }
                             else
                             {
-                                PlaneCoords[pl, 1] = (float)(X_snap * m2Ft);
-                                PlaneCoords[pl, 3] = (float)(Y_snap * m2Ft);
+                                PlaneCoords[pl, 1] = X_snap * m2Ft;
+                                PlaneCoords[pl, 3] = Y_snap * m2Ft;
                             }
                             tbPlArr[pl, 1].Text = X_snap.ToString(Form01);
                             tbPlArr[pl, 3].Text = Y_snap.ToString(Form01);
@@ -774,26 +774,26 @@ namespace GARVITIA
                             // Centre drag moves both ends by the pointer offset from the press
                             // point, added to the positions saved on mouse down, so errors do not
                             // build up over many move events.
-                            fDx = (float)(fX - mX0);
-                            fDy = (float)(fY - mY0);
+                            fDx = fX - mX0;
+                            fDy = fY - mY0;
                             if (nUnits == 2)
                             {
-                                fDx = (float)(fDx * m2Ft);
-                                fDy = (float)(fDy * m2Ft);
+                                fDx = fDx * m2Ft;
+                                fDy = fDy * m2Ft;
                             }
                             if (bSnapGrid)
                             {
-                                PlaneCoords[pl, 0] = (float)((int)((PlX1 + fDx) / SnapSize + 0.5) * SnapSize);
-                                PlaneCoords[pl, 2] = (float)((int)((PlY1 + fDy) / SnapSize + 0.5) * SnapSize);
-                                PlaneCoords[pl, 1] = (float)((int)((PlX2 + fDx) / SnapSize + 0.5) * SnapSize);
-                                PlaneCoords[pl, 3] = (float)((int)((PlY2 + fDy) / SnapSize + 0.5) * SnapSize);
+                                PlaneCoords[pl, 0] = (int)((PlX1 + fDx) / SnapSize + 0.5) * SnapSize;
+                                PlaneCoords[pl, 2] = (int)((PlY1 + fDy) / SnapSize + 0.5) * SnapSize;
+                                PlaneCoords[pl, 1] = (int)((PlX2 + fDx) / SnapSize + 0.5) * SnapSize;
+                                PlaneCoords[pl, 3] = (int)((PlY2 + fDy) / SnapSize + 0.5) * SnapSize;
                             }
                             else
                             {
-                                PlaneCoords[pl, 0] = (float)(PlX1 + fDx);
-                                PlaneCoords[pl, 2] = (float)(PlY1 + fDy);
-                                PlaneCoords[pl, 1] = (float)(PlX2 + fDx);
-                                PlaneCoords[pl, 3] = (float)(PlY2 + fDy);
+                                PlaneCoords[pl, 0] = PlX1 + fDx;
+                                PlaneCoords[pl, 2] = PlY1 + fDy;
+                                PlaneCoords[pl, 1] = PlX2 + fDx;
+                                PlaneCoords[pl, 3] = PlY2 + fDy;
                             }
                             if (nUnits == 1)
                             {
@@ -833,10 +833,10 @@ namespace GARVITIA
                     fStartY = fY;
                     if (nUnits == 2)
                     {
-                        fDirX = (float)(fDirX * m2Ft);
-                        fDirY = (float)(fDirY * m2Ft);
-                        fStartX = (float)(fStartX * m2Ft);
-                        fStartY = (float)(fStartY * m2Ft);
+                        fDirX = fDirX * m2Ft;
+                        fDirY = fDirY * m2Ft;
+                        fStartX = fStartX * m2Ft;
+                        fStartY = fStartY * m2Ft;
                     }
                     LineSLineS(new PointF(fStartX, fStartY), new PointF(fDirX, fDirY), new PointF(PlaneCoords[nPl, 0], PlaneCoords[nPl, 2]), new PointF(PlaneCoords[nPl, 1], PlaneCoords[nPl, 3]), out dCross);
                     fNewX = (float)(fStartX + dCross * (fDirX - fStartX));
@@ -860,8 +860,8 @@ namespace GARVITIA
                         fNewY = Math.Max(PlaneCoords[nPl, 2], PlaneCoords[nPl, 3]);
                     }
                     // Stored relative to the plane's front end, matching the hit tests.
-                    mXw[nNmove] = (float)(fNewX - PlaneCoords[nNumPlane[nNmove], 0]);
-                    mYw[nNmove] = (float)(fNewY - PlaneCoords[nNumPlane[nNmove], 2]);
+                    mXw[nNmove] = fNewX - PlaneCoords[nNumPlane[nNmove], 0];
+                    mYw[nNmove] = fNewY - PlaneCoords[nNumPlane[nNmove], 2];
                     CalcFR();
                     if (nType == 1)
                     {
@@ -929,13 +929,13 @@ namespace GARVITIA
             {
                 if (nUnits == 2)
                 {
-                    fX = (float)(fX * m2Ft);
-                    fY = (float)(fY * m2Ft);
+                    fX = fX * m2Ft;
+                    fY = fY * m2Ft;
                 }
                 fTol = RW / 100.0f;
                 if (nUnits == 2)
                 {
-                    fTol = (float)(fTol * m2Ft);
+                    fTol = fTol * m2Ft;
                 }
                 // Hover test without the button held: the first enabled speaker within tolerance
                 // becomes the drag target, unless speakers are locked. Only one speaker box flag
@@ -962,8 +962,8 @@ namespace GARVITIA
                             }
                             else
                             {
-                                mXb = (float)(Sp1X / m2Ft);
-                                mYb = (float)(Sp1Y / m2Ft);
+                                mXb = Sp1X / m2Ft;
+                                mYb = Sp1Y / m2Ft;
                             }
                             if (nType == 1)
                             {
@@ -998,8 +998,8 @@ namespace GARVITIA
                             }
                             else
                             {
-                                mXb = (float)(Sp2X / m2Ft);
-                                mYb = (float)(Sp2Y / m2Ft);
+                                mXb = Sp2X / m2Ft;
+                                mYb = Sp2Y / m2Ft;
                             }
                             if (nType == 1)
                             {
@@ -1034,8 +1034,8 @@ namespace GARVITIA
                             }
                             else
                             {
-                                mXb = (float)(Sp3X / m2Ft);
-                                mYb = (float)(Sp3Y / m2Ft);
+                                mXb = Sp3X / m2Ft;
+                                mYb = Sp3Y / m2Ft;
                             }
                             if (nType == 1)
                             {
@@ -1225,8 +1225,8 @@ namespace GARVITIA
                 {
                     if (bFR[n])
                     {
-                        fDx = (float)(mXw[n] + PlaneCoords[nNumPlane[n], 0] - fX);
-                        fDy = (float)(mYw[n] + PlaneCoords[nNumPlane[n], 2] - fY);
+                        fDx = mXw[n] + PlaneCoords[nNumPlane[n], 0] - fX;
+                        fDy = mYw[n] + PlaneCoords[nNumPlane[n], 2] - fY;
                         fDist = (float)Math.Sqrt(fDx * fDx + fDy * fDy);
                         if (fDist < fTol)
                         {
@@ -1264,12 +1264,12 @@ namespace GARVITIA
                             }
                             if (nSelFR >= 0)
                             {
-                                fMicX = (float)(mXw[nSelFR] + PlaneCoords[nNumPlane[nSelFR], 0]);
-                                fMicY = (float)(mYw[nSelFR] + PlaneCoords[nNumPlane[nSelFR], 2]);
+                                fMicX = mXw[nSelFR] + PlaneCoords[nNumPlane[nSelFR], 0];
+                                fMicY = mYw[nSelFR] + PlaneCoords[nNumPlane[nSelFR], 2];
                                 if (nUnits == 2)
                                 {
-                                    fMicX = (float)(fMicX / m2Ft);
-                                    fMicY = (float)(fMicY / m2Ft);
+                                    fMicX = fMicX / m2Ft;
+                                    fMicY = fMicY / m2Ft;
                                 }
                                 // A mic lying on the ray wins over the ray, so the mic stays
                                 // draggable.
@@ -1368,8 +1368,8 @@ namespace GARVITIA
             float mB;
             // Slope from the two ends: index 0 and 1 hold the X values, 2 and 3 the Y values of
             // the front and rear ends.
-            mA = (float)((PlaneCoords[nPl, 2] - PlaneCoords[nPl, 3]) / (PlaneCoords[nPl, 0] - PlaneCoords[nPl, 1]));
-            mB = (float)(PlaneCoords[nPl, 3] - mA * PlaneCoords[nPl, 1]);
+            mA = (PlaneCoords[nPl, 2] - PlaneCoords[nPl, 3]) / (PlaneCoords[nPl, 0] - PlaneCoords[nPl, 1]);
+            mB = PlaneCoords[nPl, 3] - mA * PlaneCoords[nPl, 1];
             return (mY - mB) / mA;
         }
 
@@ -1380,8 +1380,8 @@ namespace GARVITIA
         {
             float mA;
             float mB;
-            mA = (float)((PlaneCoords[nPl, 2] - PlaneCoords[nPl, 3]) / (PlaneCoords[nPl, 0] - PlaneCoords[nPl, 1]));
-            mB = (float)(PlaneCoords[nPl, 3] - mA * PlaneCoords[nPl, 1]);
+            mA = (PlaneCoords[nPl, 2] - PlaneCoords[nPl, 3]) / (PlaneCoords[nPl, 0] - PlaneCoords[nPl, 1]);
+            mB = PlaneCoords[nPl, 3] - mA * PlaneCoords[nPl, 1];
             return mA * mX + mB;
         }
     }
