@@ -888,11 +888,11 @@ namespace GARVITIA
                     }
                     else if (fAng < 0)
                     {
-                        nAng = (int)(fAng * 1 - 0.5);
+                        nAng = (int)(fAng - 0.5);
                     }
                     else
                     {
-                        nAng = (int)(fAng * 1 + 0.5);
+                        nAng = (int)(fAng + 0.5);
                     }
                     if (nRayNum == 0)
                     {
