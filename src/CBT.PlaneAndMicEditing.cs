@@ -150,7 +150,7 @@ namespace GARVITIA
                 }
             }
             // Hit tolerance scales with the room width, so picking feels the same at any zoom.
-            // PlaneCoords are in metres, so in feet mode (nUnits 2) the tolerance is converted
+            // PlaneCoords are in feet, so in metre mode (nUnits 2) the tolerance is converted
             // with m2Ft.
             var fTol = RW / 100.0f;
             if (nUnits == 2)
@@ -172,7 +172,7 @@ namespace GARVITIA
             {
                 if (bDrawPL[i])
                 {
-                    // Pointer coordinates are in display units; PlaneCoords are in metres, so feet
+                    // Pointer coordinates are in display units; PlaneCoords are in feet, so metres
                     // are converted first.
                     if (nUnits == 1)
                     {
@@ -325,7 +325,7 @@ namespace GARVITIA
             if (bBoxes1)
             {
                 // mXb/mYb hold display units during a drag; Sp1X and the other speaker coordinates
-                // are in metres, so feet are converted on commit.
+                // are in feet, so metres are converted on commit.
                 if (nUnits == 1)
                 {
                     Sp1X = mXb;
