@@ -4,27 +4,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Threading;
 
-using Bitmap = System.Drawing.Bitmap;
-using Brush = System.Drawing.Brush;
-using Color = System.Drawing.Color;
-using Cursor = System.Windows.Forms.Cursor;
-using Cursors = System.Windows.Forms.Cursors;
-using Font = System.Drawing.Font;
-using FontFamily = System.Drawing.FontFamily;
-using FontStyle = System.Drawing.FontStyle;
-using Graphics = System.Drawing.Graphics;
-using LinearGradientBrush = System.Drawing.Drawing2D.LinearGradientBrush;
-using Pen = System.Drawing.Pen;
-using Point = System.Drawing.Point;
-using Rectangle = System.Drawing.Rectangle;
-using RectangleF = System.Drawing.RectangleF;
-using Region = System.Drawing.Region;
-using Size = System.Drawing.Size;
-using SmoothingMode = System.Drawing.Drawing2D.SmoothingMode;
-using Timer = System.Windows.Forms.Timer;
-using Application = System.Windows.Forms.Application;
-using Drawing = System.Drawing;
-
 namespace GARVITIA
 {
     public partial class CBT : System.Windows.Forms.Form
