@@ -418,8 +418,8 @@ namespace GARVITIA
 
     private RadioButton[] rbSpArr1, rbSpArr2, rbSpArr3;
     /// <summary>
-    /// The array is fixed at 8 by 2, i.e. 16 cells. It is created with the form, but every cell is
-    /// null until assigned, and an index past [7,1] throws IndexOutOfRangeException.
+    /// The constructor replaces this 8 by 2 array with a 4 by 4 one: per plane, the front and rear
+    /// distance and the front and rear height. Every cell is null until InitControls assigns it.
     /// </summary>
     private TextBox[,] tbPlArr = new TextBox[8, 2];
     private CheckBox[] chbMicArr;
