@@ -598,7 +598,7 @@ namespace GARVITIA
 				if (RW > 1000.0f) { nXst = 100; nYst = 50; }
 				else if (RW > 500.0f) { nXst = 50; nYst = 25;}
 				else if (RW > 320.0f) { nXst = 40; nYst = 20; }
-				else if (RW > Fmin) {nXst = 20; nYst = 10;}
+				else if (RW > 100.0f) {nXst = 20; nYst = 10;}
 			}
 			else
 			{
@@ -615,15 +615,15 @@ namespace GARVITIA
 			// RW 47 with step 10 gives 50; an exact tie goes up.
 			if (bRecalc)
 			{
-				float RWT = (float) ((int)(RW / nXst) * nXst);
-				float RWTTT = RWT + nXst;
-				if ((RWTTT - RW) > (RW - RWT))
+				float RWdown = (int)(RW / nXst) * nXst;
+				float RWup = RWdown + nXst;
+				if ((RWup - RW) > (RW - RWdown))
 				{
-					RW = RWT;
+					RW = RWdown;
 				}
 				else
 				{
-					RW = RWTTT;
+					RW = RWup;
 				}
 				// RH is recomputed so the 15:32 ratio holds after rounding.
 				RH = 15.0f*RW/32.0f;
