@@ -598,7 +598,7 @@ namespace GARVITIA
 				if (RW > 1000.0f) { nXst = 100; nYst = 50; }
 				else if (RW > 500.0f) { nXst = 50; nYst = 25;}
 				else if (RW > 320.0f) { nXst = 40; nYst = 20; }
-				else if (RW > 100.0f) {nXst = 20; nYst = 10;}
+				else if (RW > Fmin) {nXst = 20; nYst = 10;}
 			}
 			else
 			{

@@ -152,7 +152,7 @@ namespace GARVITIA
             // Hit tolerance scales with the room width, so picking feels the same at any zoom.
             // PlaneCoords are in feet, so in metre mode (nUnits 2) the tolerance is converted
             // with m2Ft.
-            var fTol = RW / 100.0f;
+            var fTol = RW / Fmin;
             if (nUnits == 2)
                 fTol = fTol * m2Ft;
             // Clearing nNmove ends any previous mic drag; it is set again only when a mic is hit
@@ -199,10 +199,10 @@ namespace GARVITIA
                         else
                         {
                             var M = (PlaneCoords[i, 2] - PlaneCoords[i, 3]) / (PlaneCoords[i, 0] - PlaneCoords[i, 1]);
-                            // For slopes above 100, X is solved from Y; otherwise Y is solved
+                            // For slopes above Fmin, X is solved from Y; otherwise Y is solved
                             // from X. Shallow planes therefore never hit GetXcoord's division by a
                             // near-zero slope.
-                            if (M > 100.0f)
+                            if (M > Fmin)
                             {
                                 mYw0 = fY;
                                 mXw0 = GetXcoord(i, mYw0);
@@ -932,7 +932,7 @@ namespace GARVITIA
                     fX = fX * m2Ft;
                     fY = fY * m2Ft;
                 }
-                fTol = RW / 100.0f;
+                fTol = RW / Fmin;
                 if (nUnits == 2)
                 {
                     fTol = fTol * m2Ft;
