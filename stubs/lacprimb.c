@@ -7,7 +7,7 @@
    Model: each enabled box is a straight line of point sources on its front face, tilted by its
    angle. Per-element delays put the sources on a virtual circular arc (CBT) and Legendre shading
    weights them, so that the -6 dB edges fall near the coverage angles the program draws as rays
-   (CBT.14.cs, CBT.9.cs); asymmetric types are steered down. Per speaker and band the gain comes
+   (CBT.ColourMap.cs, CBT.SplLines.cs); asymmetric types are steered down. Per speaker and band the gain comes
    from the record (type, tap, M/S, 21-band EQ, attenuation, OverAtt) plus its delay. All element
    pressures are summed coherently with 1/r spreading, a simple element directivity and, when the
    record's flag is set, ISO 9613-1 air absorption. Results are dB SPL (re 20 uPa) in one of the
@@ -62,7 +62,7 @@ static const Box BOX[7] = {
     { 2.00, 0.15,  80,  7.5, 15.0,  7.5, 15.0, 5, { 240, 30, 60, 120, 240 } },          /* CBT200LA_PGC */
     { 0.70, 0.25, 120, 15.0, 15.0, 15.0, 15.0, 1, { 100 } },                            /* CBT70JE */
 };
-/* Model code 0..20 (ModelChange, Program.2.cs) -> kind, speech flag, narrow flag */
+/* Model code 0..20 (ModelChange, CBT.ArraySelection.cs) -> kind, speech flag, narrow flag */
 static const char CODE_KIND[21] = { 0,0, 1,1,1,1, 2,2,2,2, 3,3,3,3, 4,4,4,4, 5,5, 6 };
 static const char CODE_S[21]    = { 0,1, 0,0,1,1, 0,0,1,1, 0,0,1,1, 0,0,1,1, 0,1, 0 };
 static const char CODE_N[21]    = { 0,0, 0,1,0,1, 0,1,0,1, 0,1,0,1, 0,1,0,1, 0,0, 0 };
