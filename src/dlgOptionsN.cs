@@ -547,30 +547,8 @@ namespace GARVITIA
 		/// </summary>
 		public event EventHandler Apply
 		{
-			// Lock-free subscription: the combined delegate is stored only if applyHandler still
-			// holds the snapshot l. If another thread changed it in between, the loop retries with
-			// the fresh value.
-			add
-			{
-				EventHandler l;
-				do
-				{
-					l = this.applyHandler;
-				}
-				while (System.Threading.Interlocked.CompareExchange(ref this.applyHandler, (EventHandler)(System.Delegate.Combine(l, value)), l) != l);
-			}
-
-			// Uses the same retry loop as add, so a concurrent add and remove cannot overwrite
-			// each other's result.
-			remove
-			{
-				EventHandler l;
-				do
-				{
-					l = this.applyHandler;
-				}
-				while (System.Threading.Interlocked.CompareExchange(ref this.applyHandler, (EventHandler)(System.Delegate.Remove(l, value)), l) != l);
-			}
+			add { applyHandler += value; }
+			remove { applyHandler -= value; }
 		}
 
 
