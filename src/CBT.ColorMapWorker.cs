@@ -277,9 +277,10 @@ namespace GARVITIA
 				MessageBox.Show("BGW ERROR: " + e.Error.Message);
 				return;
 			}
-			// A cancel made to restart the work starts it again with the current scale instead of
-			// drawing the partial result.
-			if (e.Cancelled && restartWorker)
+			// A restart asked for while the work ran starts it again with the current scale instead
+			// of drawing that run's result, also when the run ended before the cancel reached it.
+			// A run started afresh clears the request.
+			if (restartWorker)
 			{
 				restartWorker = false;
 				Prm.Scale = ScaleD;

@@ -609,6 +609,7 @@ namespace GARVITIA
 			}
 			else
 			{
+				restartWorker = false;
 				Prm.Scale = ScaleD;
 				bgWorker.RunWorkerAsync(Prm); 
 			}

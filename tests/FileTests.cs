@@ -17,7 +17,7 @@ namespace GARVITIA.Tests
 
         static string Levels(CBT f) => string.Join(" ", StartTests.Level(f, 8, 15), StartTests.Level(f, 20, 9), StartTests.Level(f, 40, 4), StartTests.MapMax(f));
 
-        static string Temp(string name) => Path.Combine(Path.GetTempPath(), "garvitia-" + Guid.NewGuid().ToString("N").Substring(0, 8) + name);
+        internal static string Temp(string name) => Path.Combine(Path.GetTempPath(), "garvitia-" + Guid.NewGuid().ToString("N").Substring(0, 8) + name);
 
         // Runs action; the file dialog it opens is answered as a user does: the path is typed as
         // the file name and the dialog's Save or Open button is pressed.

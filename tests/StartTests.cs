@@ -49,6 +49,29 @@ namespace GARVITIA.Tests
                 Assert.True(levels[0] > levels[1] && levels[1] > levels[2] && levels[2] > 60, string.Join(" ", levels));
                 // The colour map holds the engine's levels: its highest level lies near the array.
                 Assert.True(MapMax(f) > levels[0], MapMax(f) + " " + levels[0]);
+
+                // Started with a project: as on a real start, Load opens it when the start-up run
+                // has just ended. The map still ends with its fine pass, as set by hand.
+                Ui.Check(Ui.Get<CheckBox>(f, "chbSp2"), true);
+                Ui.Idle(f);
+                var byHand = ViewTests.OnScreen(Ui.Get<GL>(f, "GLwin"));
+                string path = FileTests.Temp("start.cbt");
+                FileTests.FileDialog(path, () => Ui.Get<ToolStripMenuItem>(f, "saveAsToolStripMenuItem").PerformClick());
+                f.Close();
+                var ended = new System.Threading.ManualResetEventSlim();
+                var opened = new System.Threading.ManualResetEventSlim();
+                f = Ui.StartMain(g =>
+                {
+                    Ui.Get<System.ComponentModel.BackgroundWorker>(g, "bgWorker").DoWork += (s, e) => { if (!ended.IsSet) { ended.Set(); opened.Wait(10000); } };
+                    Ui.Get<CheckBox>(g, "chbMic1").ForeColorChanged += (s, e) =>
+                    {
+                        ended.Wait(10000);
+                        FileTests.FileDialog(path, () => Ui.Get<ToolStripMenuItem>(g, "openToolStripMenuItem").PerformClick());
+                        opened.Set();
+                    };
+                });
+                Assert.Equal(0, PrintOptionsHelpTests.Differ(byHand, ViewTests.OnScreen(Ui.Get<GL>(f, "GLwin"))));
+                System.IO.File.Delete(path);
             });
         }
 
