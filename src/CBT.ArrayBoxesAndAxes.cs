@@ -586,10 +586,6 @@ namespace GARVITIA
 			}
 			// Room height is kept at 15/32 of the width, e.g. RW 64 gives RH 30.
 			RH = 15.0f*RW/32.0f;
-			// Pixels per unit use the RW just set.
-			Xint = panelRoom.Width/RW;
-			// Equal x and y scale keeps distances undistorted.
-			Yint = Xint;
 
 			// Larger rooms get coarser steps so labels do not crowd; steps not matched keep the
 			// defaults set above.
@@ -628,6 +624,10 @@ namespace GARVITIA
 				// RH is recomputed so the 15:32 ratio holds after rounding.
 				RH = 15.0f*RW/32.0f;
 			}
+			// Pixels per unit use RW's final value, after the rounding.
+			Xint = panelRoom.Width/RW;
+			// Equal x and y scale keeps distances undistorted.
+			Yint = Xint;
 		}
 
 		/// <summary>

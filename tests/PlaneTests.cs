@@ -139,6 +139,8 @@ namespace GARVITIA.Tests
                 Ui.Idle(f);
                 Assert.Equal(30f, C<float>(f, "RW"));
                 Assert.Equal("30", xmax.Text);
+                // The axes are drawn at the scale of the rounded width.
+                Assert.Equal(C<Control>(f, "panelRoom").Width / 30f, C<float>(f, "Xint"));
                 Assert.Equal(15f * 30 / 32, C<float>(f, "Sp1Y"));
                 Assert.Equal((15f * 30 / 32).ToString("F01"), C<TextBox>(f, "tbSp1Y_1").Text);
                 msgs = Ui.Answering(DialogResult.OK, () => Ui.TypeEnter(xmax, "-5"));
