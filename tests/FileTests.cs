@@ -38,7 +38,7 @@ namespace GARVITIA.Tests
             finally { timer.Stop(); timer.Dispose(); }
         }
 
-        static void Menu(CBT f, string item) { Ui.Get<ToolStripMenuItem>(f, item).PerformClick(); Application.DoEvents(); }
+        internal static void Menu(CBT f, string item) { Ui.Get<ToolStripMenuItem>(f, item).PerformClick(); Application.DoEvents(); }
 
         [Fact]
         public void SavedProjectOpensAgainAndAForeignFileLeavesTheProject()

@@ -56,7 +56,7 @@ namespace GARVITIA.Tests
                 Ui.Idle(f);
                 var byHand = ViewTests.OnScreen(Ui.Get<GL>(f, "GLwin"));
                 string path = FileTests.Temp("start.cbt");
-                FileTests.FileDialog(path, () => Ui.Get<ToolStripMenuItem>(f, "saveAsToolStripMenuItem").PerformClick());
+                FileTests.FileDialog(path, () => FileTests.Menu(f, "saveAsToolStripMenuItem"));
                 f.Close();
                 var ended = new System.Threading.ManualResetEventSlim();
                 var opened = new System.Threading.ManualResetEventSlim();
@@ -66,7 +66,7 @@ namespace GARVITIA.Tests
                     Ui.Get<CheckBox>(g, "chbMic1").ForeColorChanged += (s, e) =>
                     {
                         ended.Wait(10000);
-                        FileTests.FileDialog(path, () => Ui.Get<ToolStripMenuItem>(g, "openToolStripMenuItem").PerformClick());
+                        FileTests.FileDialog(path, () => FileTests.Menu(g, "openToolStripMenuItem"));
                         opened.Set();
                     };
                 });
